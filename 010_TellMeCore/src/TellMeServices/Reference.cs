@@ -1,0 +1,13 @@
+namespace TellMeCore.TellMeServices {
+    /// <remarks/>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
+    public delegate void GenerateCallCompletedEventHandler(object sender, GenerateCallCompletedEventArgs e);
+    
+    /// <remarks/>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
+    public delegate void GetLastsPurchasesCompletedEventHandler(object sender, GetLastsPurchasesCompletedEventArgs e);
+    
+    /// <remarks/>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
+    public delegate void AddConsumedNotificationsCompletedEventHandler(object sender, AddConsumedNotificationsCompletedEventArgs e);
+}
