@@ -1,9 +1,9 @@
-using LORVAVEX.PROCNASA.BusinessLayer;
-using LORVAVEX.PROCNASA.Classes;
+using LORVAVEX.EVRERA.BusinessLayer;
+using LORVAVEX.EVRERA.Classes;
 using System;
 using System.Web;
 using System.Web.Hosting;
-using static LORVAVEX.PROCNASA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 
 public class CLS_GeneralManager
 {

@@ -1,9 +1,9 @@
-using NASA.PROCNASA.ControlLayer;
+using LORVAVEX.EVRERA.ControlLayer;
 using System;
 using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using NASA.PROCNASA.Controllers;
+using LORVAVEX.EVRERA.Controllers;
 using BussinesLayer;
 using EntityObjects;
 
@@ -19,8 +19,8 @@ public class ReportsService : System.Web.Services.WebService
 {
     public AuthSoapHd spAuthenticationHeader;
 
-    private readonly string EncryptedUser = NASA.PROCNASA.BusinessLayer.CLS_Encryption.Encrypt("<service-user>");
-    private readonly string EncryptedPass = NASA.PROCNASA.BusinessLayer.CLS_Encryption.Encrypt("<service-password>");
+    private readonly string EncryptedUser = LORVAVEX.EVRERA.BusinessLayer.CLS_Encryption.Encrypt("<service-user>");
+    private readonly string EncryptedPass = LORVAVEX.EVRERA.BusinessLayer.CLS_Encryption.Encrypt("<service-password>");
 
     public ReportsService()
     {

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
-using NASA.PROCNASA.DataAccess;
-using NASA.PROCNASA.GLOBAL;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using LORVAVEX.EVRERA.DataAccess;
+using static LORVAVEX.EVRERA.GLOBAL;
 
 namespace DataLayer
 {

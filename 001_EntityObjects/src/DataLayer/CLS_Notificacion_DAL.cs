@@ -1,6 +1,6 @@
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
-using NASA.PROCNASA.DataAccess;
-using NASA.PROCNASA.GLOBAL;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using LORVAVEX.EVRERA.DataAccess;
+using static LORVAVEX.EVRERA.GLOBAL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +10,7 @@ using System.Text;
 using System.Data.SqlClient;
 using TellMeCore.BusinessLayer;
 using System.Xml;
-using Request = NASA.PROCNASA.BusinessLayer.CLS_ServerZeroClient.Request;
+using Request = LORVAVEX.EVRERA.BusinessLayer.CLS_ServerZeroClient.Request;
 using System.Xml.Serialization;
 
 namespace DataLayer
@@ -631,7 +631,7 @@ namespace DataLayer
             {
                 DataTable dt = null;
 
-                Request oRequest = NASA.PROCNASA.BusinessLayer.CLS_Json.DeserializeObject(Request, typeof(Request)) as Request;
+                Request oRequest = LORVAVEX.EVRERA.BusinessLayer.CLS_Json.DeserializeObject(Request, typeof(Request)) as Request;
                 if (oRequest == null)
                 {
                     throw new Exception("Solicitud no se pudo deserializar correctamente.");

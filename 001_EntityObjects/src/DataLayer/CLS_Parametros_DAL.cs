@@ -5,8 +5,8 @@ using System.Web;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using NASA.PROCNASA.DataAccess;
-using NASA.PROCNASA.GLOBAL;
+using LORVAVEX.EVRERA.DataAccess;
+using static LORVAVEX.EVRERA.GLOBAL;
 
 namespace DataLayer
 {

@@ -2,7 +2,7 @@ using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.InternalBooks;
-using LORVAVEX.PROCNASA.DataAccess;
+using LORVAVEX.EVRERA.DataAccess;
 using System;
 using System.Collections;
 using System.Data;
@@ -19,7 +19,7 @@ using DevExpress.XtraReports.UI;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Xml.Linq;
-using static LORVAVEX.PROCNASA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 namespace DataLayer
 {
     /// <summary>

@@ -1,7 +1,7 @@
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
-using NASA.PROCNASA;
-using NASA.PROCNASA.Classes;
-using NASA.PROCNASA.DataAccess;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using LORVAVEX.EVRERA;
+using LORVAVEX.EVRERA.Classes;
+using LORVAVEX.EVRERA.DataAccess;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,9 @@
 using EntityObjects;
-using NASA.CONSOFT.CoreFoundation.Common.DataLayer;
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
-using NASA.PROCNASA.Classes;
-using NASA.PROCNASA.DataAccess;
-using static NASA.PROCNASA.GLOBAL;
+using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using LORVAVEX.EVRERA.Classes;
+using LORVAVEX.EVRERA.DataAccess;
+using static LORVAVEX.EVRERA.GLOBAL;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

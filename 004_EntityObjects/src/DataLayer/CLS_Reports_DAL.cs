@@ -3,15 +3,15 @@ using System.Collections;
 using System.IO;
 using System.Xml.Linq;
 using System.Web.Hosting;
-using NASA.PROCNASA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 
-using ConsoftDAL = NASA.CONSOFT.DataAccessLayer;
+using ConsoftDAL = LORVAVEX.MINETRA.DataAccessLayer;
 using DevExpress.Pdf;
 using DevExpress.DashboardWin;
 using DevExpress.DashboardCommon;
 using DevExpress.DataAccess.ConnectionParameters;
-using ConsoftEObjects = NASA.CONSOFT.CoreFoundation.eBook.EntityObjects.InternalBooks;
-using ConsoftBAL = NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer.InternalBooks;
+using ConsoftEObjects = LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.InternalBooks;
+using ConsoftBAL = LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
 
 namespace DataLayer
 {

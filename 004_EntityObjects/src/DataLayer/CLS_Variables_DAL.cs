@@ -1,8 +1,8 @@
 using EntityObjects;
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
-using NASA.PROCNASA.DataAccess;
-using static NASA.PROCNASA.GLOBAL;
-using NASA.PROCNASA.Classes;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using LORVAVEX.EVRERA.DataAccess;
+using static LORVAVEX.EVRERA.GLOBAL;
+using LORVAVEX.EVRERA.Classes;
 using System;
 using System.Collections.Generic;
 using System.Data;

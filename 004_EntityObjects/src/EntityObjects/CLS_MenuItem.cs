@@ -1,11 +1,11 @@
 using System.Data.SqlClient;
 using System.Web;
 
-using ConsoftDAL = NASA.CONSOFT.DataAccessLayer;
-using ConsoftEBAL = NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer;
-using ConsoftEEntity = NASA.CONSOFT.CoreFoundation.eBook.EntityObjects;
-using ConsoftECoreFoundation = NASA.CONSOFT.CoreFoundation.eBook;
-using NASA.CONSOFT.CoreFoundation.eBook.Classifiers.InternalBooks;
+using ConsoftDAL = LORVAVEX.MINETRA.DataAccessLayer;
+using ConsoftEBAL = LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
+using ConsoftEEntity = LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
+using ConsoftECoreFoundation = LORVAVEX.MINETRA.CoreFoundation.eBook;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.Classifiers.InternalBooks;
 namespace EntityObjects
 {
     /// <summary>

@@ -3,11 +3,11 @@ using System.Web;
 using System.Data.Common;
 using System.Data.SqlClient;
 
-using ConsoftDAL = NASA.CONSOFT.DataAccessLayer;
-using ConsoftEBAL = NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer;
-using ConsoftEEntity = NASA.CONSOFT.CoreFoundation.eBook.EntityObjects;
-using ConsoftECoreFoundation = NASA.CONSOFT.CoreFoundation.eBook;
-using ConsoftCClassifiers = NASA.CONSOFT.CoreFoundation.eBook.Classifiers;
+using ConsoftDAL = LORVAVEX.MINETRA.DataAccessLayer;
+using ConsoftEBAL = LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
+using ConsoftEEntity = LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
+using ConsoftECoreFoundation = LORVAVEX.MINETRA.CoreFoundation.eBook;
+using ConsoftCClassifiers = LORVAVEX.MINETRA.CoreFoundation.eBook.Classifiers;
 
 namespace EntityObjects
 {

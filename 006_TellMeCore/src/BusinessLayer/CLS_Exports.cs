@@ -18,7 +18,7 @@ using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.InternalBooks;
 using LORVAVEX.MINETRA.CoreFoundation.Estuder.BusinessLayer;
 using LORVAVEX.EVRERA.BusinessLayer;
 using LORVAVEX.EVRERA.DataAccess;
-using LORVAVEX.EVRERA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 using CrystalDecisions.CrystalReports.Engine;
 using DevExpress.DataAccess.ConnectionParameters;
 using DevExpress.DataAccess.Sql;

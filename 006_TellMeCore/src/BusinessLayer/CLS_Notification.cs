@@ -1,7 +1,7 @@
 using System;
 using TellMeCore.EntityObjects;
 
-using NASA.PROCNASA.Classes;
+using LORVAVEX.EVRERA.Classes;
 using TellMeCore.BusinessLayer.Notification;
 using Newtonsoft.Json;
 

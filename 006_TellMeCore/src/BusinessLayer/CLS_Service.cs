@@ -1,4 +1,4 @@
-using LORVAVEX.EVRERA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 using System;
 using System.IO;
 using System.ServiceProcess;

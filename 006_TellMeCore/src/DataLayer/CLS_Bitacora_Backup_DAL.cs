@@ -1,5 +1,5 @@
-using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
-using LORVAVEX.EVRERA.GLOBAL;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using static LORVAVEX.EVRERA.GLOBAL;
 using TellMeCore.EntityObjects;
 
 namespace TellMeCore.DataLayer

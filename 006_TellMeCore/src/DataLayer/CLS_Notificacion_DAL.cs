@@ -4,10 +4,10 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
-using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
-using LORVAVEX.PROCNASA.DataAccess;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using LORVAVEX.EVRERA.DataAccess;
 using TellMeCore.EntityObjects;
-using GLOBAL = LORVAVEX.PROCNASA.GLOBAL;
+using GLOBAL = LORVAVEX.EVRERA.GLOBAL;
 
 namespace TellMeCore.DataLayer
 {
@@ -23,9 +23,9 @@ namespace TellMeCore.DataLayer
         public string ConnectionString { get; set; }
         public CLS_Notificacion_DAL()
         {
-            if (!String.IsNullOrEmpty(LORVAVEX.PROCNASA.GLOBAL.CONFIG.SystemConnectionString))
+            if (!String.IsNullOrEmpty(LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString))
             {
-                this.ConnectionString = LORVAVEX.PROCNASA.GLOBAL.CONFIG.SystemConnectionString;
+                this.ConnectionString = LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString;
                 this.MaestraDAL = new CLS_MAESTRA();
                 this.HeaderTableName = this.MaestraDAL.GetHeaderTableName(BookName);
                 this.DetailTableName = this.MaestraDAL.GetDetailTableName(BookName);
@@ -75,7 +75,7 @@ namespace TellMeCore.DataLayer
                     lstFieldValues.Add(new CLS_FieldValues("IdsBitacora", NotificacionInfo.IdsBitacora, ModEnums.FieldType.TEXT));
                     lstFieldValues.Add(new CLS_FieldValues("AssociadedUser", NotificacionInfo.AssociadedUser, ModEnums.FieldType.TEXT));
 
-                    return LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.Functions.InsertinBook(BookName, lstFieldValues, null, this.ConnectionString);
+                    return LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.Functions.InsertinBook(BookName, lstFieldValues, null, this.ConnectionString);
                 }
                 else
                     throw new Exception("No se recibio parametro para agregar.");

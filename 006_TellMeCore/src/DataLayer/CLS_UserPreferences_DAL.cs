@@ -1,14 +1,14 @@
 using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
-using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
-using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.Common;
-using LORVAVEX.PROCNASA;
-using LORVAVEX.PROCNASA.DataAccess;
-using LORVAVEX.PROCNASA.GLOBAL;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.Common;
+using LORVAVEX.EVRERA;
+using LORVAVEX.EVRERA.DataAccess;
+using static LORVAVEX.EVRERA.GLOBAL;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using TellMeCore.EntityObjects;
-using static LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums;
+using static LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums;
 
 namespace TellMeCore.DataLayer
 {

@@ -1,4 +1,4 @@
-using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
 using LORVAVEX.EVRERA.DataAccess;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using DevExpress.Utils;
 using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.MINETRA.Presentation.Library;
 using TellMe.Classes;
-using TellMeCore.Entities;
+using TellMeCore.EntityObjects;
 using TellMeCore.BusinessLayer;
 using System.Diagnostics;
 using System.IO;

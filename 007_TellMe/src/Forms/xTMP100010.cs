@@ -6,10 +6,10 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using LORVAVEX.MINETRA.WinForms;
-using LORVAVEX.PROCNASA.BackgroundTask;
-using LORVAVEX.PROCNASA.BusinessLayer;
-using LORVAVEX.PROCNASA.Controls;
-using LORVAVEX.PROCNASA.GLOBAL;
+using LORVAVEX.EVRERA.BackgroundTask;
+using LORVAVEX.EVRERA.BusinessLayer;
+using LORVAVEX.EVRERA.Controls;
+using static LORVAVEX.EVRERA.GLOBAL;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 

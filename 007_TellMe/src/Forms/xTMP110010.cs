@@ -1,20 +1,20 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraGrid.Views.Grid;
-using NASA.PROCNASA.BackgroundTask;
-using NASA.CONSOFT.CoreFoundation.ABCP.BusinessLayer;
-using NASA.CONSOFT.CoreFoundation.ABCP.EntityObjects;
-using NASA.CONSOFT.WinForms;
+using LORVAVEX.EVRERA.BackgroundTask;
+using LORVAVEX.MINETRA.CoreFoundation.ABCP.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.ABCP.EntityObjects;
+using LORVAVEX.MINETRA.WinForms;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
-using NASA.PROCNASA.Classes;
-using NASA.PROCNASA.GLOBAL;
+using LORVAVEX.EVRERA.Classes;
+using static LORVAVEX.EVRERA.GLOBAL;
 using TellMeCore.Utils;
-using NASA.PROCNASA.Controls;
+using LORVAVEX.EVRERA.Controls;
 
 namespace TellMe.Forms
 {

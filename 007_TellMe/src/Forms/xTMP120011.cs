@@ -1,7 +1,7 @@
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraLayout.Utils;
 using LORVAVEX.MINETRA.WinForms;
-using LORVAVEX.PROCNASA;
+using LORVAVEX.EVRERA;
 using System;
 using System.Collections.Generic;
 using System.Data;

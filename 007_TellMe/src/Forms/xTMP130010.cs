@@ -4,13 +4,13 @@ namespace TellMe.Forms
     using System.Data;
     using System.Windows.Forms;
     using DevExpress.XtraBars;
-    using NASA.CONSOFT.WinForms;
-    using NASA.PROCNASA.BackgroundTask;
-    using NASA.PROCNASA.Controls;
-    using NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer;
-    using NASA.CONSOFT.CoreFoundation.ABCP.BusinessLayer;
-    using NASA.CONSOFT.CoreFoundation.ABCP.EntityObjects;
-    using NASA.PROCNASA.Classes;
+    using LORVAVEX.MINETRA.WinForms;
+    using LORVAVEX.EVRERA.BackgroundTask;
+    using LORVAVEX.EVRERA.Controls;
+    using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
+    using LORVAVEX.MINETRA.CoreFoundation.ABCP.BusinessLayer;
+    using LORVAVEX.MINETRA.CoreFoundation.ABCP.EntityObjects;
+    using LORVAVEX.EVRERA.Classes;
     using TellMeCore.BusinessLayer;
     using TellMeCore.EntityObjects;
 
@@ -91,7 +91,7 @@ namespace TellMe.Forms
 
                 if (SystemInfo != null && SystemInfo.Id > 0)
                 {
-                    var Perms = CLS_PERMISOS.GetAllPerms_(SystemInfo.Id, NASA.PROCNASA.GLOBAL.gUsuario.ID, NASA.PROCNASA.GLOBAL.gUsuario.Puesto, NASA.PROCNASA.GLOBAL.gUsuario.GroupId);
+                    var Perms = CLS_PERMISOS.GetAllPerms_(SystemInfo.Id, LORVAVEX.EVRERA.GLOBAL.gUsuario.ID, LORVAVEX.EVRERA.GLOBAL.gUsuario.Puesto, LORVAVEX.EVRERA.GLOBAL.gUsuario.GroupId);
                     // The first permission flag both enables the Permisos button and sets
                     // AdminUser, which LoadData passes to GetData. It must run before the first
                     // load. If the ETELLME system is not found, both keep their default of false.
@@ -367,7 +367,7 @@ namespace TellMe.Forms
                                 {
                                     CallBack.RunMethod(new System.Threading.Thread(() => LoadData()));
                                 }
-                                NASA.PROCNASA.GLOBAL.CONFIG = NASA.PROCNASA.GLOBAL.CONFIG;
+                                LORVAVEX.EVRERA.GLOBAL.CONFIG = LORVAVEX.EVRERA.GLOBAL.CONFIG;
                             }
                         }
 

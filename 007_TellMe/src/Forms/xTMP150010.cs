@@ -6,13 +6,13 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Collections.Generic;
 using DevExpress.XtraEditors.DXErrorProvider;
-using NASA.PROCNASA.BackgroundTask;
+using LORVAVEX.EVRERA.BackgroundTask;
 using DevExpress.XtraEditors;
-using NASA.PROCNASA.Controls;
-using NASA.CONSOFT.General.ShellObjects;
+using LORVAVEX.EVRERA.Controls;
+using LORVAVEX.MINETRA.General.ShellObjects;
 using TellMeCore.EntityObjects;
 using TellMeCore.BusinessLayer;
-using NASA.CONSOFT.WinForms.Common.Classes;
+using LORVAVEX.MINETRA.WinForms.Common.Classes;
 
 namespace TellMe.Forms
 {
@@ -21,10 +21,10 @@ namespace TellMe.Forms
     /// From the focused row it can resend by push, e-mail or call, delete the row, or export the
     /// grid. The bEnableEvents flag keeps a load and a single action from running at the same time.
     /// </summary>
-    public class xTMP150010: NASA.CONSOFT.WinForms.eBookGeneralRibbonForm
+    public class xTMP150010: LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
     {
-        private NASA.PROCNASA.BackgroundTask.CLS_BackgroundCallBack CallBack;
-        private NASA.PROCNASA.Controls.CTRL_LoadingSplash LoadingSplash;
+        private LORVAVEX.EVRERA.BackgroundTask.CLS_BackgroundCallBack CallBack;
+        private LORVAVEX.EVRERA.Controls.CTRL_LoadingSplash LoadingSplash;
         bool ByDate = false;
 
         public xTMP150010()
@@ -189,7 +189,7 @@ namespace TellMe.Forms
         /// Receives the steps raised by LoadData. The order within one load is BEGIN, SHOWSPLASH,
         /// then SHOWFORM or ERROR, and finally FINISHED.
         /// </summary>
-        private void CallBack_GralCallBack(object sender, NASA.PROCNASA.BackgroundTask.CLS_BackgroundResponse e)
+        private void CallBack_GralCallBack(object sender, LORVAVEX.EVRERA.BackgroundTask.CLS_BackgroundResponse e)
         {
             try
             {
@@ -374,7 +374,7 @@ namespace TellMe.Forms
                                 CLS_BitacoraInfo CLS_BitacoraInfo = new CLS_Bitacora_BAL().GetEntityObject(CLS_NotificacionInfo.IdBitacora);
                                 if (CLS_AlertaInfo != null && CLS_VariableInfo != null && CLS_BitacoraInfo != null)
                                 {
-                                    var tmpUsuario = NASA.PROCNASA.Classes.CLS_USUARIO.GetUsuaurioByLogin_(CLS_AlertaInfo.User);
+                                    var tmpUsuario = LORVAVEX.EVRERA.Classes.CLS_USUARIO.GetUsuaurioByLogin_(CLS_AlertaInfo.User);
                                     // A user with no address raises an exception. The outer catch
                                     // turns it into a message, and nothing is saved to the
                                     // notification.

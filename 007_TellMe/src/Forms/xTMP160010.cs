@@ -7,11 +7,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraBars;
-using NASA.MINETRA.CoreFoundation.ABCP.BusinessLayer;
-using NASA.MINETRA.CoreFoundation.ABCP.EntityObjects;
-using NASA.MINETRA.WinForms;
-using NASA.PROCNASA;
-using NASA.PROCNASA.Classes;
+using LORVAVEX.MINETRA.CoreFoundation.ABCP.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.ABCP.EntityObjects;
+using LORVAVEX.MINETRA.WinForms;
+using LORVAVEX.EVRERA;
+using LORVAVEX.EVRERA.Classes;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 

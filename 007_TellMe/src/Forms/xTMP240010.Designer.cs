@@ -95,8 +95,8 @@ namespace TellMe.Forms
             this.simpleLabelItem1 = new DevExpress.XtraLayout.SimpleLabelItem();
             this.configValoresWizardPage = new DevExpress.XtraWizard.WizardPage();
             this.layoutControl3 = new DevExpress.XtraLayout.LayoutControl();
-            this.buildFiltersXtraUserControl1 = new NASA.CONSOFT.WinForms.eBOOK.Controls.BuildFiltersXtraUserControl();
-            this.columnasBookFieldsXtraUserControl = new NASA.CONSOFT.WinForms.eBOOK.Controls.BookFieldsXtraUserControl();
+            this.buildFiltersXtraUserControl1 = new LORVAVEX.MINETRA.WinForms.eBook.Controls.BuildFiltersXtraUserControl();
+            this.columnasBookFieldsXtraUserControl = new LORVAVEX.MINETRA.WinForms.eBook.Controls.BookFieldsXtraUserControl();
             this.layoutControlGroup3 = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItem3 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem19 = new DevExpress.XtraLayout.LayoutControlItem();
@@ -140,9 +140,9 @@ namespace TellMe.Forms
             this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItem8 = new DevExpress.XtraLayout.LayoutControlItem();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
-            this.bookRelationXtraUserControl1 = new NASA.CONSOFT.WinForms.eBook.Controls.BookRelationXtraUserControl();
-            this.bookRelationXtraUserControl2 = new NASA.CONSOFT.WinForms.eBook.Controls.BookRelationXtraUserControl();
-            this.selectBookXtraUserControl1 = new NASA.CONSOFT.WinForms.eBook.Controls.SelectBookXtraUserControl();
+            this.bookRelationXtraUserControl1 = new LORVAVEX.MINETRA.WinForms.eBook.Controls.BookRelationXtraUserControl();
+            this.bookRelationXtraUserControl2 = new LORVAVEX.MINETRA.WinForms.eBook.Controls.BookRelationXtraUserControl();
+            this.selectBookXtraUserControl1 = new LORVAVEX.MINETRA.WinForms.eBook.Controls.SelectBookXtraUserControl();
             this.dxErrorProvider1 = new DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider(this.components);
             this.SharecheckEdit = new DevExpress.XtraEditors.CheckEdit();
             this.ActiveCheckEdit = new DevExpress.XtraEditors.CheckEdit();
@@ -1178,11 +1178,11 @@ namespace TellMe.Forms
         private DevExpress.XtraEditors.ButtonEdit idVariableButtonEdit;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
-        private NASA.CONSOFT.WinForms.eBook.Controls.BookRelationXtraUserControl bookRelationXtraUserControl1;
-        private NASA.CONSOFT.WinForms.eBook.Controls.BookRelationXtraUserControl bookRelationXtraUserControl2;
-        private NASA.CONSOFT.WinForms.eBook.Controls.SelectBookXtraUserControl selectBookXtraUserControl1;
+        private LORVAVEX.MINETRA.WinForms.eBook.Controls.BookRelationXtraUserControl bookRelationXtraUserControl1;
+        private LORVAVEX.MINETRA.WinForms.eBook.Controls.BookRelationXtraUserControl bookRelationXtraUserControl2;
+        private LORVAVEX.MINETRA.WinForms.eBook.Controls.SelectBookXtraUserControl selectBookXtraUserControl1;
         private DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider dxErrorProvider1;
-        private NASA.CONSOFT.WinForms.eBOOK.Controls.BookFieldsXtraUserControl columnasBookFieldsXtraUserControl;
+        private LORVAVEX.MINETRA.WinForms.eBook.Controls.BookFieldsXtraUserControl columnasBookFieldsXtraUserControl;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem3;
         private DevExpress.XtraEditors.TextEdit nombreTextEdit;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem6;
@@ -1194,7 +1194,7 @@ namespace TellMe.Forms
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem13;
         private DevExpress.XtraEditors.TextEdit descripcionTextEdit;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem14;
-        public NASA.CONSOFT.WinForms.eBOOK.Controls.BuildFiltersXtraUserControl buildFiltersXtraUserControl1;
+        public LORVAVEX.MINETRA.WinForms.eBook.Controls.BuildFiltersXtraUserControl buildFiltersXtraUserControl1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem19;
         private DevExpress.XtraEditors.TextEdit nombreReglaTextEdit;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;

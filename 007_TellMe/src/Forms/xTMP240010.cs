@@ -5,13 +5,13 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using NASA.CONSOFT.WinForms.eBook.Controls;
+using LORVAVEX.MINETRA.WinForms.eBook.Controls;
 using TellMeCore.EntityObjects;
 using TellMeCore.BusinessLayer;
-using NASA.PROCNASA;
-using NASA.CONSOFT.WinForms;
-using NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer;
-using NASA.CONSOFT.CoreFoundation.ABCP.BusinessLayer;
+using LORVAVEX.EVRERA;
+using LORVAVEX.MINETRA.WinForms;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.ABCP.BusinessLayer;
 
 
 namespace TellMe.Forms

@@ -86,7 +86,7 @@ namespace TellMe.Forms
 			dataLayoutControl1 = new DevExpress.XtraDataLayout.DataLayoutControl();
 			GroupControl2 = new DevExpress.XtraEditors.GroupControl();
 			FilterSplitContainerControl = new DevExpress.XtraEditors.SplitContainerControl();
-			BuildFiltersXtraUserControl1 = new LORVAVEX.MINETRA.WinForms.eBOOK.Controls.BuildFiltersXtraUserControl();
+			BuildFiltersXtraUserControl1 = new LORVAVEX.MINETRA.WinForms.eBook.Controls.BuildFiltersXtraUserControl();
 			labelControl5 = new DevExpress.XtraEditors.LabelControl();
 			layoutControlGroup6 = new DevExpress.XtraLayout.LayoutControlGroup();
 			layoutControlItem19 = new DevExpress.XtraLayout.LayoutControlItem();

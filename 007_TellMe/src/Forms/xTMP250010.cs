@@ -9,7 +9,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraWizard;
 using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.MINETRA.WinForms.eBook.Controls;
-using LORVAVEX.MINETRA.WinForms.eBOOK.Controls;
+using LORVAVEX.MINETRA.WinForms.eBook.Controls;
 namespace TellMe.Forms;
 
 public partial class xTMP250010 : eBookGeneralRibbonForm

@@ -1,8 +1,8 @@
 using DevExpress.XtraEditors.Controls;
-using NASA.CONSOFT.BusinessLogic;
-using NASA.CONSOFT.WinForms;
-using NASA.PROCNASA.BackgroundTask;
-using NASA.PROCNASA.Controls;
+using LORVAVEX.MINETRA.BusinessLogic;
+using LORVAVEX.MINETRA.WinForms;
+using LORVAVEX.EVRERA.BackgroundTask;
+using LORVAVEX.EVRERA.Controls;
 using System;
 using System.Windows.Forms;
 using TellMeCore.BusinessLayer;
@@ -16,8 +16,8 @@ namespace TellMe.Forms
         private CLS_RuleEscalation_BAL EscalacionBAL;
         private CLS_Alerta_BAL AlertaBAL;
         private System.Collections.Generic.List<CLS_RuleEscalation> EscalacionesList;
-        NASA.PROCNASA.BackgroundTask.CLS_BackgroundCallBack CallBack;
-        NASA.PROCNASA.Controls.CTRL_LoadingSplash LoadingSplash;
+        LORVAVEX.EVRERA.BackgroundTask.CLS_BackgroundCallBack CallBack;
+        LORVAVEX.EVRERA.Controls.CTRL_LoadingSplash LoadingSplash;
 
         public xTMP270010()
         {
@@ -32,7 +32,7 @@ namespace TellMe.Forms
                 // LoadData runs on a worker thread and never touches controls directly; every UI
                 // change goes through a step name that CallBack_GralCallBack handles. The splash
                 // step is raised before the query so the caption is visible while it runs.
-                CallBack.FireEvent(new NASA.PROCNASA.BackgroundTask.CLS_BackgroundResponseInfo()
+                CallBack.FireEvent(new LORVAVEX.EVRERA.BackgroundTask.CLS_BackgroundResponseInfo()
                 {
                     StepCustom = "SHOWSPLASH",
                     MssgGral = "Cargando Datos"
@@ -40,7 +40,7 @@ namespace TellMe.Forms
                 EscalacionesList = EscalacionBAL.GetEntityObjects();
                 // The list is kept in EscalacionesList as well as bound to the grid, so the delete
                 // handler can remove the same instance and refresh the grid without reloading.
-                CallBack.FireEvent(new NASA.PROCNASA.BackgroundTask.CLS_BackgroundResponseInfo()
+                CallBack.FireEvent(new LORVAVEX.EVRERA.BackgroundTask.CLS_BackgroundResponseInfo()
                 {
                     StepCustom = "SHOWFORM",
                     Obj = EscalacionesList
@@ -50,7 +50,7 @@ namespace TellMe.Forms
             {
                 // Only the message text is passed on, so the stack trace is not shown. FINISHED
                 // still follows this step from the finally block.
-                CallBack.FireEvent(new NASA.PROCNASA.BackgroundTask.CLS_BackgroundResponseInfo()
+                CallBack.FireEvent(new LORVAVEX.EVRERA.BackgroundTask.CLS_BackgroundResponseInfo()
                 {
                     StepCustom = "ERROR",
                     MssgGral = string.Format("LoadData: {0}", ex.Message)
@@ -60,7 +60,7 @@ namespace TellMe.Forms
             {
                 // Runs after both the success and the error path, so the splash is hidden and
                 // bEnableEvents is set back to true even when loading throws.
-                CallBack.FireEvent(new NASA.PROCNASA.BackgroundTask.CLS_BackgroundResponseInfo()
+                CallBack.FireEvent(new LORVAVEX.EVRERA.BackgroundTask.CLS_BackgroundResponseInfo()
                 {
                     StepCustom = "FINISHED"
                 });
@@ -75,7 +75,7 @@ namespace TellMe.Forms
                 repositoryItemLookUpEdit1.DisplayMember = "Name";
                 // The lookup maps each row's IdRegla to a Name, but only over the alerts returned
                 // for the logged-in user. A rule outside that set has no entry to display.
-                repositoryItemLookUpEdit1.DataSource = AlertaBAL.GetEntityObjectsByUserName(NASA.PROCNASA.GLOBAL.gUsuario.Login);
+                repositoryItemLookUpEdit1.DataSource = AlertaBAL.GetEntityObjectsByUserName(LORVAVEX.EVRERA.GLOBAL.gUsuario.Login);
             }
             catch (Exception ex)
             {
@@ -101,7 +101,7 @@ namespace TellMe.Forms
 
                     EscalacionBAL = new CLS_RuleEscalation_BAL();
                     AlertaBAL = new CLS_Alerta_BAL();
-                    CallBack = new NASA.PROCNASA.BackgroundTask.CLS_BackgroundCallBack();
+                    CallBack = new LORVAVEX.EVRERA.BackgroundTask.CLS_BackgroundCallBack();
                     CallBack.GralCallBack += CallBack_GralCallBack;
                     LoadingSplash = new CTRL_LoadingSplash(this, CTRL_LoadingSplash.eLoadingType.eCaption, DevExpress.Utils.HorzAlignment.Default);
                     ConfigureLookUpEdit();

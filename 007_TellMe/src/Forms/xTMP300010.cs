@@ -1,10 +1,10 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using NASA.CONSOFT;
-using NASA.CONSOFT.WinForms;
-using NASA.PROCNASA.BackgroundTask;
-using NASA.PROCNASA.Controls;
+using LORVAVEX.MINETRA;
+using LORVAVEX.MINETRA.WinForms;
+using LORVAVEX.EVRERA.BackgroundTask;
+using LORVAVEX.EVRERA.Controls;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using NASA.CONSOFT.WinForms;
+using LORVAVEX.MINETRA.WinForms;
 using DevExpress.XtraBars;
 
 namespace TellMe.Forms

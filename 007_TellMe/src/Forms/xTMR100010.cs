@@ -16,7 +16,7 @@ using LORVAVEX.MINETRA.WinForms.Common.Classes.MessageBox;
 using LORVAVEX.EVRERA.BackgroundTask;
 using LORVAVEX.EVRERA.Classes;
 using LORVAVEX.EVRERA.Controls;
-using LORVAVEX.EVRERA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 using Thread = System.Threading.Thread;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
-using LORVAVEX.EVRERA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 using LORVAVEX.EVRERA.DataAccess;
 using TellMeCore.EntityObjects;
 using System.IO;

@@ -1,5 +1,5 @@
 #region Librerias
-using NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,10 +46,10 @@ namespace TellMeCore.BusinessLayer
         {
             try
             {
-                NASA.CONSOFT.CoreFoundation.eBook.EntityObjects.CLS_BookInfo BookInfo = new NASA.CONSOFT.CoreFoundation.eBook.EntityObjects.CLS_BookInfo();
+                LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.CLS_BookInfo BookInfo = new LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.CLS_BookInfo();
                 BookInfo.Name = BookName;
                 BookInfo.Description = "Book para las Variables";
-                BookInfo.Status = NASA.CONSOFT.CoreFoundation.eBook.EntityObjects.CLS_BookInfo.eStatus.Activo;
+                BookInfo.Status = LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.CLS_BookInfo.eStatus.Activo;
 
                 CLS_Template template = new CLS_Template();
                 template.Version = TemplateVersion;
@@ -558,12 +558,12 @@ namespace TellMeCore.BusinessLayer
             try
             {
                 DataTable ret = null;
-                int UserId = NASA.PROCNASA.GLOBAL.gUsuario.ID;
-                List<int> groupIds = NASA.PROCNASA.GLOBAL.gUsuario.GroupsIds;
+                int UserId = LORVAVEX.EVRERA.GLOBAL.gUsuario.ID;
+                List<int> groupIds = LORVAVEX.EVRERA.GLOBAL.gUsuario.GroupsIds;
                 // Several group ids are joined as a comma list, so [3, 7] becomes "3,7". With zero
                 // or one entry the single GroupId is used instead.
-                string groupIdString = (groupIds != null && groupIds.Count > 1) ? String.Join(",", groupIds) : NASA.PROCNASA.GLOBAL.gUsuario.GroupId.ToString();
-                int puesto = NASA.PROCNASA.GLOBAL.gUsuario.Puesto;
+                string groupIdString = (groupIds != null && groupIds.Count > 1) ? String.Join(",", groupIds) : LORVAVEX.EVRERA.GLOBAL.gUsuario.GroupId.ToString();
+                int puesto = LORVAVEX.EVRERA.GLOBAL.gUsuario.Puesto;
 
                 // The list is filtered by the current user, group list and puesto. When
                 // todasVariables is set, it is passed through to widen the selection.

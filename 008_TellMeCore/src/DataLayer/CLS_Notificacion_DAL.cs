@@ -1,7 +1,7 @@
-using NASA.CONSOFT.CoreFoundation.Common.UTILS;
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
-using NASA.PROCNASA.DataAccess;
-using NASA.PROCNASA.GLOBAL;
+using LORVAVEX.MINETRA.CoreFoundation.Common.UTILS;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using LORVAVEX.EVRERA.DataAccess;
+using static LORVAVEX.EVRERA.GLOBAL;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -42,35 +42,35 @@ namespace TellMeCore.DataLayer
                 if (NotificacionInfo != null)
                 {
 
-                    List<NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues> _with43 = new List<NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues>();
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdAlerta", NotificacionInfo.IdAlerta.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdBitacora", NotificacionInfo.IdBitacora.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("Archivado", ((NotificacionInfo.Archivado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("Descartado", ((NotificacionInfo.Descartado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("Notificado", ((NotificacionInfo.Notificado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("Leido", ((NotificacionInfo.Leido) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    List<LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues> _with43 = new List<LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues>();
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdAlerta", NotificacionInfo.IdAlerta.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdBitacora", NotificacionInfo.IdBitacora.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("Archivado", ((NotificacionInfo.Archivado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("Descartado", ((NotificacionInfo.Descartado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("Notificado", ((NotificacionInfo.Notificado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("Leido", ((NotificacionInfo.Leido) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
                     // DateTime.MinValue means "not sent yet"; the column is left out so it stays
                     // NULL, and reads leave the property at MinValue for NULL.
                     if (NotificacionInfo.FechaMovil != DateTime.MinValue)
-                        _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaMovil", NotificacionInfo.FechaMovil.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
+                        _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaMovil", NotificacionInfo.FechaMovil.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
                     if (NotificacionInfo.FechaEmail != DateTime.MinValue)
-                        _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaEmail", NotificacionInfo.FechaEmail.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
+                        _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaEmail", NotificacionInfo.FechaEmail.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
                     if (NotificacionInfo.FechaLlamada != DateTime.MinValue)
-                        _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaLlamada", NotificacionInfo.FechaLlamada.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdNotificacionAsociada", NotificacionInfo.IdNotificacionAsociada.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                        _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaLlamada", NotificacionInfo.FechaLlamada.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdNotificacionAsociada", NotificacionInfo.IdNotificacionAsociada.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
 
 
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("MovilNotification", ((NotificacionInfo.MovilNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("EmailNotification", ((NotificacionInfo.EmailNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("CallNotification", ((NotificacionInfo.CallNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("MovilNotification", ((NotificacionInfo.MovilNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("EmailNotification", ((NotificacionInfo.EmailNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("CallNotification", ((NotificacionInfo.CallNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
 
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("Entregado", ((NotificacionInfo.Entregado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("Entregado", ((NotificacionInfo.Entregado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
 
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionMovil", NotificacionInfo.ObservacionMovil, ModEnums.FieldType.dbTYPE_VARCHAR));
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionEmail", NotificacionInfo.ObservacionEmail, ModEnums.FieldType.dbTYPE_VARCHAR));
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionCall", NotificacionInfo.ObservacionCall, ModEnums.FieldType.dbTYPE_VARCHAR));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionMovil", NotificacionInfo.ObservacionMovil, ModEnums.FieldType.dbTYPE_VARCHAR));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionEmail", NotificacionInfo.ObservacionEmail, ModEnums.FieldType.dbTYPE_VARCHAR));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionCall", NotificacionInfo.ObservacionCall, ModEnums.FieldType.dbTYPE_VARCHAR));
 
-                    _with43.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdsBitacora", NotificacionInfo.IdsBitacora, ModEnums.FieldType.dbTYPE_VARCHAR));
+                    _with43.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdsBitacora", NotificacionInfo.IdsBitacora, ModEnums.FieldType.dbTYPE_VARCHAR));
 
                     // Returns whatever InsertinBook returns for the new row; the error text is
                     // wrapped with the method name below.
@@ -93,33 +93,33 @@ namespace TellMeCore.DataLayer
             {
                 if (NotificacionInfo != null)
                 {
-                    List<NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues> _with44 = new List<NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues>();
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdAlerta", NotificacionInfo.IdAlerta.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdBitacora", NotificacionInfo.IdBitacora.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("Archivado", ((NotificacionInfo.Archivado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("Descartado", ((NotificacionInfo.Descartado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("Notificado", ((NotificacionInfo.Notificado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("Leido", ((NotificacionInfo.Leido) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    List<LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues> _with44 = new List<LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues>();
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdAlerta", NotificacionInfo.IdAlerta.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdBitacora", NotificacionInfo.IdBitacora.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("Archivado", ((NotificacionInfo.Archivado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("Descartado", ((NotificacionInfo.Descartado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("Notificado", ((NotificacionInfo.Notificado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("Leido", ((NotificacionInfo.Leido) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
                     if (NotificacionInfo.FechaMovil != DateTime.MinValue)
-                        _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaMovil", NotificacionInfo.FechaMovil.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
+                        _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaMovil", NotificacionInfo.FechaMovil.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
                     if (NotificacionInfo.FechaEmail != DateTime.MinValue)
-                        _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaEmail", NotificacionInfo.FechaEmail.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
+                        _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaEmail", NotificacionInfo.FechaEmail.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
                     if (NotificacionInfo.FechaLlamada != DateTime.MinValue)
-                        _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaLlamada", NotificacionInfo.FechaLlamada.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdNotificacionAsociada", NotificacionInfo.IdNotificacionAsociada.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                        _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("FechaLlamada", NotificacionInfo.FechaLlamada.ToString(), ModEnums.FieldType.dbTYPE_DATETIME));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdNotificacionAsociada", NotificacionInfo.IdNotificacionAsociada.ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
 
 
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("MovilNotification", ((NotificacionInfo.MovilNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("EmailNotification", ((NotificacionInfo.EmailNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("CallNotification", ((NotificacionInfo.CallNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("MovilNotification", ((NotificacionInfo.MovilNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("EmailNotification", ((NotificacionInfo.EmailNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("CallNotification", ((NotificacionInfo.CallNotification) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
 
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("Entregado", ((NotificacionInfo.Entregado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("Entregado", ((NotificacionInfo.Entregado) ? 1 : 0).ToString(), ModEnums.FieldType.dbTYPE_NUMERIC));
 
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionMovil", NotificacionInfo.ObservacionMovil, ModEnums.FieldType.dbTYPE_VARCHAR));
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionEmail", NotificacionInfo.ObservacionEmail, ModEnums.FieldType.dbTYPE_VARCHAR));
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionCall", NotificacionInfo.ObservacionCall, ModEnums.FieldType.dbTYPE_VARCHAR));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionMovil", NotificacionInfo.ObservacionMovil, ModEnums.FieldType.dbTYPE_VARCHAR));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionEmail", NotificacionInfo.ObservacionEmail, ModEnums.FieldType.dbTYPE_VARCHAR));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("ObservacionCall", NotificacionInfo.ObservacionCall, ModEnums.FieldType.dbTYPE_VARCHAR));
 
-                    _with44.Add(new NASA.CONSOFT.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdsBitacora", NotificacionInfo.IdsBitacora, ModEnums.FieldType.dbTYPE_VARCHAR));
+                    _with44.Add(new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdsBitacora", NotificacionInfo.IdsBitacora, ModEnums.FieldType.dbTYPE_VARCHAR));
 
                     // Same fields as Insert, except the dates at MinValue are left out and so keep
                     // their stored value rather than being cleared.

@@ -2,10 +2,10 @@ namespace TellMeCore.DataLayer
 {
     using System;
     using System.Collections.Generic;
-    using LORVAVEX.PROCNASA.DataAccess;
+    using LORVAVEX.EVRERA.DataAccess;
     using System.Xml.Serialization;
-    using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
-    using LORVAVEX.MINETRA.CoreFoundation.eBOOK.EntityObjects;
+    using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+    using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
     using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
     using System.Data;
     using Newtonsoft.Json.Linq;
@@ -39,9 +39,9 @@ namespace TellMeCore.DataLayer
         {
             // When the global system connection string is empty, the table names stay null. Every
             // query method then throws its "No encotré la tabla" exception instead of running SQL.
-            if (!string.IsNullOrEmpty(LORVAVEX.PROCNASA.GLOBAL.CONFIG.SystemConnectionString))
+            if (!string.IsNullOrEmpty(LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString))
             {
-                ConnectionString = LORVAVEX.PROCNASA.GLOBAL.CONFIG.SystemConnectionString;
+                ConnectionString = LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString;
                 MaestraDal = new CLS_MAESTRA { ConnectionString = ConnectionString };
                 // The header and detail table names are resolved once through CLS_MAESTRA from
                 // BookName and reused by all the queries. Changing BookName changes which tables
@@ -71,11 +71,11 @@ namespace TellMeCore.DataLayer
                     List<CLS_FieldValues> cab = new List<CLS_FieldValues>(); //Campos Cabecera
                     // Usuario, Ordenamiento and Favoritos are trimmed before storing, but the
                     // phone numbers are stored as they are. Update does trim the phone numbers.
-                    cab.Add(new CLS_FieldValues("User", Configuracion.Usuario.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Text));
-                    cab.Add(new CLS_FieldValues("Ordenamiento", Configuracion.Ordenamiento.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Text));
-                    cab.Add(new CLS_FieldValues("Favoritos", Configuracion.Favoritos.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Text));
-                    cab.Add(new CLS_FieldValues("TelfNumber", Configuracion.TelfNumber.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Text));
-                    cab.Add(new CLS_FieldValues("SecondNumber", Configuracion.SecondNumber.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Text));
+                    cab.Add(new CLS_FieldValues("User", Configuracion.Usuario.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
+                    cab.Add(new CLS_FieldValues("Ordenamiento", Configuracion.Ordenamiento.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
+                    cab.Add(new CLS_FieldValues("Favoritos", Configuracion.Favoritos.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
+                    cab.Add(new CLS_FieldValues("TelfNumber", Configuracion.TelfNumber.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
+                    cab.Add(new CLS_FieldValues("SecondNumber", Configuracion.SecondNumber.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
                     #endregion
 
                     #region Campos detalle
@@ -92,23 +92,23 @@ namespace TellMeCore.DataLayer
                             // GetEntityObjectDetail(DataRow) parses those numbers back into the
                             // enums, so the enum values must stay stable for stored rows to keep
                             // their meaning.
-                            comp.Add(new CLS_FieldValues("Prioridad", ((Int32)item.Prioridad).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("Nivel", ((Int32)item.Nivel).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("Ringtone", item.Ringtone.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Bit));
-                            comp.Add(new CLS_FieldValues("Vibration", item.Vibration.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Bit));
-                            comp.Add(new CLS_FieldValues("Email", item.Email.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Bit));
-                            comp.Add(new CLS_FieldValues("DelayEmail", item.DelayEmail.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("Call", item.Call.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Bit));
-                            comp.Add(new CLS_FieldValues("DelayCall", item.DelayCall.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("OtherUser", item.OtherUser.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Text));
-                            comp.Add(new CLS_FieldValues("DelayMovil", item.DelayMovil.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("Prioridad", ((Int32)item.Prioridad).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("Nivel", ((Int32)item.Nivel).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("Ringtone", item.Ringtone.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Bit));
+                            comp.Add(new CLS_FieldValues("Vibration", item.Vibration.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Bit));
+                            comp.Add(new CLS_FieldValues("Email", item.Email.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Bit));
+                            comp.Add(new CLS_FieldValues("DelayEmail", item.DelayEmail.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("Call", item.Call.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Bit));
+                            comp.Add(new CLS_FieldValues("DelayCall", item.DelayCall.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("OtherUser", item.OtherUser.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
+                            comp.Add(new CLS_FieldValues("DelayMovil", item.DelayMovil.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
                             // The resend flags are written as 0/1 with the _INT field type, while
                             // Ringtone, Vibration, Email and Call go through bool.ToString with
                             // _Bit. GetEntityObjectDetail(DataRow) reads both kinds back with
                             // Convert.ToBoolean.
-                            comp.Add(new CLS_FieldValues("ResendMovil", (item.ResendMovil ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("ResendEmail", (item.ResendEmail ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("ResendCall", (item.ResendCall ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("ResendMovil", (item.ResendMovil ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("ResendEmail", (item.ResendEmail ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("ResendCall", (item.ResendCall ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
                             det.Add(comp);
                         }
                     }
@@ -152,9 +152,9 @@ namespace TellMeCore.DataLayer
                     // The update header carries only User and the two phone numbers. Ordenamiento
                     // and Favoritos are not part of this list.
                     List<CLS_FieldValues> cab = new List<CLS_FieldValues>(); //Campos Cabecera
-                    cab.Add(new CLS_FieldValues("User", Configuracion.Usuario.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Text));
-                    cab.Add(new CLS_FieldValues("TelfNumber", Configuracion.TelfNumber.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Text));
-                    cab.Add(new CLS_FieldValues("SecondNumber", Configuracion.SecondNumber.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Text));
+                    cab.Add(new CLS_FieldValues("User", Configuracion.Usuario.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
+                    cab.Add(new CLS_FieldValues("TelfNumber", Configuracion.TelfNumber.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
+                    cab.Add(new CLS_FieldValues("SecondNumber", Configuracion.SecondNumber.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
                     #endregion
 
                     #region Campos detalle
@@ -165,24 +165,24 @@ namespace TellMeCore.DataLayer
                         foreach (TellMeCore.EntityObjects.CLS_UserPreferencesDETInfo item in Configuracion.Alarmas)
                         {
                             List<CLS_FieldValues> comp = new List<CLS_FieldValues>();
-                            comp.Add(new CLS_FieldValues("Prioridad", ((Int32)item.Prioridad).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("Nivel", ((Int32)item.Nivel).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("Ringtone", item.Ringtone.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Bit));
-                            comp.Add(new CLS_FieldValues("Vibration", item.Vibration.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Bit));
-                            comp.Add(new CLS_FieldValues("Email", item.Email.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Bit));
-                            comp.Add(new CLS_FieldValues("DelayEmail", item.DelayEmail.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("Call", item.Call.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Bit));
-                            comp.Add(new CLS_FieldValues("DelayCall", item.DelayCall.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("Prioridad", ((Int32)item.Prioridad).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("Nivel", ((Int32)item.Nivel).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("Ringtone", item.Ringtone.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Bit));
+                            comp.Add(new CLS_FieldValues("Vibration", item.Vibration.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Bit));
+                            comp.Add(new CLS_FieldValues("Email", item.Email.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Bit));
+                            comp.Add(new CLS_FieldValues("DelayEmail", item.DelayEmail.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("Call", item.Call.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Bit));
+                            comp.Add(new CLS_FieldValues("DelayCall", item.DelayCall.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
                             // OtherUser is added only when set, so a detail row in an update can
                             // carry one field fewer than the same row in Insert. Insert calls
                             // ToString on OtherUser unconditionally.
                             if (item.OtherUser != null)
-                                comp.Add(new CLS_FieldValues("OtherUser", item.OtherUser.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._Text));
+                                comp.Add(new CLS_FieldValues("OtherUser", item.OtherUser.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
 
-                            comp.Add(new CLS_FieldValues("DelayMovil", item.DelayMovil.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("ResendMovil", (item.ResendMovil ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("ResendEmail", (item.ResendEmail ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
-                            comp.Add(new CLS_FieldValues("ResendCall", (item.ResendCall ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("DelayMovil", item.DelayMovil.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("ResendMovil", (item.ResendMovil ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("ResendEmail", (item.ResendEmail ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
+                            comp.Add(new CLS_FieldValues("ResendCall", (item.ResendCall ? 1 : 0).ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._INT));
                             det.Add(comp);
                         }
                     }

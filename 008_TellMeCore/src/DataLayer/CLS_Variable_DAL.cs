@@ -1,11 +1,11 @@
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
-using NASA.PROCNASA.GLOBAL;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using static LORVAVEX.EVRERA.GLOBAL;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using NASA.CONSOFT.CoreFoundation.Common.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
 using TellMeCore.EntityObjects;
 
 namespace TellMeCore.DataLayer
@@ -172,7 +172,7 @@ namespace TellMeCore.DataLayer
             try
             {
                 string sql = string.Format("UPDATE {0} SET NUM_DOC = (NUM_DOC * -1) WHERE NUM_DOC = {1}; SELECT @@RowCount ", HeaderTableName, Id);
-                return Convert.ToInt16(NASA.PROCNASA.DataAccess.SqlHelper.ExecuteScalar(sql, ConnectionString));
+                return Convert.ToInt16(LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteScalar(sql, ConnectionString));
             }
             catch (Exception ex)
             {
@@ -192,7 +192,7 @@ namespace TellMeCore.DataLayer
                 if (!string.IsNullOrEmpty(HeaderTableName))
                 {
                     string sql = string.Format("SELECT * FROM {0} WHERE NUM_DOC={1}", HeaderTableName, Id);
-                    DataTable tabla = NASA.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(sql, ConnectionString);
+                    DataTable tabla = LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteDatatable(sql, ConnectionString);
                     if (tabla != null && tabla.Rows.Count > 0)
                     {
                         return GetEntityObject(tabla.Rows[0]);
@@ -225,7 +225,7 @@ namespace TellMeCore.DataLayer
                 if (!string.IsNullOrEmpty(DetailTableName))
                 {
                     string sql = string.Format("Select * FROM {0} WHERE idDet > 0 AND NUM_DOC = {1};", DetailTableName, Id);
-                    DataTable tabla = NASA.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(sql, ConnectionString);
+                    DataTable tabla = LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteDatatable(sql, ConnectionString);
                     if (tabla != null && tabla.Rows.Count > 0)
                     {
                         List<CLS_VariableDETInfo> _VarInfo = new List<CLS_VariableDETInfo>();
@@ -290,7 +290,7 @@ namespace TellMeCore.DataLayer
                 if (!string.IsNullOrEmpty(HeaderTableName))
                 {
                     string sql = string.Format("SELECT * FROM {0} WHERE NUM_DOC > 0", HeaderTableName);
-                    DataTable tabla = NASA.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(sql, ConnectionString);
+                    DataTable tabla = LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteDatatable(sql, ConnectionString);
                     List<CLS_VariableInfo> lista = null;
                     if (tabla != null && tabla.Rows.Count > 0)
                     {
@@ -382,7 +382,7 @@ namespace TellMeCore.DataLayer
                         sql = string.Format("select distinct V.* from {0} V inner join {1} P on P.{2} = V.NUM_DOC\r\n                                          where V.NUM_DOC > 0 and P.NUM_DOC > 0 and (P.{3} = 1 or P.{4} = {5}  or P.{6} in ({7}) or P.{8} = {9})", HeaderTableName, tablaPermisos, "IdVariable", "IsPublic", "IdUser", idUser, "IdGroup", ToIdList(idsGroup), "IdRol", idPuesto);
                     }
 
-                    var tabla = NASA.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(sql, ConnectionString);
+                    var tabla = LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteDatatable(sql, ConnectionString);
                     List<CLS_VariableInfo> lista = null;
                     if (tabla != null && tabla.Rows.Count > 0)
                     {
@@ -433,7 +433,7 @@ namespace TellMeCore.DataLayer
                                            : gUsuario.GroupId.ToString();
 
                 string sql = string.Format("select distinct V.* from {0} V inner join {1} P on P.{2} = V.NUM_DOC where V.NUM_DOC > 0 and P.NUM_DOC > 0 and (P.{3} = 1 or P.{4} = {5}  or P.{6} in ({7}) or P.{8} = {9})", HeaderTableName, tablaPermisos, "IdVariable", "IsPublic", "IdUser", userId, "IdGroup", consoftGroupIds, "IdRol", puestoId);
-                return NASA.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(sql, ConnectionString);
+                return LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteDatatable(sql, ConnectionString);
 
             } catch (Exception ex) {
                 throw new Exception(string.Format("GetSimpleHelpTable: {0}", ex.Message));
@@ -456,7 +456,7 @@ namespace TellMeCore.DataLayer
                 sql.AppendLine("left join dbmaestra on [name] COLLATE DATABASE_DEFAULT = TAB_ENC COLLATE DATABASE_DEFAULT OR[name] COLLATE DATABASE_DEFAULT = TAB_DET COLLATE DATABASE_DEFAULT");
                 sql.AppendLine("where[type] = 'U' and TAB_ENC is null");
                 sql.AppendLine("order by DES_BLOQ");
-                return NASA.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(sql.ToString(), ConnectionString);
+                return LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteDatatable(sql.ToString(), ConnectionString);
 
             } catch (Exception ex) {
                 throw new Exception(string.Format("GetBooksHelpTable: {0}", ex.Message));
@@ -488,7 +488,7 @@ namespace TellMeCore.DataLayer
                 sql.AppendLine("INNER JOIN dbPERMITMENU Permiso on Permiso.ID_ITEM = Menu.ID AND Permiso.permiso = 1 ");
                 sql.AppendFormat("WHERE INICPW = '{0}'", (iniciales ?? string.Empty).Replace("'", "''"));
                 
-                dtResult = NASA.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(sql.ToString(), studerConnectionString);
+                dtResult = LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteDatatable(sql.ToString(), studerConnectionString);
 
                 if (dtResult != null) {
                     return dtResult;
@@ -511,7 +511,7 @@ namespace TellMeCore.DataLayer
                 sql = new StringBuilder();
                 sql.AppendLine("SELECT definition FROM sys.sql_modules ");
                 sql.AppendFormat("WHERE[object_id] = OBJECT_ID('{0}'); ", (StoreProcedureName ?? string.Empty).Replace("'", "''"));
-                string spDefinition = NASA.PROCNASA.DataAccess.SqlHelper.ExecuteScalar(sql.ToString(), CONFIG.SystemConnectionString).ToString();
+                string spDefinition = LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteScalar(sql.ToString(), CONFIG.SystemConnectionString).ToString();
                 int startPos = spDefinition.IndexOf("--INICIODELCODIGO");
                 int endPos = spDefinition.IndexOf("--FINDELCODIGO");
                 return spDefinition.Substring(startPos + 20, (endPos - (startPos + (20 + 2))));
@@ -539,7 +539,7 @@ namespace TellMeCore.DataLayer
                 sql.AppendLine(ScriptSQL);
                 sql.AppendLine("--FINDELCODIGO ");
                 sql.AppendLine(" END");
-                NASA.PROCNASA.DataAccess.SqlHelper.ExecuteNonQuery(sql.ToString(), CONFIG.SystemConnectionString);
+                LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteNonQuery(sql.ToString(), CONFIG.SystemConnectionString);
             } catch (Exception ex) {
                 throw new Exception(string.Format("saveProcedure: {0}", ex.Message));
             }            
@@ -564,7 +564,7 @@ namespace TellMeCore.DataLayer
                 string selectAdicinal = "";
 
                 //Buscamos el listado de columnas del procedimiento
-                DataTable columnasProc = NASA.PROCNASA.DataAccess.SqlHelper.GetTableFromStoredProcedure(procedureName, null, CONFIG.SystemConnectionString);
+                DataTable columnasProc = LORVAVEX.EVRERA.DataAccess.SqlHelper.GetTableFromStoredProcedure(procedureName, null, CONFIG.SystemConnectionString);
 
                 //Si se recibe más de una columna de respuesta y esta es >1 (ya que la primera columna se le asigna el NUM_DOC) creamos las columnas dinamicas
                 if (columnasProc != null && columnasProc.Columns.Count > 1) {
@@ -612,7 +612,7 @@ namespace TellMeCore.DataLayer
                     .Replace("[NOMBREDELPROCEDIMIENTO]", procedureName);
 
 
-                NASA.PROCNASA.DataAccess.SqlHelper.ExecuteNonQuery(aTrigger, CONFIG.SystemConnectionString);
+                LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteNonQuery(aTrigger, CONFIG.SystemConnectionString);
             } catch (Exception ex) {
                 throw new Exception(string.Format("SaveTrigger: {0}", ex.Message));
             }            
@@ -626,7 +626,7 @@ namespace TellMeCore.DataLayer
             try {
                 //Variables locales
                 string strQuery = string.Format("DECLARE @Id int = OBJECT_ID (N'{0}', 'TR'); IF @Id IS NOT NULL BEGIN DECLARE @Sql nvarchar(max) = N'DROP TRIGGER ' + QUOTENAME(OBJECT_SCHEMA_NAME(@Id)) + N'.' + QUOTENAME(OBJECT_NAME(@Id)); EXEC sp_executesql @Sql; END", (triggerName ?? string.Empty).Replace("'", "''"));
-                NASA.PROCNASA.DataAccess.SqlHelper.ExecuteNonQuery(strQuery, CONFIG.SystemConnectionString);
+                LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteNonQuery(strQuery, CONFIG.SystemConnectionString);
             } catch (Exception ex) {
                 throw new Exception(string.Format("DeleteTrigger: {0}", ex.Message));
             }
@@ -640,7 +640,7 @@ namespace TellMeCore.DataLayer
             try {
                 //Variables locales
                 string strQuery = string.Format("DECLARE @Id int = OBJECT_ID (N'{0}', 'P'); IF @Id IS NOT NULL BEGIN DECLARE @Sql nvarchar(max) = N'DROP PROCEDURE ' + QUOTENAME(OBJECT_SCHEMA_NAME(@Id)) + N'.' + QUOTENAME(OBJECT_NAME(@Id)); EXEC sp_executesql @Sql; END", (StoreProcedure ?? string.Empty).Replace("'", "''"));
-                NASA.PROCNASA.DataAccess.SqlHelper.ExecuteNonQuery(strQuery, CONFIG.SystemConnectionString);
+                LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteNonQuery(strQuery, CONFIG.SystemConnectionString);
             } catch (Exception ex) {
                 throw new Exception(string.Format("DeleteTrigger: {0}", ex.Message));
             }
@@ -659,7 +659,7 @@ namespace TellMeCore.DataLayer
                                    "SELECT 'TriggerExists'\r\n"+
                             "ELSE SELECT 'TriggerNotExists'\r\n" +
                             "END";
-                if(NASA.PROCNASA.DataAccess.SqlHelper.ExecuteScalar(strQuery, CONFIG.SystemConnectionString).ToString() == "TriggerExists") {
+                if(LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteScalar(strQuery, CONFIG.SystemConnectionString).ToString() == "TriggerExists") {
                     return true;
                 }
             }catch(Exception ex){ throw new Exception(string.Format("CheckIfATriggerExist: {0}", ex.Message)); }
@@ -675,7 +675,7 @@ namespace TellMeCore.DataLayer
             try {
                 //Variables locales
                 string strQuery = string.Format("select max(NUM_DOC) from {0};", HeaderTableName);
-                object Result = NASA.PROCNASA.DataAccess.SqlHelper.ExecuteScalar(strQuery, CONFIG.SystemConnectionString);
+                object Result = LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteScalar(strQuery, CONFIG.SystemConnectionString);
                 return int.Parse(Result.ToString());
             } catch (Exception ex) {
                 throw new Exception(string.Format("GetLastId: {0}", ex.Message));
@@ -691,7 +691,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                object _Value = NASA.PROCNASA.DataAccess.SqlHelper.ExecuteScalar(SQL, CONFIG.SystemConnectionString);
+                object _Value = LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteScalar(SQL, CONFIG.SystemConnectionString);
                 if (_Value != DBNull.Value)
                 {
                     return _Value.ToString();

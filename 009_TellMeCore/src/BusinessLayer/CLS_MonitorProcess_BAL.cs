@@ -1,12 +1,12 @@
-using NASA.PROCNASA;
-using NASA.PROCNASA.Classes;
-using NASA.PROCNASA.DataAccess;
-using NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer.InternalBooks;
-using NASA.CONSOFT.CoreFoundation.eBook.EntityObjects.InternalBooks;
-using NASA.CONSOFT.CoreFoundation.Estuder.BusinessLayer;
-using NASA.CONSOFT.CoreFoundation.Estuder.DataAccess;
-using NASA.CONSOFT.CoreFoundation.Estuder.EntityObjects;
-using NASA.CONSOFT.CoreFoundation.Estuder.Reports;
+using LORVAVEX.EVRERA;
+using LORVAVEX.EVRERA.Classes;
+using LORVAVEX.EVRERA.DataAccess;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.InternalBooks;
+using LORVAVEX.MINETRA.CoreFoundation.Estuder.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.Estuder.DataAccess;
+using LORVAVEX.MINETRA.CoreFoundation.Estuder.EntityObjects;
+using LORVAVEX.MINETRA.CoreFoundation.Estuder.Reports;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -54,11 +54,11 @@ namespace TellMeCore.BusinessLayer
             {
                 if (!string.IsNullOrEmpty(path))
                 {
-                    GLOBAL.CONFIG = new NASA.PROCNASA.BusinessLayer.CLS_Config99("Nasa", path);
+                    GLOBAL.CONFIG = new LORVAVEX.EVRERA.BusinessLayer.CLS_Config99("Nasa", path);
                 }
                 else
                 {
-                    GLOBAL.CONFIG = new NASA.PROCNASA.BusinessLayer.CLS_Config99("Nasa");
+                    GLOBAL.CONFIG = new LORVAVEX.EVRERA.BusinessLayer.CLS_Config99("Nasa");
                 }
 
                 GLOBAL.CONFIG.Read();
@@ -1309,7 +1309,7 @@ namespace TellMeCore.BusinessLayer
 
                 // The message is sent with high priority only for Rojo status at Alto level, the
                 // same rule that launches the app for pushes.
-                NASA.PROCNASA.BusinessLayer.CLS_Email.SendEmailMessage(conf.SmtpServer, conf.SmtpPort, conf.SmtpLogin, conf.SmtpPass, conf.SmtpLogin, RNEmailInfo.DisplayName, new List<string> { email }, RNEmailInfo.Subject, body, AlertaInfo.Status == CLS_AlertaInfo.Estatus.Rojo && AlertaInfo.Nivel == CLS_AlertaInfo.Niveles.Alto, true, Attached, conf.SmtpSSL);
+                LORVAVEX.EVRERA.BusinessLayer.CLS_Email.SendEmailMessage(conf.SmtpServer, conf.SmtpPort, conf.SmtpLogin, conf.SmtpPass, conf.SmtpLogin, RNEmailInfo.DisplayName, new List<string> { email }, RNEmailInfo.Subject, body, AlertaInfo.Status == CLS_AlertaInfo.Estatus.Rojo && AlertaInfo.Nivel == CLS_AlertaInfo.Niveles.Alto, true, Attached, conf.SmtpSSL);
             }
             catch (Exception e)
             {
@@ -1335,8 +1335,8 @@ namespace TellMeCore.BusinessLayer
                 {
                     svc.AuthSoapHdValue = new TellMeServices.AuthSoapHd
                     {
-                        UserName = NASA.PROCNASA.BusinessLayer.CLS_Encryption.Encrypt("TellMe"),
-                        Password = NASA.PROCNASA.BusinessLayer.CLS_Encryption.Encrypt("SERVICE_PASSWORD_PLACEHOLDER"),
+                        UserName = LORVAVEX.EVRERA.BusinessLayer.CLS_Encryption.Encrypt("TellMe"),
+                        Password = LORVAVEX.EVRERA.BusinessLayer.CLS_Encryption.Encrypt("SERVICE_PASSWORD_PLACEHOLDER"),
                     };
                     called = svc.GenerateCall(numero, prioridad, nivel);
                 }

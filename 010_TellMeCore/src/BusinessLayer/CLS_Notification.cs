@@ -6,7 +6,7 @@ using LORVAVEX.MINETRA.CoreFoundation.Estuder.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.Estuder.EntityObjects;
 using LORVAVEX.EVRERA.BusinessLayer;
 using LORVAVEX.EVRERA.Classes;
-using LORVAVEX.EVRERA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
-using NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer;
-using NASA.CONSOFT.CoreFoundation.eBook.EntityObjects;
-using NASA.PROCNASA;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
+using LORVAVEX.EVRERA;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -31,7 +31,7 @@ namespace TellMeCore.BusinessLayer
             try
             {
                 var variable = new CLS_Variable_BAL();
-                variable.ConnectionString = NASA.EVRERA.GLOBAL.CONFIG.SystemConnectionString;
+                variable.ConnectionString = LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString;
                 var listaVariables = variable.GetEntityObjects();
 
                 var xml = new DataSet("TellMe");

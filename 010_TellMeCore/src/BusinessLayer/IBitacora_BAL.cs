@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using TellMeCore.EntityObjects;
-using NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 
 namespace TellMeCore.BusinessLayer
 {

@@ -1,4 +1,4 @@
-using NASA.CONSOFT.CoreFoundation.eBook.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 using System.Collections.Generic;
 using TellMeCore.EntityObjects;
 

@@ -1,5 +1,5 @@
 using LORVAVEX.EVRERA.DataAccess;
-using LORVAVEX.EVRERA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 using System;
 using System.Text;
 

@@ -4,9 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
-using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
 using LORVAVEX.EVRERA.DataAccess;
-using LORVAVEX.EVRERA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 using TellMeCore.EntityObjects;
 
 namespace TellMeCore.DataLayer

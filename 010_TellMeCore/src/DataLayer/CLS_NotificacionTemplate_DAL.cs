@@ -1,9 +1,9 @@
-using NASA.CONSOFT.CoreFoundation.Common.DataLayer;
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using NASA.PROCNASA.DataAccess;
+using LORVAVEX.EVRERA.DataAccess;
 using TellMeCore.EntityObjects;
 
 namespace TellMeCore.DataLayer
@@ -45,9 +45,9 @@ namespace TellMeCore.DataLayer
             // When no system connection string is configured, nothing is resolved: the table names
             // stay null and the read methods throw their "table not found" errors instead of
             // querying.
-            if (!string.IsNullOrEmpty(NASA.PROCNASA.GLOBAL.CONFIG.SystemConnectionString))
+            if (!string.IsNullOrEmpty(LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString))
             {
-                ConnectionString = NASA.PROCNASA.GLOBAL.CONFIG.SystemConnectionString;
+                ConnectionString = LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString;
                 MaestraDal = new CLS_MAESTRA() { ConnectionString = ConnectionString };
                 // Table names are looked up once per instance, so a book remapped in the catalogue
                 // is only seen by new instances.

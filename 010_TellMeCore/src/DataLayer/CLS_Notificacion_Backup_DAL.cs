@@ -20,12 +20,12 @@ namespace TellMeCore.DataLayer
 
             // BookName here is the new constant, so this class resolves the backup book's tables,
             // while the base constructor's own resolution uses its own name.
-            if (!string.IsNullOrEmpty(NASA.PROCNASA.GLOBAL.CONFIG.SystemConnectionString))
+            if (!string.IsNullOrEmpty(LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString))
             {
-                ConnectionString = NASA.PROCNASA.GLOBAL.CONFIG.SystemConnectionString;
+                ConnectionString = LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString;
                 // This MaestraDAL is created without an explicit ConnectionString, unlike the
                 // template class, which passes one.
-                MaestraDAL = new NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer.CLS_MAESTRA();
+                MaestraDAL = new LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.CLS_MAESTRA();
                 // These assignments run after the base constructor and replace the table names it
                 // set, so every inherited query targets the backup book.
                 HeaderTableName = MaestraDAL.GetHeaderTableName(BookName);

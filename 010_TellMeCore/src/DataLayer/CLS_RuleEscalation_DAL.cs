@@ -1,10 +1,10 @@
 using System;
 using System.Data;
 
-using NASA.PROCNASA.GLOBAL;
-using NASA.PROCNASA.DataAccess;
-using NASA.CONSOFT.CoreFoundation.Common.DataLayer;
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
+using static LORVAVEX.EVRERA.GLOBAL;
+using LORVAVEX.EVRERA.DataAccess;
+using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
 using System.Collections.Generic;
 using TellMeCore.EntityObjects;
 
@@ -28,9 +28,9 @@ namespace TellMeCore.DataLayer
         public CLS_RuleEscalation_DAL()
         {
             //inicializa los campos miembros que utiliza la clase CoreDataLayer.
-            if (!string.IsNullOrEmpty(NASA.PROCNASA.GLOBAL.CONFIG.SystemConnectionString))
+            if (!string.IsNullOrEmpty(LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString))
             {
-                ConnectionString = NASA.PROCNASA.GLOBAL.CONFIG.SystemConnectionString;
+                ConnectionString = LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString;
                 //dependencias
                 MaestraDal = new CLS_MAESTRA { ConnectionString = ConnectionString };
                 //inicializar el nombre de la tabla

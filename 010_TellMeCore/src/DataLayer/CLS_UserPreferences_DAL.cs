@@ -1,10 +1,10 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using NASA.CONSOFT.CoreFoundation.Common.DataLayer;
-using NASA.CONSOFT.CoreFoundation.eBOOK.DataLayer;
-using NASA.CONSOFT.CoreFoundation.OCS.EntityObjects;
-using NASA.PROCNASA.DataAccess;
+using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.OCS.EntityObjects;
+using LORVAVEX.EVRERA.DataAccess;
 using TellMeCore.EntityObjects;
 
 namespace TellMeCore.DataLayer
@@ -33,9 +33,9 @@ namespace TellMeCore.DataLayer
         /// </summary>
         public CLS_UserPreferences_DAL()
         {
-            if (!string.IsNullOrEmpty(PROCNASA.GLOBAL.CONFIG.SystemConnectionString))
+            if (!string.IsNullOrEmpty(LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString))
             {
-                ConnectionString = PROCNASA.GLOBAL.CONFIG.SystemConnectionString;
+                ConnectionString = LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString;
                 MaestraDal = new CLS_MAESTRA() { ConnectionString = this.ConnectionString };
                 // The physical header and detail table names come from the book catalogue, not
                 // from BookName directly, so queries must always use these fields.

@@ -14,9 +14,9 @@ using TellMeCore.EntityObjects;
 using TellMeCore.Properties;
 using static TellMeCore.EntityObjects.CLS_VariableInfo;
 using LORVAVEX.EVRERA;
-using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
 using LORVAVEX.EVRERA.DataAccess;
-using LORVAVEX.EVRERA.GLOBAL;
+using static LORVAVEX.EVRERA.GLOBAL;
 using TellMeCore.BusinessLayer;
 
 namespace TellMeCore.DataLayer
