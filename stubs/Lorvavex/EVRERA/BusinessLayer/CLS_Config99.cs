@@ -30,6 +30,16 @@ namespace LORVAVEX.EVRERA.BusinessLayer
         public string CONN_STRING_PASS { get; set; }
         public string CONN_STRING_BOOK { get; set; }
         public string CLAVE_SISTEMA { get; set; }
+        public string TellMeServicesUrl { get; set; }
+        public string OneSignalUrl { get; set; }
+        public string OneSignalAppId { get; set; }
+        public string OneSignalApiKey { get; set; }
+        public string TwilioUrl { get; set; }
+        public string TwilioAccountSid { get; set; }
+        public string TwilioAuthToken { get; set; }
+        public string TwilioFrom { get; set; }
+        public string InternetCheckUrl { get; set; }
+        public System.Collections.Generic.Dictionary<int, string> ProjectConnectionStrings { get; set; }
         #endregion
 
         public CLS_Config99(string Name) : this(Name, AppDomain.CurrentDomain.BaseDirectory) { }
@@ -70,6 +80,20 @@ namespace LORVAVEX.EVRERA.BusinessLayer
                 PassConnectionString = ConnectionString(DbPass);
                 EstuderConnectionString = ConnectionString(DbEstuder);
                 WelraviaConnectionString = ConnectionString(DbWelravia);
+
+                TellMeServicesUrl = value("TellMeServicesUrl");
+                OneSignalUrl = value("OneSignalUrl") ?? "https://onesignal.com/api/v1/notifications";
+                OneSignalAppId = value("OneSignalAppId");
+                OneSignalApiKey = value("OneSignalApiKey");
+                TwilioUrl = value("TwilioUrl") ?? "https://api.twilio.com";
+                TwilioAccountSid = value("TwilioAccountSid");
+                TwilioAuthToken = value("TwilioAuthToken");
+                TwilioFrom = value("TwilioFrom");
+                InternetCheckUrl = value("InternetCheckUrl");
+                ProjectConnectionStrings = new System.Collections.Generic.Dictionary<int, string>();
+                foreach (XElement project in root.Element("Projects")?.Elements("Project") ?? new XElement[0])
+                    if (int.TryParse((string)project.Attribute("Id"), out int idProject) && !string.IsNullOrWhiteSpace(project.Value))
+                        ProjectConnectionStrings[idProject] = ConnectionString(project.Value.Trim());
             }
             catch (Exception ex)
             {

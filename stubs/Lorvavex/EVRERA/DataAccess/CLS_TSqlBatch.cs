@@ -17,7 +17,7 @@ namespace LORVAVEX.EVRERA.DataAccess
         /// <summary>Forms that cannot run on SQLite, as token sequences ("x*" matches a prefix). Remove an entry once it is handled.</summary>
         static readonly string[] NoSoportadas = {
             "MERGE", "CROSS APPLY", "OUTER APPLY", "PIVOT", "UNPIVOT", "FOR XML", "FOR JSON", "OPENJSON", "OPENXML", "OPENQUERY",
-            "OPENROWSET", "OUTPUT", "WHILE", "CURSOR", "sys .", "INFORMATION_SCHEMA", "SYSOBJECTS", "SYSDEPENDS", "SYSCOLUMNS",
+            "OPENROWSET", "OUTPUT", "WHILE", "CURSOR", "sys .", "SYSDEPENDS", "SYSCOLUMNS",
             "SYSINDEXES", "SYSDATABASES", "CREATE TRIGGER", "ALTER TRIGGER", "CREATE FUNCTION", "ALTER FUNCTION", "DECLARE @* TABLE",
             "DECLARE @* AS TABLE", "USE", "GOTO", "WAITFOR", "BULK INSERT", "SET ROWCOUNT", "DELETE TOP", "UPDATE TOP", "INSERT TOP",
             "ALTER COLUMN", "WITHIN GROUP", "TRY_CONVERT", "TRY_CAST", "FORMAT (", "WITH TIES", "EXEC @* =", "EXECUTE @* =" };
@@ -34,6 +34,13 @@ namespace LORVAVEX.EVRERA.DataAccess
             "REPLICATE", "CHAR", "NEWID", "GROUP_CONCAT", "ERROR_MESSAGE" };
         const string Catalogo = "SELECT rowid AS id, name, type FROM main.sqlite_master UNION ALL SELECT -rowid, name, type FROM temp.sqlite_master"
             + " UNION ALL SELECT 1000000000 + rowid, name, 'procedure' FROM main.__tsql_procedures";
+        static readonly Dictionary<string, string> Vistas = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) {
+            { "INFORMATION_SCHEMA.TABLES", "(SELECT 'dbo' AS TABLE_SCHEMA, name COLLATE NOCASE AS TABLE_NAME, CASE type WHEN 'view' THEN 'VIEW' ELSE 'BASE TABLE' END AS TABLE_TYPE"
+                + " FROM main.sqlite_master WHERE type IN ('table', 'view'))" },
+            { "INFORMATION_SCHEMA.COLUMNS", "(SELECT 'dbo' AS TABLE_SCHEMA, m.name COLLATE NOCASE AS TABLE_NAME, c.name COLLATE NOCASE AS COLUMN_NAME, c.type AS DATA_TYPE,"
+                + " c.cid + 1 AS ORDINAL_POSITION, CASE c.\"notnull\" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE FROM main.sqlite_master m JOIN pragma_table_info(m.name) c WHERE m.type = 'table')" },
+            { "sysobjects", "(SELECT id, name COLLATE NOCASE AS name, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' WHEN 'trigger' THEN 'TR' WHEN 'index' THEN 'IX' ELSE 'P' END AS xtype FROM ("
+                + Catalogo + "))" } };
         static int contador;
         [ThreadStatic] internal static CLS_TSqlBatch Actual;
 
@@ -825,6 +832,9 @@ namespace LORVAVEX.EVRERA.DataAccess
                     i--; continue;
                 }
                 if (EsNom(t, i, "dbo") && P(t, i + 1, ".") && !P(t, i - 1, ".")) { Quitar(t, i, 2); i--; continue; }
+                if (EsNom(t, i, "INFORMATION_SCHEMA") && P(t, i + 1, ".") && Nom(t, i + 2) && Vistas.TryGetValue("INFORMATION_SCHEMA." + t[i + 2].N, out string vista))
+                { Poner(t, i, i + 3, L(vista)); continue; }
+                if (EsNom(t, i, "sysobjects") && !P(t, i - 1, ".") && !P(t, i + 1, ".")) { Poner(t, i, i + 1, L(Vistas["sysobjects"])); continue; }
                 if (Nom(t, i) && t[i].N.StartsWith("#")) { t[i].T = "tmp_" + t[i].N.TrimStart('#'); t[i].K = 'w'; }
                 if (t[i].K == 'v' && t[i].T.StartsWith("@@"))
                     switch (t[i].U)

@@ -1,0 +1,12 @@
+// Stand-in for DevExpress (DashboardCommon): the data of the ConfigureDataConnection event; a handler may
+// change the connection parameters (or replace them) before the dashboard "connects".
+using System;
+using DevExpress.DataAccess.ConnectionParameters;
+
+namespace DevExpress.DashboardCommon
+{
+    public class DashboardConfigureDataConnectionEventArgs : EventArgs
+    {
+        public DataConnectionParametersBase ConnectionParameters { get; set; }
+    }
+}
