@@ -144,14 +144,14 @@ namespace TellMeCore.BusinessLayer
 
                 var titleH1 = new Paragraph
                 {
-                    Font = FontFactory.GetFont("Times", 18, BaseColor.BLACK),
+                    Font = FontFactory.GetFont("Times", 18, BaseColor.Black),
                     Alignment = Element.ALIGN_CENTER
                 };
 
-                titleH1.Add(Title);
+                titleH1.Add(new Chunk(Title));
 
                 document.Add(titleH1);
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
 
                 // Adding Header row
                 for (int i = 0; i < Data.Columns.Count; i++)

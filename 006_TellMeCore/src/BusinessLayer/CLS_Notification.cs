@@ -3,6 +3,7 @@ using TellMeCore.EntityObjects;
 
 using LORVAVEX.EVRERA.Classes;
 using TellMeCore.BusinessLayer.Notification;
+using TellMeCore.BusinessLayer.Notification.TypeNotifications;
 using Newtonsoft.Json;
 
 namespace TellMeCore.BusinessLayer

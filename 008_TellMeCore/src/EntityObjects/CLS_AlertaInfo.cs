@@ -56,6 +56,33 @@ namespace TellMeCore.EntityObjects
         public Niveles Nivel { get; set; }
         public bool Active { get; set; }
         public bool Shared { get; set; }
+        /// <summary>
+        /// Plantilla de notificacion (TMNotificacionTemplate); 0 cuando la regla no usa plantilla.
+        /// </summary>
+        public int IdTemplate { get; set; }
+        /// <summary>
+        /// Grupo al que se asigna la regla cuando no se asigna a un usuario.
+        /// </summary>
+        public int IdGroup { get; set; }
+        /// <summary>
+        /// Puesto al que se asigna la regla cuando no se asigna a un usuario ni a un grupo.
+        /// </summary>
+        public int IdPuesto { get; set; }
+        /// <summary>
+        /// Condiciones de la regla, guardadas como detalle del book TMAlertas y evaluadas por
+        /// CLS_Alerta_BAL.EvaluateRules sobre los parametros de cada bitacora.
+        /// </summary>
+        public System.Collections.Generic.List<CLS_AlertaDETInfo> Condiciones { get; set; }
+
+        /// <summary>
+        /// Copia de la regla con su propia lista de condiciones.
+        /// </summary>
+        public CLS_AlertaInfo Clone()
+        {
+            CLS_AlertaInfo Copia = (CLS_AlertaInfo)MemberwiseClone();
+            Copia.Condiciones = Condiciones?.ConvertAll(x => x?.Clone());
+            return Copia;
+        }
 
         #region FieldNames inner objects
         /// <summary>
@@ -79,6 +106,9 @@ namespace TellMeCore.EntityObjects
             public const string Nivel = "Nivel";
             public const string Active = "Active";
             public const string Shared = "Shared";
+            public const string IdTemplate = "IdTemplate";
+            public const string IdGroup = "IdGroup";
+            public const string IdPuesto = "IdPuesto";
         }
         #endregion
     }

@@ -47,6 +47,29 @@ namespace TellMeCore.EntityObjects
         /// ids here.
         /// </summary>
         public string IdsBitacora { get; set; }
+        public string Titulo { get; set; }
+        /// <summary>
+        /// Fecha de alta de la notificacion (columna FHA_ALTA); es la misma fecha que FechaNotificacion.
+        /// </summary>
+        public DateTime FechaAlta
+        {
+            get { return FechaNotificacion; }
+            set { FechaNotificacion = value; }
+        }
+        public DateTime FechaSMS { get; set; }
+        public DateTime FechaWA { get; set; }
+        public bool SMSNotification { get; set; }
+        public bool WANotification { get; set; }
+        public string ObservacionSMS { get; set; }
+        public string ObservacionWA { get; set; }
+        /// <summary>
+        /// Usuario al que se envio la notificacion cuando la genera una escalacion.
+        /// </summary>
+        public string AssociadedUser { get; set; }
+        /// <summary>
+        /// Folio del control de escalacion (TMEscalationControl) que genero la notificacion; 0 si no hay escalacion.
+        /// </summary>
+        public int IdEscalacionControl { get; set; }
 
         #region FieldNames inner objects
         /// <summary>
@@ -82,6 +105,16 @@ namespace TellMeCore.EntityObjects
             public const string ObservacionEmail = "ObservacionEmail";
             public const string ObservacionCall = "ObservacionCall";
             public const string IdsBitacora = "IdsBitacora";
+            public const string Titulo = "Titulo";
+            public const string FechaAlta = "FHA_ALTA";
+            public const string FechaSMS = "FechaSMS";
+            public const string FechaWA = "FechaWA";
+            public const string SMSNotification = "SMSNotification";
+            public const string WANotification = "WANotification";
+            public const string ObservacionSMS = "ObservacionSMS";
+            public const string ObservacionWA = "ObservacionWA";
+            public const string AssociadedUser = "AssociadedUser";
+            public const string IdEscalacionControl = "IdEscalacionControl";
         }
         #endregion
     }

@@ -37,6 +37,21 @@ namespace TellMeCore.EntityObjects
         public bool ResendMovil { get; set; }
         public bool ResendEmail { get; set; }
         public bool ResendCall { get; set; }
+        public bool Movil { get; set; }
+        public bool SMS { get; set; }
+        public int DelaySMS { get; set; }
+        public bool Whatsapp { get; set; }
+        public int DelayWhatsapp { get; set; }
+        public bool ResendSMS { get; set; }
+        public bool ResendWhatsapp { get; set; }
+        /// <summary>
+        /// Minutos entre reenvios de cada medio cuando su Resend esta activo.
+        /// </summary>
+        public int ResendIntervalMovil { get; set; }
+        public int ResendIntervalEmail { get; set; }
+        public int ResendIntervalCall { get; set; }
+        public int ResendIntervalSMS { get; set; }
+        public int ResendIntervalWhatsapp { get; set; }
 
         #region FieldNames inner objects
         /// <summary>
@@ -59,6 +74,21 @@ namespace TellMeCore.EntityObjects
             public const string ResendMovil = "ResendMovil";
             public const string ResendEmail = "ResendEmail";
             public const string ResendCall = "ResendCall";
+            public const string Movil = "Movil";
+            public const string SMS = "SMS";
+            /// <summary>
+            /// La columna se llama "DeleySMS".
+            /// </summary>
+            public const string DelaySMS = "DeleySMS";
+            public const string Whatsapp = "Whatsapp";
+            public const string DelayWhatsapp = "DelayWhatsapp";
+            public const string ResendSMS = "ResendSMS";
+            public const string ResendWhatsapp = "ResendWhatsapp";
+            public const string ResendIntervalMovil = "ResendIntervalMovil";
+            public const string ResendIntervalEmail = "ResendIntervalEmail";
+            public const string ResendIntervalCall = "ResendIntervalCall";
+            public const string ResendIntervalSMS = "ResendIntervalSMS";
+            public const string ResendIntervalWhatsapp = "ResendIntervalWhatsapp";
         }
         #endregion
     }

@@ -16,6 +16,10 @@ namespace TellMeCore.EntityObjects
         public int Posicion { get; set; }
         public string Nombre { get; set; }
         public bool InfoAdicional { get; set; }
+        /// <summary>
+        /// Tipo de dato del campo con los nombres de tipo del book (TEXTO, NUMERO, FECHA, SINO).
+        /// </summary>
+        public string Tipo { get; set; }
 
         #region FieldNames inner objects
         /// <summary>
@@ -28,6 +32,7 @@ namespace TellMeCore.EntityObjects
             public const string Posicion = "Posicion";
             public const string Nombre = "Nombre";
             public const string InfoAdicional = "InfoAdicional";
+            public const string Tipo = "Tipo";
         }
         #endregion
     }

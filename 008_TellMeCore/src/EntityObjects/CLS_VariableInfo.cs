@@ -39,7 +39,8 @@ namespace TellMeCore.EntityObjects
             Domingo = 7,
             InicioMes = 10,
             MitadMes = 11,
-            FinMes = 12
+            FinMes = 12,
+            NoAplica = 0
         }
 
         /// <summary>
@@ -58,6 +59,28 @@ namespace TellMeCore.EntityObjects
             Ninguno = 0,
             Numerico = 1,
             Moneda = 2
+        }
+
+        /// <summary>
+        /// Forma en que se configura la variable; decide el editor que la abre (procedimiento
+        /// almacenado, consulta, logica o correo).
+        /// </summary>
+        public enum TypeConfiguration
+        {
+            StoreProcedure = 0,
+            Lambdas = 1,
+            Logic = 2,
+            Email = 3
+        }
+
+        /// <summary>
+        /// Correos que se leen de las carpetas de la variable: todos, solo leidos o solo no leidos.
+        /// </summary>
+        public enum EstatusCorreo
+        {
+            Todos = 0,
+            Leido = 1,
+            NoLeido = 2
         }
 
         public int Id { get; set; }
@@ -88,6 +111,26 @@ namespace TellMeCore.EntityObjects
         public string GroupLabelId { get; set; }
         public FormatoNumerico FormatValue { get; set; }
         public string StatusScript { get; set; }
+        /// <summary>
+        /// Columna del resultado que identifica cada registro; con ella un registro ya registrado
+        /// en la bitacora no se vuelve a registrar.
+        /// </summary>
+        public string CampoIdentificador { get; set; }
+        /// <summary>
+        /// Proyecto cuya base de datos consulta la variable; 0 usa la base del sistema.
+        /// </summary>
+        public int IdProject { get; set; }
+        public TypeConfiguration TipoConfiguracion { get; set; }
+        public string UsuarioCorreo { get; set; }
+        public string PassCorreo { get; set; }
+        public string HostCorreo { get; set; }
+        public int PuertoCorreo { get; set; }
+        public string CarpetaCorreo { get; set; }
+        public string CarpetaCorreo2 { get; set; }
+        /// <summary>
+        /// Se guarda en la columna EstatusCorreo.
+        /// </summary>
+        public EstatusCorreo StatusCorreo { get; set; }
         /// <summary>
         /// Campos has no FieldNames entry, so it is not a column of Variable. It stays null until
         /// assigned.
@@ -126,6 +169,16 @@ namespace TellMeCore.EntityObjects
             public const string FormatValue = "FormatValue";
             public const string StatusScript = "StatusScript";
             public const string GroupLabelId = "GroupLabelId";
+            public const string CampoIdentificador = "CampoIdentificador";
+            public const string IdProject = "IdProject";
+            public const string TipoConfiguracion = "TipoConfiguracion";
+            public const string UsuarioCorreo = "UsuarioCorreo";
+            public const string PassCorreo = "PassCorreo";
+            public const string HostCorreo = "HostCorreo";
+            public const string PuertoCorreo = "PuertoCorreo";
+            public const string CarpetaCorreo = "CarpetaCorreo";
+            public const string CarpetaCorreo2 = "CarpetaCorreo2";
+            public const string StatusCorreo = "EstatusCorreo";
         }
         #endregion
     }

@@ -159,8 +159,8 @@ namespace TellMeCore.BusinessLayer
                     VerifyRibbon();
 
                     //Crear los templates del sistema
-                    CLS_Notification vCLSNotification = new CLS_Notification();
-                    vCLSNotification.VerifyMailTemplates();
+                    Notification.CLS_Email vCLSNotification = new Notification.CLS_Email();
+                    vCLSNotification.VerifyTemplates();
 
                     ////Cargar la imagen de fondo de la aplicacion
                     InstallBackgroundImage();

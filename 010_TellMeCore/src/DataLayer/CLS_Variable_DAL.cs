@@ -674,7 +674,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                string SQL = Resources.TellMeTrigger;
+                string SQL = Properties.Resources.TellMeTrigger;
 
                 string BitTable = Variable.EventoDelete ? "DELETED" : "INSERTED"; // Tabla virtual de datos modificados
 

@@ -88,7 +88,7 @@ namespace TellMeCore.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to TellMeCore.exe.
+        ///   Looks up a localized string similar to TellMe.exe.
         /// </summary>
         internal static string m_DefaultTellMeExe {
             get {
@@ -169,6 +169,62 @@ namespace TellMeCore.Properties {
         internal static string PlantillaCorreoNivelMedio {
             get {
                 return ResourceManager.GetString("PlantillaCorreoNivelMedio", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;!DOCTYPE html&gt;
+        ///&lt;html&gt;
+        ///&lt;head&gt;
+        ///&lt;meta charset=&quot;utf-8&quot; /&gt;
+        ///&lt;title&gt;Tell Me&lt;/title&gt;
+        ///&lt;/head&gt; [rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string Plantilla_Enterada {
+            get {
+                return ResourceManager.GetString("Plantilla_Enterada", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;!DOCTYPE html&gt;
+        ///&lt;html&gt;
+        ///&lt;head&gt;
+        ///&lt;meta charset=&quot;utf-8&quot; /&gt;
+        ///&lt;title&gt;Tell Me&lt;/title&gt;
+        ///&lt;/head&gt; [rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string Plantilla_NoEnterada {
+            get {
+                return ResourceManager.GetString("Plantilla_NoEnterada", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;!DOCTYPE html&gt;
+        ///&lt;html&gt;
+        ///&lt;head&gt;
+        ///&lt;meta charset=&quot;utf-8&quot; /&gt;
+        ///&lt;title&gt;Tell Me&lt;/title&gt;
+        ///&lt;/head&gt; [rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string Plantilla_NoResuelta {
+            get {
+                return ResourceManager.GetString("Plantilla_NoResuelta", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;!DOCTYPE html&gt;
+        ///&lt;html&gt;
+        ///&lt;head&gt;
+        ///&lt;meta charset=&quot;utf-8&quot; /&gt;
+        ///&lt;title&gt;Tell Me&lt;/title&gt;
+        ///&lt;/head&gt; [rest of string was truncated]&quot;;.
+        /// </summary>
+        internal static string Plantilla_Resuelta {
+            get {
+                return ResourceManager.GetString("Plantilla_Resuelta", resourceCulture);
             }
         }
         
