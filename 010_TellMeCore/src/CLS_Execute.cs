@@ -195,7 +195,7 @@ public class CLS_Execute
     {
         try
         {
-            CLS_MonitorProcess_BAL monitorProcess_BAL = new CLS_MonitorProcess_BAL(true, false);
+            CLS_MonitorProcess_BAL monitorProcess_BAL = new CLS_MonitorProcess_BAL(false, false);
             monitorProcess_BAL.LoadConnections(path);
             monitorProcess_BAL.ProcessVariable(IdVariable, true);
         }

@@ -103,3 +103,59 @@ namespace TellMe.Tests
         public void Dispose() { Listener.Close(); }
     }
 }
+
+namespace TellMe.Tests
+{
+    /// <summary>
+    /// The stand-in web host (stubs/WebHost) on a free local port, with a data folder of its own.
+    /// </summary>
+    public sealed class WebHost : IDisposable
+    {
+        private static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
+        private readonly int Port;
+        public string Url { get; }
+
+        public WebHost()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Url = string.Format("http://127.0.0.1:{0}/", Port);
+            Run("start", "TELLMESERVICES_DATA", Path.Combine(Path.GetTempPath(), "tellme-services-" + Guid.NewGuid().ToString("N")));
+        }
+
+        /// <summary>
+        /// Calls one of the stand-in's test hooks (plain HTTP POST) and returns its answer.
+        /// </summary>
+        public string TellMeServices(string Method, string Form = "")
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                return client.UploadString(Url + "TellMeServices/TellMeServices.asmx/" + Method, Form);
+            }
+        }
+
+        private void Run(string Script, params string[] Environment)
+        {
+            var start = new System.Diagnostics.ProcessStartInfo("bash", string.Format("{0} {1}", Path.Combine(Root, "stubs", "WebHost", Script), Port))
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
+                WorkingDirectory = Root
+            };
+            start.EnvironmentVariables["WEBHOST_FASTCGI_PORT"] = (Port < 64000 ? Port + 1000 : Port - 1000).ToString();
+            for (int i = 0; i + 1 < Environment.Length; i += 2)
+                start.EnvironmentVariables[Environment[i]] = Environment[i + 1];
+            using (var process = System.Diagnostics.Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                    throw new Exception(Script + ": " + output);
+            }
+        }
+
+        public void Dispose() { Run("stop"); }
+    }
+}

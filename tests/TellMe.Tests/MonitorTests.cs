@@ -15,7 +15,7 @@ namespace TellMe.Tests
         /// <summary>
         /// A TellMe installed by CHK with one user (e-mail), one variable (a stored procedure) and one rule on it.
         /// </summary>
-        public static int Install(SmtpListener Smtp, string Procedure, string Campo, CLS_AlertaDETInfo.Operadores Operador, string Valor)
+        public static int Install(SmtpListener Smtp, string Procedure, string Campo, CLS_AlertaDETInfo.Operadores Operador, string Valor, CLS_UserPreferencesDETInfo Preferencia)
         {
             new ChkTellMe().ExecuteAssemblyBookStructure();
             SqlHelper.ExecuteNonQuery(string.Format("UPDATE dbESTUDER_CONFIG SET SMTP_SERVER = '127.0.0.1', SMTP_PORT = {0}, SMTP_LOGIN = 'tellme@local.test', SMTP_SSL = 0", Smtp.Port), GLOBAL.CONFIG.EstuderConnectionString);
@@ -37,14 +37,32 @@ namespace TellMe.Tests
                 Usuario = "ADMIN", TelfNumber = "5512345678", SecondNumber = "", Ordenamiento = "", Favoritos = "",
                 Alarmas = new List<CLS_UserPreferencesDETInfo>
                 {
-                    new CLS_UserPreferencesDETInfo
-                    {
-                        Prioridad = CLS_AlertaInfo.Estatus.Rojo, Nivel = CLS_AlertaInfo.Niveles.Alto, Email = true, Movil = true,
-                        ResendIntervalCall = 5, ResendIntervalEmail = 5, ResendIntervalMovil = 5, ResendIntervalSMS = 5, ResendIntervalWhatsapp = 5
-                    }
+                    Preferencia
                 }
             });
             return idVariable;
+        }
+
+        internal static CLS_UserPreferencesDETInfo Preferencia(bool Email, bool Movil, bool SMS, int DelayEmail = 0)
+        {
+            return new CLS_UserPreferencesDETInfo
+            {
+                Prioridad = CLS_AlertaInfo.Estatus.Rojo, Nivel = CLS_AlertaInfo.Niveles.Alto, Email = Email, Movil = Movil, SMS = SMS, DelayEmail = DelayEmail,
+                ResendIntervalCall = 5, ResendIntervalEmail = 5, ResendIntervalMovil = 5, ResendIntervalSMS = 5, ResendIntervalWhatsapp = 5
+            };
+        }
+
+        private static CLS_MonitorProcess_BAL Monitor()
+        {
+            var monitor = new CLS_MonitorProcess_BAL(false, false);
+            monitor.LoadConnections(System.IO.Path.GetDirectoryName(GLOBAL.CONFIG.ConfigPath));
+            monitor.InitObjects();
+            return monitor;
+        }
+
+        private static List<CLS_NotificacionInfo> Notificaciones()
+        {
+            return new CLS_Notificacion_BAL().GetEntityObjects() ?? new List<CLS_NotificacionInfo>();
         }
 
         [Fact]
@@ -54,19 +72,63 @@ namespace TellMe.Tests
             using (var push = new HttpRecorder())
             using (new TestDatabase("OneSignalUrl", push.Url + "api/v1/notifications", "OneSignalAppId", "app", "OneSignalApiKey", "key", "InternetCheckUrl", push.Url))
             {
-                int idVariable = Install(smtp, "CREATE PROCEDURE SP_Ventas AS SELECT 7 AS Monto, 'Norte' AS Zona", "Monto", CLS_AlertaDETInfo.Operadores.MayorQue, "5");
+                int idVariable = Install(smtp, "CREATE PROCEDURE SP_Ventas AS SELECT 7 AS Monto, 'Norte' AS Zona", "Monto", CLS_AlertaDETInfo.Operadores.MayorQue, "5",
+                    Preferencia(Email: true, Movil: true, SMS: false));
                 CLS_XMLConfigVariables.UpdateNextUpdateOnXML(idVariable, DateTime.Now.AddMinutes(-1));
 
-                var monitor = new CLS_MonitorProcess_BAL(false, false);
-                monitor.LoadConnections(GLOBAL.CONFIG.ConfigPath.Replace("Lorvavex.xml", ""));
-                monitor.InitObjects();
-                monitor.RunUpdateVariables();
+                Monitor().RunUpdateVariables();
 
                 for (int i = 0; i < 50 && smtp.Messages.Count == 0; i++) Thread.Sleep(100);
                 string mail = Assert.Single(smtp.Messages);
                 Assert.Contains("admin@local.test", mail);
                 Assert.Contains(push.Requests, r => r.Contains("/api/v1/notifications") && r.Contains("ADMIN"));
                 Assert.True(CLS_XMLConfigVariables.LoadXmlVariables().Single(x => x.Item1 == idVariable).Item2 > DateTime.Now);
+            }
+        }
+    
+
+        [Fact]
+        public void Preferencias_SoloAvisanPorLosMediosSinRetraso()
+        {
+            using (var smtp = new SmtpListener())
+            using (var push = new HttpRecorder())
+            using (new TestDatabase("OneSignalUrl", push.Url, "InternetCheckUrl", push.Url))
+            {
+                int idVariable = Install(smtp, "CREATE PROCEDURE SP_Ventas AS SELECT 7 AS Monto", "Monto", CLS_AlertaDETInfo.Operadores.MayorQue, "5",
+                    Preferencia(Email: true, Movil: false, SMS: false, DelayEmail: 10));
+
+                Monitor().ProcessVariable(idVariable, true);
+
+                CLS_NotificacionInfo notificacion = Assert.Single(Notificaciones());
+                Assert.False(notificacion.EmailNotification);
+                Assert.False(notificacion.MovilNotification);
+                Assert.Empty(smtp.Messages);
+                Assert.DoesNotContain(push.Requests, r => r.StartsWith("POST"));
+            }
+        }
+
+        [Fact]
+        public void SMS_SinCreditosNoSeEnviaYAlHaberCreditosSeEnviaYSeConsume()
+        {
+            using (var smtp = new SmtpListener())
+            using (var twilio = new HttpRecorder())
+            using (var host = new WebHost())
+            using (new TestDatabase("TellMeServicesUrl", host.Url + "TellMeServices/TellMeServices.asmx", "TwilioUrl", twilio.Url.TrimEnd('/'),
+                "TwilioAccountSid", "AC00000000000000000000000000000000", "TwilioAuthToken", "token", "TwilioFrom", "+15550000000"))
+            {
+                int idVariable = Install(smtp, "CREATE PROCEDURE SP_Ventas AS SELECT 7 AS Monto", "Monto", CLS_AlertaDETInfo.Operadores.MayorQue, "5",
+                    Preferencia(Email: false, Movil: false, SMS: true));
+
+                Monitor().ProcessVariable(idVariable, true);
+                Assert.False(Assert.Single(Notificaciones()).SMSNotification);
+                Assert.Empty(twilio.Requests);
+
+                host.TellMeServices("SetCredits", "licencia=1&proyecto=1&sms=2&whatsapps=0&llamadas=0");
+                Monitor().RunCheckNotifications();
+
+                Assert.True(Assert.Single(Notificaciones()).SMSNotification);
+                Assert.Contains(twilio.Requests, r => r.Contains("/Messages.json") && r.Contains("%2B525512345678"));
+                Assert.Equal(1, CLS_Utils.GetSMSRemaining(1, 1, 0));
             }
         }
     }

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using TellMeCore.BusinessLayer;
+using TellMeCore.EntityObjects;
+using Xunit;
+using static TellMeCore.EntityObjects.CLS_AlertaDETInfo;
+
+namespace TellMe.Tests
+{
+    public class RulesTests
+    {
+        private static readonly List<CLS_BitacoraParametroInfo> Registro = new List<CLS_BitacoraParametroInfo>
+        {
+            new CLS_BitacoraParametroInfo { Nombre = "Monto", Valor = "7.5" },
+            new CLS_BitacoraParametroInfo { Nombre = "Zona", Valor = "Norte" }
+        };
+
+        private static CLS_AlertaDETInfo Condicion(int Orden, string Campo, Operadores Operador, string Valor, Uniones Union = Uniones.And)
+        {
+            return new CLS_AlertaDETInfo { Orden = Orden, Campo = Campo, Operador = Operador, Valor = Valor, OperadorUnion = Union };
+        }
+
+        [Fact]
+        public void CondicionesDeLaRegla_SeEvaluanSobreLosParametrosDelRegistro()
+        {
+            Assert.True(CLS_Alerta_BAL.EvaluateRules(new List<CLS_AlertaDETInfo> { Condicion(1, "Monto", Operadores.MayorQue, "7") }, Registro));
+            Assert.False(CLS_Alerta_BAL.EvaluateRules(new List<CLS_AlertaDETInfo> { Condicion(1, "Monto", Operadores.MayorQue, "10") }, Registro));
+            Assert.False(CLS_Alerta_BAL.EvaluateRules(new List<CLS_AlertaDETInfo>
+                { Condicion(1, "Monto", Operadores.MayorQue, "7"), Condicion(2, "Zona", Operadores.Igual, "Sur") }, Registro));
+            Assert.True(CLS_Alerta_BAL.EvaluateRules(new List<CLS_AlertaDETInfo>
+                { Condicion(1, "Monto", Operadores.MayorQue, "70"), Condicion(2, "Zona", Operadores.EnLaLista, "Sur,Norte", Uniones.Or) }, Registro));
+            Assert.False(CLS_Alerta_BAL.EvaluateRules(new List<CLS_AlertaDETInfo> { Condicion(1, "Cliente", Operadores.Igual, "Norte") }, Registro));
+        }
+
+        [Fact]
+        public void SiguienteActualizacion_DependeDeLaFrecuenciaDeLaVariable()
+        {
+            DateTime? hora = CLS_Variable_BAL.getNextUpdateVariable(new CLS_VariableInfo { Frecuency = CLS_VariableInfo.Frecuencia.CadaHora });
+            DateTime ahora = DateTime.Now;
+            Assert.Equal(new DateTime(ahora.Year, ahora.Month, ahora.Day, ahora.Hour, 0, 0).AddHours(1), hora);
+
+            DateTime? diario = CLS_Variable_BAL.getNextUpdateVariable(new CLS_VariableInfo { Frecuency = CLS_VariableInfo.Frecuencia.Diario, Hour = 8.3 });
+            Assert.Equal(new TimeSpan(8, 30, 0), diario.Value.TimeOfDay);
+            Assert.True(diario.Value > DateTime.Now && diario.Value <= DateTime.Now.AddDays(1));
+        }
+    }
+}
