@@ -43,7 +43,7 @@ namespace TellMe.Tests
             return idVariable;
         }
 
-        internal static CLS_UserPreferencesDETInfo Preferencia(bool Email, bool Movil, bool SMS, int DelayEmail = 0)
+        public static CLS_UserPreferencesDETInfo Preferencia(bool Email, bool Movil, bool SMS, int DelayEmail = 0)
         {
             return new CLS_UserPreferencesDETInfo
             {
