@@ -27,7 +27,7 @@ public class CLS_GeneralManager
             if (CONFIG == null || CONFIG.PassConnectionString == "")
             {
                 string Path = "";
-                Path = HostingEnvironment.MapPath("~");
+                Path = HostingEnvironment.MapPath("~") ?? HostingEnvironment.ApplicationPhysicalPath;
                 CONFIG = new CLS_Config99("Lorvavex", Path);
                 CONFIG.Read();
                 CONFIG.CONN_STRING_BOOK = CONFIG.SystemConnectionString;

@@ -39,7 +39,7 @@ namespace DevExpress.DashboardWeb {
 			pdfOptions.DocumentScaleMode = (DashboardExportDocumentScaleMode)Enum.Parse(typeof(DashboardExportDocumentScaleMode), (string)pdfOptionsHash["DocumentScaleMode"], true);
 			pdfOptions.DashboardAutomaticPageLayout = Convert.ToBoolean(pdfOptionsHash["DashboardAutomaticPageLayout"]);
 			pdfOptions.ChartAutomaticPageLayout = Convert.ToBoolean(pdfOptionsHash["ChartAutomaticPageLayout"]);
-			pdfOptions.ChartSizeMode = (ChartExportSizeMode)Enum.Parse(typeof(ChartExportSizeMode), (string)pdfOptionsHash["ChartSizeMode"]);
+			pdfOptions.ChartSizeMode = (DevExpress.DashboardCommon.ChartExportSizeMode)Enum.Parse(typeof(DevExpress.DashboardCommon.ChartExportSizeMode), (string)pdfOptionsHash["ChartSizeMode"]);
 			pdfOptions.GridFitToPageWidth = Convert.ToBoolean(pdfOptionsHash["GridFitToPageWidth"]);
 			pdfOptions.GridPrintHeadersOnEveryPage = Convert.ToBoolean(pdfOptionsHash["GridPrintHeadersOnEveryPage"]);
 			pdfOptions.PivotPrintHeadersOnEveryPage = Convert.ToBoolean(pdfOptionsHash["PivotPrintHeadersOnEveryPage"]);
@@ -47,11 +47,11 @@ namespace DevExpress.DashboardWeb {
 			pdfOptions.GaugeAutoArrangeContent = Convert.ToBoolean(pdfOptionsHash["GaugeAutoArrangeContent"]);
 			pdfOptions.PieAutoArrangeContent = Convert.ToBoolean(pdfOptionsHash["PieAutoArrangeContent"]);
 			pdfOptions.TreemapAutomaticPageLayout = Convert.ToBoolean(pdfOptionsHash["TreemapAutomaticPageLayout"]);
-			pdfOptions.TreemapSizeMode = (TreemapExportSizeMode)Enum.Parse(typeof(TreemapExportSizeMode), (string)pdfOptionsHash["TreemapSizeMode"]);
+			pdfOptions.TreemapSizeMode = (DevExpress.DashboardCommon.TreemapExportSizeMode)Enum.Parse(typeof(DevExpress.DashboardCommon.TreemapExportSizeMode), (string)pdfOptionsHash["TreemapSizeMode"]);
 			pdfOptions.MapAutomaticPageLayout = Convert.ToBoolean(pdfOptionsHash["MapAutomaticPageLayout"]);
-			pdfOptions.MapSizeMode = (MapExportSizeMode)Enum.Parse(typeof(MapExportSizeMode), (string)pdfOptionsHash["MapSizeMode"]);
+			pdfOptions.MapSizeMode = (DevExpress.DashboardCommon.MapExportSizeMode)Enum.Parse(typeof(DevExpress.DashboardCommon.MapExportSizeMode), (string)pdfOptionsHash["MapSizeMode"]);
 			pdfOptions.RangeFilterAutomaticPageLayout = Convert.ToBoolean(pdfOptionsHash["RangeFilterAutomaticPageLayout"]);
-			pdfOptions.RangeFilterSizeMode = (RangeFilterExportSizeMode)Enum.Parse(typeof(RangeFilterExportSizeMode), (string)pdfOptionsHash["RangeFilterSizeMode"]);
+			pdfOptions.RangeFilterSizeMode = (DevExpress.DashboardCommon.RangeFilterExportSizeMode)Enum.Parse(typeof(DevExpress.DashboardCommon.RangeFilterExportSizeMode), (string)pdfOptionsHash["RangeFilterSizeMode"]);
 			float imagePageScale = (float)Convert.ToDouble(imageOptionsHash["ScaleFactor"]);
 			string imageFormat = imageOptionsHash["Format"].ToString();
 			imageOptions.Format = GetDashboardImageFormat(imageFormat);
@@ -291,14 +291,14 @@ namespace DevExpress.DashboardWeb {
 			}
 			throw new NotSupportedException();
 		}
-		static DashboardExportImageFormat GetDashboardImageFormat(string stringValue) {
+		static DevExpress.DashboardCommon.DashboardExportImageFormat GetDashboardImageFormat(string stringValue) {
 			switch(stringValue) {
 				case "Png":
-					return DashboardExportImageFormat.Png;
+					return DevExpress.DashboardCommon.DashboardExportImageFormat.Png;
 				case "Jpg":
-					return DashboardExportImageFormat.Jpg;
+					return DevExpress.DashboardCommon.DashboardExportImageFormat.Jpg;
 				case "Gif":
-					return DashboardExportImageFormat.Gif;
+					return DevExpress.DashboardCommon.DashboardExportImageFormat.Gif;
 			}
 			throw new NotSupportedException();
 		}

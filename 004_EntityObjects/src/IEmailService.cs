@@ -14,7 +14,7 @@ public interface IEmailService
     [System.ServiceModel.Web.WebGet(UriTemplate = "ArchiveNotification/{Id}", BodyStyle = System.ServiceModel.Web.WebMessageBodyStyle.Bare)]
     Stream ArchiveNotification(string Id);
 
-    [OperationContract(Name = " DiscardNotification")]
+    [OperationContract(Name = "DiscardNotification")]
     [System.ServiceModel.Web.WebGet(UriTemplate = "DiscardNotification/{Id}", BodyStyle = System.ServiceModel.Web.WebMessageBodyStyle.Bare)]
     Stream DiscardNotification(string Id);
 

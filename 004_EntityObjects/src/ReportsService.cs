@@ -1,9 +1,7 @@
-using LORVAVEX.EVRERA.ControlLayer;
 using System;
 using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using LORVAVEX.EVRERA.Controllers;
 using BussinesLayer;
 using EntityObjects;
 
@@ -456,7 +454,7 @@ public class ReportsService : System.Web.Services.WebService
         {
             if (spAuthenticationHeader.UserName == EncryptedUser && spAuthenticationHeader.Password == EncryptedPass)
             {
-                CLS_ConfiguracionBAL cBAL = new CLS_ConfiguracionBAL();
+                BussinesLayer.CLS_ConfiguracionBAL cBAL = new BussinesLayer.CLS_ConfiguracionBAL();
                 var list = cBAL.LastUpdateMonitor();
 
                 return JsonConvert.SerializeObject(new CLS_AppResponseInfo

@@ -66,7 +66,7 @@ namespace DevExpress.DashboardWeb {
 		internal const bool DefaultLoadDefaultDashboard = true;
 		internal const bool DefaultAllowMaximizeItems = true;
 		internal const MobileLayoutMode DefaultMobileLayoutEnabled = MobileLayoutMode.Auto;
-		internal const LimitVisibleDataMode DefaultLimitVisibleDataMode = LimitVisibleDataMode.Disable;
+		internal const LimitVisibleDataMode DefaultLimitVisibleDataMode = LimitVisibleDataMode.Designer;
 		const string PropertyMobileLayoutEnabled = "MobileLayoutEnabled";
 		const string PropertyAllowMaximizeItems = "AllowMaximizeItems";
 		protected const string PropertyUseDashboardConfigurator = "UseDashboardConfigurator";
@@ -340,8 +340,8 @@ namespace DevExpress.DashboardWeb {
 				actionExecutor = new ActionExecutor(dashboardConfigurator);
 		}
 		void OnVerifyClientTrustLevel(object sender, VerifyClientTrustLevelEventArgs e) {
-			// ViewerOnly grants full trust to the client; other modes leave the level undefined.
-			e.ClientTrustLevel = WorkingMode == WorkingMode.ViewerOnly ? ClientTrustLevel.All : ClientTrustLevel.Undefined;
+			// ViewerOnly restricts the client (no data sources, no saving); the other modes trust it fully.
+			e.ClientTrustLevel = WorkingMode == WorkingMode.ViewerOnly ? ClientTrustLevel.Restricted : ClientTrustLevel.Full;
 		}
 		protected override string GetClientObjectClassName() {
 			return "ASPxClientDashboard";
@@ -510,7 +510,7 @@ namespace DevExpress.DashboardWeb {
 			string pageId = Page != null ? Page.GetType().FullName : string.Empty;
 			return pageId + "_" + UniqueID + "_DX";
 		}
-		string DashboardRestfulService.IDataSessionConsumer.GetDataSessionId() {
+		string DashboardCommon.Native.DashboardRestfulService.IDataSessionConsumer.GetDataSessionId() {
 			return GetUniqueID();
 		}
 		void IEventStorageProvider.RaiseDashboardLoading(DashboardLoadingWebEventArgs args) {

@@ -176,7 +176,7 @@ namespace DevExpress.DashboardWeb {
             // FilterState is read once here and captured by value. Because the property list is
             // cached, later FilterState changes do not show in "filterStatePresentation", unlike
             // the other entries.
-            DevExpress.DashboardCommon.Printing.FilterStatePresentation filterStatePresentation = options.FilterState;
+            DevExpress.DashboardCommon.Printing.FilterStatePresentation filterStatePresentation = (DevExpress.DashboardCommon.Printing.FilterStatePresentation)options.FilterState;
             jSonPropertyInfo.Add(new JSONPropertyInfo("filterStatePresentation", () => filterStatePresentation));
         }
         /// <summary>

@@ -107,7 +107,9 @@ namespace TellMe.Tests
 namespace TellMe.Tests
 {
     /// <summary>
-    /// The stand-in web host (stubs/WebHost) on a free local port, with a data folder of its own.
+    /// The stand-in web host (stubs/WebHost) on a free local port, with a data folder of its own. With
+    /// ReportsServiceSite (a folder holding a Lorvavex.xml, e.g. a TestDatabase's), the ReportsService site is
+    /// served from that folder, so it serves that installation.
     /// </summary>
     public sealed class WebHost : IDisposable
     {
@@ -115,14 +117,15 @@ namespace TellMe.Tests
         private readonly int Port;
         public string Url { get; }
 
-        public WebHost()
+        public WebHost(string ReportsServiceSite = null)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             Url = string.Format("http://127.0.0.1:{0}/", Port);
-            Run("start", "TELLMESERVICES_DATA", Path.Combine(Path.GetTempPath(), "tellme-services-" + Guid.NewGuid().ToString("N")));
+            Run("start", "TELLMESERVICES_DATA", Path.Combine(Path.GetTempPath(), "tellme-services-" + Guid.NewGuid().ToString("N")),
+                "REPORTSSERVICE_SITE", ReportsServiceSite ?? "");
         }
 
         /// <summary>

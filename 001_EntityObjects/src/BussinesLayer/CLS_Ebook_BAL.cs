@@ -2,6 +2,7 @@ using DataLayer;
 using System;
 using System.Collections.Generic;
 using EntityObjects;
+using Newtonsoft.Json.Linq;
 
 namespace BussinesLayer
 {
@@ -37,11 +38,51 @@ namespace BussinesLayer
             try
             {
                 CLS_Ebook_DAL ebookDAL = new CLS_Ebook_DAL();
-                return ebookDAL.Insert(BookId, User, Data);
+                return ebookDAL.Save(BookId, 0, User, Data);
             }
             catch (Exception ex)
             {
                 throw new Exception(string.Format("InsertDocumentInBook: {0}", ex.Message));
+            }
+        }
+
+        /// <summary>
+        /// Grabar Document en Book: lo agrega o, con <paramref name="Num_Doc"/> mayor a cero, lo actualiza
+        /// </summary>
+        /// <param name="BookId">Id del Book</param>
+        /// <param name="Num_Doc">Folio del documento a actualizar; 0 para agregar uno nuevo</param>
+        /// <param name="User">Iniciales del usuario que captura</param>
+        /// <param name="Data">Campos del documento: "Campo=valor|Campo=valor"</param>
+        /// <returns>Folio (NUM_DOC) del documento grabado</returns>
+        public int SaveDocumentInBook(int BookId, int Num_Doc, string User, string Data)
+        {
+            try
+            {
+                CLS_Ebook_DAL ebookDAL = new CLS_Ebook_DAL();
+                return ebookDAL.Save(BookId, Num_Doc, User, Data);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(string.Format("SaveDocumentInBook: {0}", ex.Message));
+            }
+        }
+
+        /// <summary>
+        /// Obtener un Document del Book
+        /// </summary>
+        /// <param name="BookId">Id del Book</param>
+        /// <param name="Num_Doc">Folio del documento</param>
+        /// <returns>Objeto JSON con los campos del documento; null si no existe</returns>
+        public JObject GetBookDocument(int BookId, int Num_Doc)
+        {
+            try
+            {
+                CLS_Ebook_DAL ebookDAL = new CLS_Ebook_DAL();
+                return ebookDAL.GetDocument(BookId, Num_Doc);
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(string.Format("GetBookDocument: {0}", ex.Message));
             }
         }
     }

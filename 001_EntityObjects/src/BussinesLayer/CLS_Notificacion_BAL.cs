@@ -210,7 +210,7 @@ namespace BussinesLayer
                         string users = notificacionDAL.GetNotifiedusers(idNotification);
                         if (!string.IsNullOrEmpty(users))
                         {
-                            List<string> lstUsers = users.Split(',').ToList();
+                            List<string> lstUsers = users.Split(',').Select(x => x.Trim()).Where(x => x.Length > 0).ToList();
 
                             if (lstUsers.Contains(user.Trim())) {
                                 lstUsers.Remove(user.Trim());
@@ -218,7 +218,7 @@ namespace BussinesLayer
 
                             if (lstUsers != null && lstUsers.Count > 0) {
 
-                                TellMeCore.BusinessLayer.CLS_Notification.SendPushNotification(description, lstUsers);
+                                TellMeCore.BusinessLayer.CLS_Notification.SendPushNotification(description, lstUsers, 1);
 
                             }
 

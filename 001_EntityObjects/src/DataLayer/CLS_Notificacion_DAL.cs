@@ -192,10 +192,10 @@ namespace DataLayer
                 }
 
                 sb = new StringBuilder();
-                // This select has no Status alias for a.[Status] clash issues, but it also has no
-                // VariableName, ReglaName, IdEscalacionControl or Titulo columns, which
-                // GetEntityObject reads by name.
-                sb.AppendLine("SELECT n.NUM_DOC, b.DateUpdate,b.WeekUpdate,b.DayUpdate,b.HourUpdate,a.[Status],v.[Name] as Title,a.[Name] as [Message], v.[Resource],v.IdResource, v.NUM_DOC as IdVariable, b.[Value] as Valor, a.NUM_DOC as IdRegla, v.IdCalculatedReport, n.IdBitacora, v.MultiValue, n.Leido, n.IdsBitacora ");
+                // This select has no Status alias for a.[Status] clash issues; VariableName,
+                // ReglaName, IdEscalacionControl and Titulo are there because GetEntityObject reads
+                // them by name.
+                sb.AppendLine("SELECT n.NUM_DOC, b.DateUpdate,b.WeekUpdate,b.DayUpdate,b.HourUpdate,a.[Status],v.[Name] as Title,a.[Name] as [Message], v.[Resource],v.IdResource, v.NUM_DOC as IdVariable, b.[Value] as Valor, a.NUM_DOC as IdRegla, v.IdCalculatedReport, n.IdBitacora, v.MultiValue, n.Leido, n.IdsBitacora, v.[Name] as VariableName, a.[Name] as ReglaName, n.IdEscalacionControl, n.Titulo ");
                 sb.AppendFormat(" FROM {0} as n ", notifyBookName);
                 sb.AppendFormat(" inner join {0} as b on n.IdBitacora = b.NUM_DOC  ", bitacoraBookName);
                 sb.AppendFormat(" inner join {0} as v on b.IdVariable = v.NUM_DOC ", variableBookName);

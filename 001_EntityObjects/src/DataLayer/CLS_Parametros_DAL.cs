@@ -149,7 +149,7 @@ namespace DataLayer
                     {
                         // ConsoftElement is the literal 3 or 28 added by the select, which marks
                         // which table the row came from.
-                        obj.ConsoftElement = Convert.ToInt32(Row["ConsoftElement"].ToString());
+                        obj.MinetraElement = Convert.ToInt32(Row["ConsoftElement"].ToString());
                     }
 
                     return obj;

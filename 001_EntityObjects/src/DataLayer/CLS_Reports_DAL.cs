@@ -332,12 +332,12 @@ namespace DataLayer
                 table.WidthPercentage = 100;
 
                 Paragraph p = new Paragraph();
-                p.Font = FontFactory.GetFont("Times", 18, BaseColor.BLACK);
-                p.Alignment = Paragraph.ALIGN_CENTER;
-                p.Add(Title);
+                p.Font = FontFactory.GetFont("Times", 18, BaseColor.Black);
+                p.Alignment = Element.ALIGN_CENTER;
+                p.Add(new Chunk(Title));
                 doc.Add(p);
 
-                doc.Add(Chunk.NEWLINE);
+                doc.Add(Chunk.Newline);
 
                 //Adding Header row
                 for (int i = 0; i < dataTable.Columns.Count; i++)

@@ -24,6 +24,7 @@ namespace EntityObjects
             public const string Description = "Description";
             public const string Type = "Type";
             public const string TabIndex = "TabIndex";
+            public const string Obligatorio = "Obligatorio";
         }
 
         public int Id
@@ -52,6 +53,14 @@ namespace EntityObjects
             set;
         }
         public int TabIndex
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// Campo de captura obligatoria
+        /// </summary>
+        public bool Obligatorio
         {
             get;
             set;

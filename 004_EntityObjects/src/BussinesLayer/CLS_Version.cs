@@ -18,7 +18,7 @@ namespace BussinesLayer
         {
             try
             {
-                var configBAL = new CLS_ConfiguracionBAL();
+                var configBAL = new TellMeCore.BusinessLayer.CLS_ConfiguracionBAL();
                 var configInfo = configBAL.GetDefaultEntityObject();
                 if (configInfo != null)
                 {

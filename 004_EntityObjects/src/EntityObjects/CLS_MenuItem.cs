@@ -1,11 +1,9 @@
 using System.Data.SqlClient;
 using System.Web;
 
-using ConsoftDAL = LORVAVEX.MINETRA.DataAccessLayer;
 using ConsoftEBAL = LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 using ConsoftEEntity = LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
 using ConsoftECoreFoundation = LORVAVEX.MINETRA.CoreFoundation.eBook;
-using LORVAVEX.MINETRA.CoreFoundation.eBook.Classifiers.InternalBooks;
 namespace EntityObjects
 {
     /// <summary>

@@ -3,11 +3,9 @@ using System.Web;
 using System.Data.Common;
 using System.Data.SqlClient;
 
-using ConsoftDAL = LORVAVEX.MINETRA.DataAccessLayer;
 using ConsoftEBAL = LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 using ConsoftEEntity = LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
 using ConsoftECoreFoundation = LORVAVEX.MINETRA.CoreFoundation.eBook;
-using ConsoftCClassifiers = LORVAVEX.MINETRA.CoreFoundation.eBook.Classifiers;
 
 namespace EntityObjects
 {

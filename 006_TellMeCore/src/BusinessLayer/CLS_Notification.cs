@@ -302,6 +302,36 @@ namespace TellMeCore.BusinessLayer
             }
         }
 
+        /// <summary>
+        /// Sends the same push to every user of the list (from 010's CLS_Notification). A null or
+        /// empty list sends nothing; blank users are skipped, since a push with no user reaches
+        /// every device of the project. Each user's failure is swallowed so that the rest are
+        /// still sent.
+        /// </summary>
+        public static void SendPushNotification(
+            string Title,
+            System.Collections.Generic.List<string> Users,
+            int Group,
+            string ExtraData = "{}",
+            bool Sound = true,
+            bool IncreaseBadge = true)
+        {
+            if (Users != null && Users.Count > 0)
+            {
+                foreach (string User in Users)
+                {
+                    if (!string.IsNullOrWhiteSpace(User))
+                    {
+                        try
+                        {
+                            CLS_PushNotification.SendNotification(Title, User.Trim(), Group, ExtraData, Sound, IncreaseBadge);
+                        }
+                        catch { }
+                    }
+                }
+            }
+        }
+
         #region Extra Information
         /// <summary>
         /// Property names are serialized as written by Newtonsoft.Json, so renaming or recasing any

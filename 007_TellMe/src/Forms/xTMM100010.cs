@@ -9,7 +9,6 @@ using TellMeCore.EntityObjects;
 using TellMeCore.BusinessLayer;
 using System.Diagnostics;
 using System.IO;
-using TellMe.MinetraDocumentos;
 
 namespace TellMe.Forms
 {

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using LORVAVEX.MINETRA.WinForms;
+using LORVAVEX.EVRERA;
 using LORVAVEX.EVRERA.BackgroundTask;
 using LORVAVEX.EVRERA.BusinessLayer;
 using LORVAVEX.EVRERA.Controls;
@@ -261,7 +262,7 @@ namespace TellMe.Forms
                             CLS_VariableInfo variable = variableBAL.GetEntityObject(Id);
                             // Event-driven variables cannot be recalculated by hand. The exception
                             // is shown to the user as an information message.
-                            if(variable != null && variable.Frecuency == CLS_VariableInfo.Frecuencia.OnEvent)
+                            if(variable != null && variable.Frecuency == CLS_VariableInfo.Frecuencia.Inmediata)
                             {
                                 throw new Exception("Esta variable no se puede actualizar en este momento, al ser configurado por evento.");
                             }

@@ -12,8 +12,8 @@ using System.Windows.Forms;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 using LORVAVEX.EVRERA.Classes;
+using LORVAVEX.EVRERA;
 using static LORVAVEX.EVRERA.GLOBAL;
-using TellMeCore.Utils;
 using LORVAVEX.EVRERA.Controls;
 
 namespace TellMe.Forms

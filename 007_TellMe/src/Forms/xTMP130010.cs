@@ -236,7 +236,7 @@ namespace TellMe.Forms
                                 // so a variable named Ventas maps to TGR_Ventas. The existence
                                 // check means a trigger that is already gone does not stop the
                                 // delete.
-                                if (VariablesGridView.GetFocusedRowCellValue("Frecuency").ToString() == CLS_VariableInfo.Frecuencia.Sobre_Demanda.ToString())
+                                if (VariablesGridView.GetFocusedRowCellValue("Frecuency").ToString() == CLS_VariableInfo.Frecuencia.PorSolicitud.ToString())
                                 {
                                     // rowH indexes dtDatos directly, so it only points at the
                                     // focused variable while the grid shows dtDatos unsorted and

@@ -9,9 +9,10 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using LORVAVEX.EVRERA.BackgroundTask;
 using DevExpress.XtraEditors;
 using LORVAVEX.EVRERA.Controls;
-using LORVAVEX.MINETRA.General.ShellObjects;
 using TellMeCore.EntityObjects;
 using TellMeCore.BusinessLayer;
+using TellMeCore.BusinessLayer.Notification;
+using TellMeCore.BusinessLayer.Notification.TypeNotifications;
 using LORVAVEX.MINETRA.WinForms.Common.Classes;
 
 namespace TellMe.Forms
@@ -291,8 +292,8 @@ namespace TellMe.Forms
                                         // This flag is true only when the alert is Inactivo_Tiempo
                                         // and its level is ALTO. Every other combination passes
                                         // false.
-                                        var Apaga = (CLS_AlertaInfo.Status == CLS_AlertaInfo.Estatus.Inactivo_Tiempo) 
-                                            && (CLS_AlertaInfo.Nivel == CLS_AlertaInfo.Niveles.ALTO);
+                                        var Apaga = (CLS_AlertaInfo.Status == CLS_AlertaInfo.Estatus.Rojo) 
+                                            && (CLS_AlertaInfo.Nivel == CLS_AlertaInfo.Niveles.Alto);
                                         CLS_PushNotification.WakeUpAndNotify(CLS_AlertaInfo.User, message, ExtraData, (int)CLS_AlertaInfo.Status, Apaga,false);
                                         CLS_NotificacionInfo.MovilNotification = true;
                                         CLS_NotificacionInfo.FechaMovil = DateTime.Now;
@@ -384,7 +385,7 @@ namespace TellMe.Forms
                                         {
                                             // The mail carries the original notification date and
                                             // the logged value, not the time of the resend.
-                                            CLS_MonitorProcess_BAL.SendEmail(CLS_NotificacionInfo, CLS_VariableInfo, CLS_AlertaInfo, CLS_NotificacionInfo.FechaNotificacion, CLS_BitacoraInfo.Value, tmpUsuario.Correo);
+                                            CLS_Email.SendEmail(CLS_VariableInfo, CLS_AlertaInfo, CLS_BitacoraInfo, CLS_NotificacionInfo, null, tmpUsuario.Correo);
                                         }
                                         catch (Exception ex)
                                         {
@@ -475,7 +476,7 @@ namespace TellMe.Forms
                                         // The stored call flag is whatever GenerateCall returns.
                                         // The grid cell below is set to 1 regardless of that
                                         // value.
-                                        CLS_NotificacionInfo.CallNotification = CLS_MonitorProcess_BAL.GenerateCall(CLS_UserPreferencesInfo.TelfNumber, (int)CLS_AlertaInfo.Status, (int)CLS_AlertaInfo.Nivel);
+                                        CLS_NotificacionInfo.CallNotification = CLS_Call.GenerateCall(CLS_UserPreferencesInfo.TelfNumber, (int)CLS_AlertaInfo.Status, (int)CLS_AlertaInfo.Nivel);
 
                                     }
                                     catch (Exception ex)

@@ -241,7 +241,7 @@ namespace TellMe.Forms
             return new List<CLS_UserPreferencesDETInfo>
             {
                 new CLS_UserPreferencesDETInfo {
-                        Prioridad = CLS_AlertaInfo.Estatus.Emergencia,
+                        Prioridad = CLS_AlertaInfo.Estatus.Rojo,
                         Nivel = CLS_AlertaInfo.Niveles.Alto,
                         ResendIntervalCall = 5,
                         ResendIntervalEmail =5,
@@ -250,7 +250,7 @@ namespace TellMe.Forms
                         ResendIntervalWhatsapp=5
                 },
                 new CLS_UserPreferencesDETInfo {
-                        Prioridad = CLS_AlertaInfo.Estatus.Emergencia,
+                        Prioridad = CLS_AlertaInfo.Estatus.Rojo,
                         Nivel = CLS_AlertaInfo.Niveles.Medio,
                         ResendIntervalCall = 5,
                         ResendIntervalEmail =5,
@@ -259,7 +259,7 @@ namespace TellMe.Forms
                         ResendIntervalWhatsapp=5
                 },
                 new CLS_UserPreferencesDETInfo {
-                        Prioridad = CLS_AlertaInfo.Estatus.Emergencia,
+                        Prioridad = CLS_AlertaInfo.Estatus.Rojo,
                         Nivel = CLS_AlertaInfo.Niveles.Bajo,
                         ResendIntervalCall = 5,
                         ResendIntervalEmail =5,
@@ -268,7 +268,7 @@ namespace TellMe.Forms
                         ResendIntervalWhatsapp=5
                 },
                 new CLS_UserPreferencesDETInfo {
-                        Prioridad = CLS_AlertaInfo.Estatus.Atencion,
+                        Prioridad = CLS_AlertaInfo.Estatus.Amarillo,
                         Nivel = CLS_AlertaInfo.Niveles.Alto,
                         ResendIntervalCall = 5,
                         ResendIntervalEmail =5,
@@ -277,7 +277,7 @@ namespace TellMe.Forms
                         ResendIntervalWhatsapp=5
                 },
                 new CLS_UserPreferencesDETInfo {
-                        Prioridad = CLS_AlertaInfo.Estatus.Atencion,
+                        Prioridad = CLS_AlertaInfo.Estatus.Amarillo,
                         Nivel = CLS_AlertaInfo.Niveles.Medio,
                         ResendIntervalCall = 5,
                         ResendIntervalEmail =5,
@@ -286,7 +286,7 @@ namespace TellMe.Forms
                         ResendIntervalWhatsapp=5
                 },
                 new CLS_UserPreferencesDETInfo {
-                        Prioridad = CLS_AlertaInfo.Estatus.Atencion,
+                        Prioridad = CLS_AlertaInfo.Estatus.Amarillo,
                         Nivel = CLS_AlertaInfo.Niveles.Bajo,
                         ResendIntervalCall = 5,
                         ResendIntervalEmail =5,
@@ -295,7 +295,7 @@ namespace TellMe.Forms
                         ResendIntervalWhatsapp=5
                 },
                 new CLS_UserPreferencesDETInfo {
-                        Prioridad = CLS_AlertaInfo.Estatus.Aviso,
+                        Prioridad = CLS_AlertaInfo.Estatus.Verde,
                         Nivel = CLS_AlertaInfo.Niveles.Alto,
                         ResendIntervalCall = 5,
                         ResendIntervalEmail =5,
@@ -304,7 +304,7 @@ namespace TellMe.Forms
                         ResendIntervalWhatsapp=5
                 },
                 new CLS_UserPreferencesDETInfo {
-                        Prioridad = CLS_AlertaInfo.Estatus.Aviso,
+                        Prioridad = CLS_AlertaInfo.Estatus.Verde,
                         Nivel = CLS_AlertaInfo.Niveles.Medio,
                         ResendIntervalCall = 5,
                         ResendIntervalEmail =5,
@@ -313,7 +313,7 @@ namespace TellMe.Forms
                         ResendIntervalWhatsapp=5
                 },
                 new CLS_UserPreferencesDETInfo {
-                        Prioridad = CLS_AlertaInfo.Estatus.Aviso,
+                        Prioridad = CLS_AlertaInfo.Estatus.Verde,
                         Nivel = CLS_AlertaInfo.Niveles.Bajo,
                         ResendIntervalCall = 5,
                         ResendIntervalEmail =5,

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors.Controls;
-using LORVAVEX.MINETRA.BusinessLogic;
 using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.EVRERA.BackgroundTask;
 using LORVAVEX.EVRERA.Controls;

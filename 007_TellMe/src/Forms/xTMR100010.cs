@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.MINETRA.WinForms.Common;
-using LORVAVEX.MINETRA.WinForms.Common.Classes.MessageBox;
 using LORVAVEX.EVRERA.BackgroundTask;
 using LORVAVEX.EVRERA.Classes;
 using LORVAVEX.EVRERA.Controls;
@@ -337,7 +336,7 @@ namespace TellMe.Forms
 
                 //Modificar bien notificacion valores, flujo, etc, luego guardar
                 CLS_Notification.NotifyUser(variable, alerta, null, ref notificacion,
-                    CLS_Notification.MedioNotificacion.SMS, null, preferencias, CLS_Notification.NotificationType.Manual);
+                    CLS_Notification.MedioNotificacion.SMS, null, preferencias, CLS_Notification.NotificationType.Reenvio);
 
                 // NotifyUser updates the notification through ref, so the save must come after it
                 // to persist the new state.
@@ -458,7 +457,7 @@ namespace TellMe.Forms
                     return false;
                 }
 
-                CLS_Notification.NotifyUser(variable, alerta, null, ref notificacion, CLS_Notification.MedioNotificacion.WA, null, preferencias, CLS_Notification.NotificationType.Automatic);
+                CLS_Notification.NotifyUser(variable, alerta, null, ref notificacion, CLS_Notification.MedioNotificacion.WhatsApp, null, preferencias, CLS_Notification.NotificationType.Nueva);
 
                 NotificacionBAL.Save(notificacion);
 
@@ -642,8 +641,8 @@ namespace TellMe.Forms
 
                         //Modificar bien notificacion, valores flujo etc, luego guardar
                         CLS_Notification.NotifyUser(variable, alerta, bitacora,
-                            ref notification, CLS_Notification.MedioNotificacion.Flujo, template,
-                            null, CLS_Notification.NotificationType.Manual);
+                            ref notification, CLS_Notification.MedioNotificacion.PushNotification, template,
+                            null, CLS_Notification.NotificationType.Reenvio);
 
                         // Success is judged by the MovilNotification flag that NotifyUser set on
                         // the notification through ref. The notification is saved whether or not
@@ -737,7 +736,7 @@ namespace TellMe.Forms
                             continue;
                         }
 
-                        CLS_Notification.NotifyUser(variable, alerta, bitacora, ref notification, CLS_Notification.MedioNotificacion.Email, template, null, CLS_Notification.NotificationType.Automatic);
+                        CLS_Notification.NotifyUser(variable, alerta, bitacora, ref notification, CLS_Notification.MedioNotificacion.Email, template, null, CLS_Notification.NotificationType.Nueva);
                         NotificacionBAL.Save(notification);
 
                         if (notification.EmailNotification)
@@ -855,7 +854,7 @@ namespace TellMe.Forms
                         {
                             CLS_Notification.NotifyUser(null, alerta, null, ref notification, 
                                 CLS_Notification.MedioNotificacion.Call, null, preferencias,
-                                CLS_Notification.NotificationType.Automatic);
+                                CLS_Notification.NotificationType.Nueva);
 
                             if (notification.CallNotification)
                             {

@@ -12,7 +12,9 @@ namespace TellMeCore.EntityObjects
     public class CLS_VariableInfo
     {
         /// <summary>
-        /// Values run from 1 to 6, so default(Frecuencia), which is 0, matches no named member.
+        /// Values run from 1 to 7, so default(Frecuencia), which is 0, matches no named member.
+        /// Error (7): the web service (GetStatusRegister) reads the InfoAdicional fields of these
+        /// variables' logs.
         /// </summary>
         public enum Frecuencia
         {
@@ -21,7 +23,8 @@ namespace TellMeCore.EntityObjects
             Semanal = 3,
             Mensual = 4,
             Inmediata = 5,
-            PorSolicitud = 6
+            PorSolicitud = 6,
+            Error = 7
         }
 
         /// <summary>

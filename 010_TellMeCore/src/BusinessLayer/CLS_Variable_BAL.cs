@@ -104,6 +104,18 @@ namespace TellMeCore.BusinessLayer
             fld.Coord_X = 5; fld.Coord_Y = 158; fld.Width = 112; fld.TabIndex = 28; fld.Length = 20; fld.ActualizaChecka = true;
             Fields.Add(fld);
 
+            // Resource, IdResource, MultiValue, IdCalculatedReport and GroupLabelId come from 008's template:
+            // the web service (ReportsService) reads them.
+            fld = new CLS_Template_Fields();
+            fld.SectionType = 'E'; fld.FieldType = "NUMERO"; fld.FieldName = "Resource"; fld.Description = "Recurso";
+            fld.Coord_X = 5; fld.Coord_Y = 180; fld.Width = 112; fld.TabIndex = 32; fld.Length = 200; fld.ActualizaChecka = true;
+            Fields.Add(fld);
+
+            fld = new CLS_Template_Fields();
+            fld.SectionType = 'E'; fld.FieldType = "NUMERO"; fld.FieldName = "IdResource"; fld.Description = "ID Recurso";
+            fld.Coord_X = 5; fld.Coord_Y = 202; fld.Width = 112; fld.TabIndex = 36; fld.Length = 20; fld.ActualizaChecka = true;
+            Fields.Add(fld);
+
             fld = new CLS_Template_Fields();
             fld.SectionType = 'E'; fld.FieldType = "TEXTO"; fld.FieldName = "RelatedBook"; fld.Description = "Book relacionado al trigger";
             fld.Coord_X = 5; fld.Coord_Y = 224; fld.Width = 112; fld.TabIndex = 40; fld.Length = 500; fld.ActualizaChecka = true;
@@ -122,6 +134,21 @@ namespace TellMeCore.BusinessLayer
             fld = new CLS_Template_Fields();
             fld.SectionType = 'E'; fld.FieldType = "NUMERO"; fld.FieldName = "EventoDelete"; fld.Description = "Representacion booleana del evento Delete";
             fld.Coord_X = 5; fld.Coord_Y = 290; fld.Width = 112; fld.TabIndex = 52; fld.Length = 20; fld.ActualizaChecka = true;
+            Fields.Add(fld);
+
+            fld = new CLS_Template_Fields();
+            fld.SectionType = 'E'; fld.FieldType = "NUMERO"; fld.FieldName = "MultiValue"; fld.Description = "Expresa si se puede retornar mas de un valor.";
+            fld.Coord_X = 5; fld.Coord_Y = 312; fld.Width = 112; fld.TabIndex = 56; fld.Length = 20; fld.ActualizaChecka = true;
+            Fields.Add(fld);
+
+            fld = new CLS_Template_Fields();
+            fld.SectionType = 'E'; fld.FieldType = "NUMERO"; fld.FieldName = "IdCalculatedReport"; fld.Description = "Id del reporte que se calculado.";
+            fld.Coord_X = 5; fld.Coord_Y = 334; fld.Width = 112; fld.TabIndex = 60; fld.Length = 100; fld.ActualizaChecka = true;
+            Fields.Add(fld);
+
+            fld = new CLS_Template_Fields();
+            fld.SectionType = 'E'; fld.FieldType = "TEXTO"; fld.FieldName = "GroupLabelId"; fld.Description = "Etiqueta identificador por grupo";
+            fld.Coord_X = 5; fld.Coord_Y = 444; fld.Width = 112; fld.TabIndex = 78; fld.Length = 500; fld.Hide = true; fld.ActualizaChecka = true;
             Fields.Add(fld);
 
             fld = new CLS_Template_Fields();

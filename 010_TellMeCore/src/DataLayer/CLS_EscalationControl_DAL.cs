@@ -47,7 +47,8 @@ namespace TellMeCore.DataLayer
                         new CLS_FieldValues("Resuelta",(EscalationControlInfo.Resuelta?1:0).ToString(), ModEnums.FieldType.Number),
                         new CLS_FieldValues("Finalizada",(EscalationControlInfo.Finalizada?1:0).ToString(), ModEnums.FieldType.Number),
                         new CLS_FieldValues("IdBitacora",EscalationControlInfo.IdBitacora.ToString(), ModEnums.FieldType.Number),
-                        new CLS_FieldValues("IdsBitacora",EscalationControlInfo.IdsBitacora??"", ModEnums.FieldType.Text)
+                        new CLS_FieldValues("IdsBitacora",EscalationControlInfo.IdsBitacora??"", ModEnums.FieldType.Text),
+                        new CLS_FieldValues("Titulo",EscalationControlInfo.Titulo, ModEnums.FieldType.Text)
 
                     };
                     if (EscalationControlInfo.FechaAlta != DateTime.MinValue)
@@ -91,7 +92,8 @@ namespace TellMeCore.DataLayer
                         new CLS_FieldValues("Resuelta",(EscalationControlInfo.Resuelta?1:0).ToString(), ModEnums.FieldType.Number),
                         new CLS_FieldValues("Finalizada",(EscalationControlInfo.Finalizada?1:0).ToString(), ModEnums.FieldType.Number),
                         new CLS_FieldValues("IdBitacora",EscalationControlInfo.IdBitacora.ToString(), ModEnums.FieldType.Number),
-                        new CLS_FieldValues("IdsBitacora",EscalationControlInfo.IdsBitacora??"", ModEnums.FieldType.Text)
+                        new CLS_FieldValues("IdsBitacora",EscalationControlInfo.IdsBitacora??"", ModEnums.FieldType.Text),
+                        new CLS_FieldValues("Titulo",EscalationControlInfo.Titulo, ModEnums.FieldType.Text)
 
                     };
                     if (EscalationControlInfo.FechaAlta != DateTime.MinValue)
@@ -310,6 +312,10 @@ namespace TellMeCore.DataLayer
                     if (row["IdsBitacora"] != DBNull.Value)
                     {
                         Obj.IdsBitacora = row["IdsBitacora"].ToString();
+                    }
+                    if (row["Titulo"] != DBNull.Value)
+                    {
+                        Obj.Titulo = row["Titulo"].ToString();
                     }
                     return Obj;
                 }

@@ -7,6 +7,19 @@ namespace DevExpress.DashboardCommon
 {
     public class DashboardConfigureDataConnectionEventArgs : EventArgs
     {
+        public DashboardConfigureDataConnectionEventArgs()
+        {
+        }
+
+        public DashboardConfigureDataConnectionEventArgs(string connectionName, string dataSourceName, DataConnectionParametersBase connectionParameters)
+        {
+            ConnectionName = connectionName;
+            DataSourceName = dataSourceName;
+            ConnectionParameters = connectionParameters;
+        }
+
+        public string ConnectionName { get; private set; }
+        public string DataSourceName { get; private set; }
         public DataConnectionParametersBase ConnectionParameters { get; set; }
     }
 }

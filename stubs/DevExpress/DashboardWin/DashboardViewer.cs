@@ -29,6 +29,9 @@ namespace DevExpress.DashboardWin
         public bool Visible { get; set; }
 
         public event DashboardConfigureDataConnectionEventHandler ConfigureDataConnection;
+#pragma warning disable CS0067 // raised on a failed connection; the stand-in does not connect
+        public event DashboardConnectionErrorEventHandler ConnectionError;
+#pragma warning restore CS0067
 
         public void LoadDashboard(string filePath)
         {

@@ -230,7 +230,8 @@ namespace LORVAVEX.EVRERA.DataAccess
             if (Es(t, 0, "UPDATE"))
             {
                 int s = t.FindIndex(x => x.K == 'w' && x.U == "SET");
-                if (s > 0 && Partes(t, s + 1, t.Count).Any(r => t[r[0]].K == 'v')) throw NoSoportada("UPDATE ... SET @variable");
+                if (s > 0 && Partes(t, s + 1, t.Count).Any(r => { int q = r[0] + 2; while (Nom(t, q) && P(t, q + 1, ".")) q += 2; return t[r[0]].K == 'v' && Nom(t, q) && P(t, q + 1, "="); }))
+                    throw NoSoportada("UPDATE ... SET @variable = columna = expresión");
             }
         }
 
@@ -439,6 +440,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                 case "EXEC": case "EXECUTE": Exec(t); return;
                 case "DROP": if (k2 == "PROC" || k2 == "PROCEDURE") { BorrarProc(t); return; } break;
                 case "SELECT": if (Asignacion(t)) return; break;
+                case "UPDATE": if (AsignacionEnUpdate(t)) return; break;
                 case "CREATE": case "ALTER":
                     int v = k == "ALTER" ? 1 : Es(t, 1, "OR") && Es(t, 2, "ALTER") ? 3 : -1;
                     if (v > 0 && Es(t, v, "VIEW"))
@@ -488,6 +490,26 @@ namespace LORVAVEX.EVRERA.DataAccess
             }
             nuevo.AddRange(Rango(t, f, t.Count));
             Ejecutar(nuevo, false);
+            return true;
+        }
+
+        /// <summary>UPDATE ... SET col = x, @a = expr [FROM ...] [WHERE ...]: as in SQL Server the variables take the values of the
+        /// rows before the update, so a SELECT @a = expr over the same FROM and WHERE runs first, then the UPDATE of the columns.</summary>
+        bool AsignacionEnUpdate(List<Tok> t)
+        {
+            int s = Clausula(t, 1, "SET"), f = Math.Min(Clausula(t, s, "FROM"), Clausula(t, s, "WHERE"));
+            var partes = Partes(t, s + 1, f);
+            if (!partes.Any(r => t[r[0]].K == 'v')) return false;
+            var select = L("SELECT"); var update = Rango(t, 0, s + 1);
+            foreach (var r in partes)
+            {
+                var destino = t[r[0]].K == 'v' ? select : update;
+                if (destino.Count > (destino == select ? 1 : s + 1)) destino.AddRange(L(","));
+                destino.AddRange(Rango(t, r[0], r[1]));
+            }
+            select.AddRange(Es(t, f, "FROM") ? Rango(t, f, t.Count) : Junta("FROM", Rango(t, 1, s), Rango(t, f, t.Count)));
+            Asignacion(select);
+            if (update.Count > s + 1) Ejecutar(Junta(update, Rango(t, f, t.Count)), true);
             return true;
         }
 

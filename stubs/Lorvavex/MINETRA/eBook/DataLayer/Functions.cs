@@ -1,5 +1,6 @@
 // Stand-in for the maker's framework (LORVAVEX.MINETRA): writes a book document, its header row
-// (key NUM_DOC, created FHA_ALTA) and its detail rows (key idDet, linked by NUM_DOC).
+// (key NUM_DOC, created FHA_ALTA, last changed FHA_CAMBIO) and its detail rows (key idDet, linked
+// by NUM_DOC).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -60,6 +61,8 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer
                     parameters.Add("@p" + (sets.Count - 1));
                     parameters.Add(ToValue(field));
                 }
+                if (sets.Count > 0 && columns.Contains("FHA_CAMBIO") && !sets.Any(x => x.StartsWith("[FHA_CAMBIO]", StringComparison.OrdinalIgnoreCase)))
+                    sets.Add(string.Format("[FHA_CAMBIO] = '{0}'", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff")));
                 if (sets.Count > 0)
                     SqlHelper.ExecuteDatatable(string.Format("UPDATE [{0}] SET {1} WHERE NUM_DOC = @NUM_DOC", header, string.Join(", ", sets)), ConnectionString, parameters.ToArray());
                 if (Convert.ToInt32(SqlHelper.ExecuteDatatable(string.Format("SELECT COUNT(*) FROM [{0}] WHERE NUM_DOC = @NUM_DOC", header), ConnectionString, "@NUM_DOC", NUM_DOC).Rows[0][0]) == 0)

@@ -5,10 +5,11 @@
 //  - Field definitions, by the field's kind: TEXTO, FECHA, HORA, ARCHIVO and SINO in dbDOC_GRL01
 //    (F_OBS 0, 1, 1 with HOURTYPE 1, 2, 3), CLAVE in dbDOC_CVE02, NUMERO in dbDOC_NUM03; TIPO_SEC 'E'
 //    for the header, 'D' for the detail.
-//  - Header table: NUM_DOC INT, FHA_ALTA DATETIME and the 'E' fields; detail table: idDet INTEGER
-//    PRIMARY KEY AUTOINCREMENT, NUM_DOC INT and the 'D' fields. Column types: TEXTO and CLAVE
-//    NVARCHAR(Length), NUMERO NUMERIC (SQLite keeps whole numbers as integers and the rest as
-//    decimals; read back as decimal), FECHA and HORA DATETIME, SINO BIT, ARCHIVO BLOB.
+//  - Header table: NUM_DOC INT, FHA_ALTA DATETIME (created), FHA_CAMBIO DATETIME (last changed) and
+//    the 'E' fields; detail table: idDet INTEGER PRIMARY KEY AUTOINCREMENT, NUM_DOC INT and the 'D'
+//    fields. Column types: TEXTO and CLAVE NVARCHAR(Length), NUMERO NUMERIC (SQLite keeps whole
+//    numbers as integers and the rest as decimals; read back as decimal), FECHA and HORA DATETIME,
+//    SINO BIT, ARCHIVO BLOB.
 // On a book that already exists it adds the missing catalogue rows and columns and leaves the rest
 // as they are. Every statement runs through SqlHelper, inside the installer's transaction when set.
 using System;
@@ -76,7 +77,7 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.Common
                 #endregion
 
                 #region Campos
-                var headerColumns = new List<KeyValuePair<string, string>> { Column("NUM_DOC", "INT"), Column("FHA_ALTA", "DATETIME") };
+                var headerColumns = new List<KeyValuePair<string, string>> { Column("NUM_DOC", "INT"), Column("FHA_ALTA", "DATETIME"), Column("FHA_CAMBIO", "DATETIME") };
                 var detailColumns = new List<KeyValuePair<string, string>> { Column("idDet", "INTEGER PRIMARY KEY AUTOINCREMENT"), Column("NUM_DOC", "INT") };
                 foreach (CLS_Template_Fields field in Book.Template?.Fields ?? new CLS_Template_Field_Collection())
                 {

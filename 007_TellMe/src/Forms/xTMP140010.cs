@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+using LORVAVEX.MINETRA.WinForms;
+using TellMeCore.EntityObjects;
+
+namespace TellMe.Forms
+{
+    /// <summary>
+    /// xTMP140010: the query ("Lambdas") variable editor, opened by Editar in xTMP130010.
+    /// The screen is missing from the program's code and is not written yet: this holds only what its
+    /// callers use, so that they build; opened, it shows its title and says that it is pending.
+    /// </summary>
+    public class xTMP140010 : eBookGeneralRibbonForm
+    {
+        public bool IsNew { get; set; } = true;
+        public CLS_VariableInfo VariableInfo { get; set; }
+
+        public xTMP140010()
+        {
+            Name = "xTMP140010";
+            Text = "Variable por consulta";
+            FormNameBarStaticItem.Caption = Name;
+            ClientPanel.Controls.Add(new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter, Text = "Pantalla pendiente: Variable por consulta." });
+        }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress (XtraEditors): where a button draws its image.
+namespace DevExpress.XtraEditors
+{
+    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+}

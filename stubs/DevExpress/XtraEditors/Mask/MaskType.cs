@@ -1,0 +1,5 @@
+// Stand-in for DevExpress (XtraEditors.Mask): the kind of an input mask.
+namespace DevExpress.XtraEditors.Mask
+{
+    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom, TimeSpan }
+}

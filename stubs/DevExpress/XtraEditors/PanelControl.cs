@@ -1,0 +1,25 @@
+// Stand-in for DevExpress (XtraEditors): a panel.
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors
+{
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        private BorderStyles borderStyle;
+
+        public new BorderStyles BorderStyle
+        {
+            get { return borderStyle; }
+            set
+            {
+                borderStyle = value;
+                base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress (XtraLayout): how a layout item's size is limited.
+namespace DevExpress.XtraLayout
+{
+    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+}
