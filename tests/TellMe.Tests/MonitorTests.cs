@@ -131,5 +131,24 @@ namespace TellMe.Tests
                 Assert.Equal(1, CLS_Utils.GetSMSRemaining(1, 1, 0));
             }
         }
+
+        [Fact]
+        public void PlantillaAgrupada_UnaSolaNotificacionConTodosLosRegistrosQueCumplen()
+        {
+            using (var smtp = new SmtpListener())
+            using (new TestDatabase())
+            {
+                int idVariable = Install(smtp, "CREATE PROCEDURE SP_Ventas AS SELECT 7 AS Monto UNION ALL SELECT 9 UNION ALL SELECT 1", "Monto", CLS_AlertaDETInfo.Operadores.MayorQue, "5",
+                    Preferencia(Email: true, Movil: false, SMS: false));
+                CLS_AlertaInfo regla = new CLS_Alerta_BAL().GetEntityObjectsByIdVariable(idVariable)[0];
+                regla.IdTemplate = new CLS_NotificacionTemplate_BAL().Save(new CLS_NotificacionTemplateInfo { IdVariable = idVariable, GroupNotification = true });
+                new CLS_Alerta_BAL().Save(regla);
+
+                Monitor().ProcessVariable(idVariable, true);
+                Monitor().ProcessVariable(idVariable, true);
+
+                Assert.Equal(new[] { "1,2", "4,5" }, Notificaciones().ConvertAll(n => n.IdsBitacora).ToArray());
+            }
+        }
     }
 }

@@ -91,6 +91,7 @@ namespace TellMeCore.DataLayer
                     // parse as a number.
                     fieldValues.Add(new CLS_FieldValues("EmailTemplate", NotificacionTemplate.EmailTemplate.ToString(), ModEnums.FieldType.integer));
                     fieldValues.Add(new CLS_FieldValues("Emails", NotificacionTemplate.Emails.Trim(), ModEnums.FieldType.strings));
+                    fieldValues.Add(new CLS_FieldValues("GroupNotification", (NotificacionTemplate.GroupNotification ? 1 : 0).ToString(), ModEnums.FieldType.integer));
 
 
                     //-----------------------------------
@@ -175,6 +176,7 @@ namespace TellMeCore.DataLayer
                     fieldValues.Add(new CLS_FieldValues("ExtraData5", NotificacionTemplate.ExtraData5.Trim(), ModEnums.FieldType.strings));
                     fieldValues.Add(new CLS_FieldValues("EmailTemplate", NotificacionTemplate.EmailTemplate.ToString().Trim(), ModEnums.FieldType.integer));
                     fieldValues.Add(new CLS_FieldValues("Emails", NotificacionTemplate.Emails.Trim(), ModEnums.FieldType.strings));
+                    fieldValues.Add(new CLS_FieldValues("GroupNotification", (NotificacionTemplate.GroupNotification ? 1 : 0).ToString(), ModEnums.FieldType.integer));
 
 
                     //-----------------------------------
@@ -388,6 +390,8 @@ namespace TellMeCore.DataLayer
                         result.EmailTemplate = Convert.ToInt32(row["EmailTemplate"]);
                     if (row["Emails"] != DBNull.Value)
                         result.Emails = row["Emails"].ToString();
+                    if (row["GroupNotification"] != DBNull.Value)
+                        result.GroupNotification = Convert.ToInt32(row["GroupNotification"]) == 1;
 
 
                     // Detail rows are loaded only for a positive Id, which matches the soft-delete
