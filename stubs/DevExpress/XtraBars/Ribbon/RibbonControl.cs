@@ -29,7 +29,7 @@ namespace DevExpress.XtraBars.Ribbon
 
             body.Dock = DockStyle.Fill;
             body.WrapContents = false;
-            body.AutoScroll = true;
+            body.AutoScroll = false;
             body.Padding = new Padding(2);
             body.BackColor = SystemColors.Control;
 
@@ -155,7 +155,7 @@ namespace DevExpress.XtraBars.Ribbon
             panel.Controls.Add(caption);
             Size preferred = buttons.GetPreferredSize(Size.Empty);
             int captionWidth = TextRenderer.MeasureText(Group.Text ?? "", caption.Font).Width + 8;
-            panel.Size = new Size(Math.Max(preferred.Width, captionWidth) + 6, Math.Max(preferred.Height + 22, body.ClientSize.Height - body.Padding.Vertical - 2));
+            panel.Size = new Size(Math.Max(preferred.Width, captionWidth) + 6, Math.Max(preferred.Height + 22, body.ClientSize.Height - body.Padding.Vertical - 6));
             panel.Paint += (sender, e) => e.Graphics.DrawLine(SystemPens.ControlDark, panel.Width - 1, 2, panel.Width - 1, panel.Height - 2);
             return panel;
         }

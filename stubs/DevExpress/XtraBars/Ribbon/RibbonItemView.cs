@@ -31,7 +31,7 @@ namespace DevExpress.XtraBars.Ribbon
                 if (Small)
                     button.AutoSize = true;
                 else
-                    button.Size = new Size(Math.Max(72, Math.Min(110, TextRenderer.MeasureText(item.Caption ?? "", button.Font).Width / 2 + 24)), 62);
+                    button.Size = new Size(LargeWidth(item.Caption ?? "", button.Font), 62);
                 if (item is BarSubItem sub)
                     button.Click += (sender, e) => BarMenuBuilder.Build(sub.ItemLinks).Show(button, new Point(0, button.Height));
                 else
@@ -40,12 +40,24 @@ namespace DevExpress.XtraBars.Ribbon
             }
             view.Name = item.Name;
             view.Tag = Link;
-            view.Margin = new Padding(2);
+            view.Margin = new Padding(0, 0, 1, 0);
             Update(view, item);
             EventHandler changed = (sender, e) => Update(view, item);
             item.Changed += changed;
             view.Disposed += (sender, e) => item.Changed -= changed;
             return view;
+        }
+
+        /// <summary>
+        /// The width of a large button: its caption on three lines at most, no word broken.
+        /// </summary>
+        private static int LargeWidth(string Caption, Font Font)
+        {
+            int word = 0;
+            foreach (string part in Caption.Split(' '))
+                word = Math.Max(word, TextRenderer.MeasureText(part, Font).Width);
+            int third = TextRenderer.MeasureText(Caption, Font).Width / 3;
+            return Math.Max(48, Math.Max(word, third) + 6);
         }
 
         private static void Update(Control View, BarItem Item)

@@ -3,6 +3,7 @@
 // MainApplicationMenu and image lists LargeImage and SmallImageStatus), the platform's tool bar at the
 // right (XtraMinetraToolBar1) and the screens opened inside it. bEnableEvents is its guard against
 // re-entry.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -31,7 +32,16 @@ namespace LORVAVEX.MINETRA.Presentation.Library
             Ribbon = RibbonControl;
             Controls.Add(XtraMinetraToolBar1);
             Controls.Add(RibbonControl);
-            WindowState = FormWindowState.Normal;
+            WindowState = FormWindowState.Maximized;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            // Without a window manager (a bare X display) maximizing does nothing: the window takes the
+            // screen's working area itself.
+            if (WindowState == FormWindowState.Maximized)
+                Bounds = Screen.FromControl(this).WorkingArea;
+            base.OnLoad(e);
         }
     }
 }
