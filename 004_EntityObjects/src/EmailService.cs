@@ -48,10 +48,8 @@ public class EmailService : IEmailService
         try
         {
             var notifBAL = new TellMeCore.BusinessLayer.CLS_Notificacion_BAL();
-            string antes = string.Join(",", LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteDatatable("SELECT NUM_DOC, Descartado, Archivado, Leido FROM TMNotificaciones", LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString).Rows[0].ItemArray);
             notifBAL.DescatarNotificacion(GetId(Id));
-            string despues = string.Join(",", LORVAVEX.EVRERA.DataAccess.SqlHelper.ExecuteDatatable("SELECT NUM_DOC, Descartado, Archivado, Leido FROM TMNotificaciones", LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString).Rows[0].ItemArray);
-            return GetPage("Notificación descartada", string.Format("La notificación {0} se descartó correctamente. {1} / {2} / {3} / {4}", Id, antes, despues, LORVAVEX.EVRERA.GLOBAL.CONFIG.SystemConnectionString, System.Threading.Thread.CurrentThread.ManagedThreadId));
+            return GetPage("Notificación descartada", string.Format("La notificación {0} se descartó correctamente.", Id));
         }
         catch (Exception ex)
         {

@@ -47,20 +47,16 @@ namespace TellMe.Tests
                 string baseLigas = (sitio.Host.Url + "ReportsService/EmailService.svc/").ToLower();
                 Assert.Equal(new[] { baseLigas + "ReadNotification/" + id, baseLigas + "ArchiveNotification/" + id, baseLigas + "DiscardNotification/" + id }, ligas);
 
-                string pagina = WebUtility.HtmlDecode(Abrir(ligas[0]));
-                Assert.Contains("marcó como leída", pagina);
-                Assert.True(new CLS_Notificacion_BAL().GetEntityObject(id).Leido, "Leido: " + pagina);
-                pagina = WebUtility.HtmlDecode(Abrir(ligas[1]));
-                Assert.Contains("se archivó correctamente", pagina);
-                Assert.True(new CLS_Notificacion_BAL().GetEntityObject(id).Archivado, "Archivado: " + pagina);
-                pagina = WebUtility.HtmlDecode(Abrir(ligas[2]));
-                Assert.Contains("se descartó correctamente", pagina);
-                var reloj = System.Diagnostics.Stopwatch.StartNew(); int vueltas = 0;
-                while (!new CLS_Notificacion_BAL().GetEntityObject(id).Descartado && reloj.ElapsedMilliseconds < 10000) { vueltas++; Thread.Sleep(20); }
-                Assert.True(vueltas == 0, "vueltas " + vueltas + " ms " + reloj.ElapsedMilliseconds + pagina + GLOBAL.CONFIG.SystemConnectionString);
+                Assert.Contains("marcó como leída", WebUtility.HtmlDecode(Abrir(ligas[0])));
+                Assert.True(new CLS_Notificacion_BAL().GetEntityObject(id).Leido);
+                Assert.Contains("se archivó correctamente", WebUtility.HtmlDecode(Abrir(ligas[1])));
+                Assert.True(new CLS_Notificacion_BAL().GetEntityObject(id).Archivado);
+                Assert.Contains("se descartó correctamente", WebUtility.HtmlDecode(Abrir(ligas[2])));
+                Assert.True(new CLS_Notificacion_BAL().GetEntityObject(id).Descartado);
 
                 Assert.Contains("Id de notificación no valido: uno", WebUtility.HtmlDecode(Abrir(baseLigas + "ArchiveNotification/uno")));
             }
+            TellMeCore.BusinessLayer.Notification.CLS_Email.URLws = string.Empty;
         }
     }
 }

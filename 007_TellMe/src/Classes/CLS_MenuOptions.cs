@@ -79,7 +79,8 @@ namespace TellMe.Classes
                         PerformForm(new xTMC100010());
                         break;
                     case "TME":
-                        PerformForm(new xTMP160010());
+                        // The alarm preferences of the logged-in user.
+                        PerformForm(new xTMP160010() { UserLogin = gUsuario.Login });
                         break;
                     case "TMF":
                         PerformForm(new xTMR100010());

@@ -1,7 +1,9 @@
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
 using System;
+using System.Collections.Generic;
 using TellMeCore.DataLayer;
+using TellMeCore.EntityObjects;
 
 namespace TellMeCore.BusinessLayer
 {
@@ -30,6 +32,34 @@ namespace TellMeCore.BusinessLayer
         {
             VariablePermisosDAL = new CLS_VariablePermisos_DAL();
         }
+
+        #region Basic Methods
+
+        /// <summary>
+        /// Agrega un permiso a la variable; regresa su identificador.
+        /// </summary>
+        public int Save(CLS_VariablePermisosInfo PermisoInfo)
+        {
+            try { return VariablePermisosDAL.Insert(PermisoInfo); }
+            catch (Exception ex)
+            { throw new Exception(String.Format("Save: {0}", ex.Message)); }
+        }
+
+        public int DeleteLogic(int Id)
+        {
+            try { return VariablePermisosDAL.DeleteLogic(Id); }
+            catch (Exception ex)
+            { throw new Exception(String.Format("DeleteLogic: {0}", ex.Message)); }
+        }
+
+        public List<CLS_VariablePermisosInfo> GetEntityObjectsByIdVariable(int IdVariable)
+        {
+            try { return VariablePermisosDAL.GetEntityObjectsByIdVariable(IdVariable); }
+            catch (Exception ex)
+            { throw new Exception(String.Format("GetEntityObjectsByIdVariable: {0}", ex.Message)); }
+        }
+
+        #endregion
 
         #region Structure Information
 

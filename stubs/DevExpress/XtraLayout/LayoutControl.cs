@@ -55,6 +55,17 @@ namespace DevExpress.XtraLayout
             foreach (BaseLayoutItem hidden in HiddenItems)
                 if (hidden is LayoutControlItem item && item.Control != null)
                     item.Control.Visible = false;
+            // A layout saved while scrolled keeps its controls above or left of the panel: they move back
+            // in, the first ones at the layout's margin.
+            int top = 12, left = 12;
+            foreach (Control control in Controls)
+            {
+                top = System.Math.Min(top, control.Top);
+                left = System.Math.Min(left, control.Left);
+            }
+            if (top < 0 || left < 0)
+                foreach (Control control in Controls)
+                    control.Location = new Point(control.Left + (left < 0 ? 12 - left : 0), control.Top + (top < 0 ? 12 - top : 0));
             Size designSize = Size;
             foreach (Control control in Controls)
             {

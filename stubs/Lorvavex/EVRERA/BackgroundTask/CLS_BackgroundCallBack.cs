@@ -12,11 +12,19 @@ namespace LORVAVEX.EVRERA.BackgroundTask
         private readonly SynchronizationContext uiContext;
         private readonly int uiThread;
         private Thread worker;
+        // Mono's WindowsFormsSynchronizationContext sends to the first thread that ever ran WinForms in the
+        // process; a control made on the screen's own thread brings the steps to that thread instead.
+        private readonly System.Windows.Forms.Control uiControl;
 
         public CLS_BackgroundCallBack()
         {
             uiContext = SynchronizationContext.Current;
             uiThread = Thread.CurrentThread.ManagedThreadId;
+            if (uiContext is System.Windows.Forms.WindowsFormsSynchronizationContext)
+            {
+                uiControl = new System.Windows.Forms.Control();
+                IntPtr handle = uiControl.Handle;
+            }
         }
 
         public event EventHandler<CLS_BackgroundResponse> GralCallBack;
@@ -35,6 +43,8 @@ namespace LORVAVEX.EVRERA.BackgroundTask
             var args = new CLS_BackgroundResponse(Response);
             if (uiContext == null || Thread.CurrentThread.ManagedThreadId == uiThread)
                 GralCallBack?.Invoke(this, args);
+            else if (uiControl != null)
+                uiControl.Invoke(new Action(() => GralCallBack?.Invoke(this, args)));
             else
                 uiContext.Send(state => GralCallBack?.Invoke(this, args), null);
         }

@@ -719,7 +719,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                 for (int k = 1; dt.Columns.Contains(u); k++) u = n + k;
                 var ts = filas.Select(f => f[c]).Where(x => x != null && !(x is DBNull)).Select(x => x.GetType()).Distinct().ToList();
                 Type ty = ts.Count == 1 ? ts[0] : ts.Count > 1 ? typeof(object) : typeof(string);
-                if (ts.Count == 0) try { ty = r.GetFieldType(c) ?? ty; } catch { }
+                if (ts.Count == 0) try { var ft = r.GetFieldType(c); if (ft != null && ft != typeof(object)) ty = ft; } catch { }
                 dt.Columns.Add(u, ty);
             }
             foreach (var f in filas) dt.Rows.Add(f);

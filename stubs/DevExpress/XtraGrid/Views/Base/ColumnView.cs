@@ -61,6 +61,8 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CurrentCellChanged += GridCurrentCellChanged;
             grid.CellClick -= GridCellClick;
             grid.CellClick += GridCellClick;
+            grid.CellFormatting -= GridCellFormatting;
+            grid.CellFormatting += GridCellFormatting;
             IList list = GridControl.BoundList;
             if (list != null && SortInfo.Count > 0 && list is DataView view)
                 view.Sort = string.Join(", ", SortInfo.Where(sort => view.Table.Columns.Contains(sort.Column.FieldName))
@@ -90,7 +92,7 @@ namespace DevExpress.XtraGrid.Views.Base
             view.Name = Column.Name ?? Column.FieldName;
             view.HeaderText = Column.GetCaption();
             view.Tag = Column;
-            if (!Column.IsUnbound)
+            if (!IsUnbound(Column))
                 view.DataPropertyName = Column.FieldName;
             view.ReadOnly = !Editable || Column.OptionsColumn.ReadOnly || !Column.OptionsColumn.AllowEdit;
             view.DefaultCellStyle.Format = Column.DisplayFormat.NetFormat;
@@ -112,7 +114,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 foreach (DataGridViewColumn view in grid.Columns)
                 {
                     var column = view.Tag as GridColumn;
-                    if (column == null || !column.IsUnbound)
+                    if (column == null || !IsUnbound(column))
                         continue;
                     foreach (DataGridViewRow row in grid.Rows)
                         row.Cells[view.Index].Value = GetUnboundValue(row.Index, column);
@@ -121,6 +123,62 @@ namespace DevExpress.XtraGrid.Views.Base
             finally
             {
                 filling = false;
+            }
+        }
+
+        /// <summary>
+        /// A column with UnboundType whose FieldName is a field of the data source shows that field, as in
+        /// DevExpress; only a column that names no field is unbound.
+        /// </summary>
+        private bool IsUnbound(GridColumn Column)
+        {
+            if (!Column.IsUnbound)
+                return false;
+            IList list = GridControl?.BoundList;
+            if (list is ITypedList typed)
+                return typed.GetItemProperties(null).Find(Column.FieldName, true) == null;
+            Type item = list == null ? null : list.GetType().IsGenericType ? list.GetType().GetGenericArguments()[0] : list.Count > 0 ? list[0]?.GetType() : null;
+            return item == null || TypeDescriptor.GetProperties(item).Find(Column.FieldName, true) == null;
+        }
+
+        /// <summary>
+        /// The text of a cell as DevExpress shows it: a look-up column shows the DisplayMember of the row
+        /// whose ValueMember is the cell's value; a display format applies only to values of its kind (a
+        /// date format to dates, a number format to numbers); any other value shows as its text.
+        /// </summary>
+        private void GridCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridView grid = Grid;
+            if (grid == null || e.RowIndex < 0 || e.ColumnIndex < 0 || e.Value == null || e.Value == DBNull.Value)
+                return;
+            var column = grid.Columns[e.ColumnIndex].Tag as GridColumn;
+            if (column == null)
+                return;
+            if (column.ColumnEdit is RepositoryItemLookUpEdit lookUp)
+            {
+                IList items = lookUp.DataSource is IListSource source ? source.GetList() : lookUp.DataSource as IList;
+                if (items == null || string.IsNullOrEmpty(lookUp.ValueMember))
+                    return;
+                foreach (object item in items)
+                {
+                    PropertyDescriptorCollection properties = item is ICustomTypeDescriptor custom ? custom.GetProperties() : TypeDescriptor.GetProperties(item);
+                    object value = properties.Find(lookUp.ValueMember, true)?.GetValue(item);
+                    if (value != null && string.Equals(Convert.ToString(value), Convert.ToString(e.Value is Enum ? Convert.ToInt32(e.Value) : e.Value)))
+                    {
+                        e.Value = Convert.ToString(properties.Find(lookUp.DisplayMember, true)?.GetValue(item));
+                        e.FormattingApplied = true;
+                        return;
+                    }
+                }
+                return;
+            }
+            bool fits = column.DisplayFormat.FormatType == Utils.FormatType.DateTime ? e.Value is DateTime
+                : column.DisplayFormat.FormatType == Utils.FormatType.Numeric ? !(e.Value is Enum) && e.Value is IConvertible && !(e.Value is string) && !(e.Value is bool) && !(e.Value is DateTime)
+                : !(e.Value is Enum);
+            if (!fits && !string.IsNullOrEmpty(e.CellStyle.Format) && !(e.Value is bool))
+            {
+                e.Value = e.Value.ToString();
+                e.FormattingApplied = true;
             }
         }
 
@@ -138,7 +196,7 @@ namespace DevExpress.XtraGrid.Views.Base
             DataGridView grid = Grid;
             var column = grid.Columns[e.ColumnIndex].Tag as GridColumn;
             object value = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-            if (column != null && column.IsUnbound)
+            if (column != null && IsUnbound(column))
                 SetUnboundValue(e.RowIndex, column, value);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, column, value));
         }
@@ -288,7 +346,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (Column == null)
                 return null;
-            if (Column.IsUnbound)
+            if (IsUnbound(Column))
                 return GetUnboundValue(RowHandle, Column);
             return GetRowCellValue(RowHandle, Column.FieldName);
         }
@@ -296,7 +354,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetRowCellValue(int RowHandle, string FieldName)
         {
             GridColumn column = Columns.ColumnByFieldName(FieldName);
-            if (column != null && column.IsUnbound)
+            if (column != null && IsUnbound(column))
                 return GetUnboundValue(RowHandle, column);
             object row = GetRow(RowHandle);
             if (row == null)
@@ -321,7 +379,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (Column == null)
                 return;
-            if (Column.IsUnbound)
+            if (IsUnbound(Column))
             {
                 SetUnboundValue(RowHandle, Column, Value);
                 FillUnbound(Grid, null);
@@ -333,7 +391,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetRowCellValue(int RowHandle, string FieldName, object Value)
         {
             GridColumn column = Columns.ColumnByFieldName(FieldName);
-            if (column != null && column.IsUnbound)
+            if (column != null && IsUnbound(column))
             {
                 SetRowCellValue(RowHandle, column, Value);
                 return;

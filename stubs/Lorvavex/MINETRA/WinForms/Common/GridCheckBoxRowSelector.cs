@@ -66,6 +66,9 @@ namespace LORVAVEX.MINETRA.WinForms.Common
             for (int handle = 0; handle < view.RowCount; handle++)
                 if (Equals(Key(view.GetRow(handle)), key))
                     return view.GetRow(handle);
+            // A row checked before the grid was loaded again: still the row of its own table.
+            if (key is DataRow row && row.RowState != DataRowState.Detached)
+                return row.Table.DefaultView.Cast<DataRowView>().FirstOrDefault(item => item.Row == row) ?? key;
             return key;
         }
 

@@ -12,6 +12,7 @@ namespace LORVAVEX.MINETRA.WinForms.Common
     {
         private readonly DataGridView grid = new DataGridView();
         private readonly DataTable progress;
+        private readonly ProgressBar bar = new ProgressBar { Name = "ProgressBar", Dock = DockStyle.Bottom, Minimum = 0, Maximum = 100 };
 
         public xFrmProgress(DataTable ProgressTable)
         {
@@ -25,6 +26,7 @@ namespace LORVAVEX.MINETRA.WinForms.Common
             grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             grid.DataSource = progress;
             Controls.Add(grid);
+            Controls.Add(bar);
             if (progress != null)
                 progress.RowChanged += Progress_RowChanged;
         }
@@ -33,6 +35,8 @@ namespace LORVAVEX.MINETRA.WinForms.Common
         {
             if (IsDisposed || !IsHandleCreated)
                 return;
+            if (e.Action == DataRowAction.Add && progress.Columns.Contains("Porcentaje") && e.Row["Porcentaje"] != DBNull.Value)
+                bar.Value = Math.Max(0, Math.Min(100, Convert.ToInt32(e.Row["Porcentaje"])));
             if (grid.RowCount > 0)
                 grid.FirstDisplayedScrollingRowIndex = grid.RowCount - 1;
             Application.DoEvents();

@@ -46,6 +46,21 @@ CREATE TABLE IF NOT EXISTS dbCONF_VARIABLESX (ID INTEGER PRIMARY KEY AUTOINCREME
         }
 
         /// <summary>
+        /// Los reportes definidos, por nombre (la lista de la configuración de reportes).
+        /// </summary>
+        public DataTable GetReports()
+        {
+            try
+            {
+                return Query("SELECT ID, NOMBRE, DESCRIPCION, TIPO, STORED_PROCEDURE, ACTUALIZAR_CHK FROM dbCONF_REPORTES ORDER BY NOMBRE");
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(String.Format("GetReports: {0}", ex.Message));
+            }
+        }
+
+        /// <summary>
         /// Las preguntas del reporte, en su orden.
         /// </summary>
         public List<CLS_ReportQuestionInfo> GetReportVariables(int IdReport)

@@ -50,7 +50,28 @@ namespace LORVAVEX.MINETRA.WinForms.Common.Classes
                 foreach (GridColumn column in columns)
                     xml.AppendFormat("<Cell><Data ss:Type=\"String\">{0}</Data></Cell>", SecurityElement.Escape(column.GetCaption()));
                 xml.AppendLine("</Row>");
-                if (view.GridControl == Grid)
+                // A detail view (a level of the grid): the rows of its relation under each row of the main view.
+                string relation = Grid.LevelTree.Nodes.FirstOrDefault(node => node.LevelTemplate == view)?.RelationName;
+                if (relation != null && Grid.MainView is GridView main)
+                    for (int handle = 0; handle < main.RowCount; handle++)
+                    {
+                        var parent = main.GetRow(handle) as System.Data.DataRowView;
+                        if (parent == null || !parent.Row.Table.ChildRelations.Contains(relation))
+                            continue;
+                        foreach (System.Data.DataRow child in parent.Row.GetChildRows(relation))
+                        {
+                            xml.Append("<Row>");
+                            foreach (GridColumn column in columns)
+                            {
+                                object value = child.Table.Columns.Contains(column.FieldName) ? child[column.FieldName] : null;
+                                bool number = value is int || value is long || value is decimal || value is double || value is float;
+                                xml.AppendFormat("<Cell><Data ss:Type=\"{0}\">{1}</Data></Cell>", number ? "Number" : "String",
+                                    SecurityElement.Escape(number ? Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture) : column.DisplayFormat.Format(value)));
+                            }
+                            xml.AppendLine("</Row>");
+                        }
+                    }
+                else if (view.GridControl == Grid)
                     for (int handle = 0; handle < view.RowCount; handle++)
                     {
                         xml.Append("<Row>");

@@ -14,7 +14,22 @@ namespace LORVAVEX.MINETRA.WinForms.eBook.Controls
         public BookRelationXtraUserControl()
         {
             Controls.Add(text);
+            Height = 52;
+            MasterFieldComboBoxEdit = new ComboBoxEdit { Dock = DockStyle.Left, Width = 200, Name = "MasterFieldComboBoxEdit" };
+            ComplementaryFieldComboBoxEdit = new ComboBoxEdit { Dock = DockStyle.Left, Width = 200, Name = "ComplementaryFieldComboBoxEdit" };
+            var fieldsPanel = new Panel { Dock = DockStyle.Bottom, Height = 24 };
+            fieldsPanel.Controls.Add(ComplementaryFieldComboBoxEdit);
+            fieldsPanel.Controls.Add(MasterFieldComboBoxEdit);
+            Controls.Add(fieldsPanel);
         }
+
+        /// <summary>
+        /// El campo del book maestro y el del complementario que los relacionan (sus Items, los campos de cada book).
+        /// </summary>
+        public ComboBoxEdit MasterFieldComboBoxEdit { get; }
+        public ComboBoxEdit ComplementaryFieldComboBoxEdit { get; }
+        public string MasterField { get { return MasterFieldComboBoxEdit.Text; } }
+        public string ComplementaryField { get { return ComplementaryFieldComboBoxEdit.Text; } }
 
         public int MasterBookId { get; set; }
         public CLS_BookInfo MasterBookInfo { get; set; }
