@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using LORVAVEX.EVRERA;
 using LORVAVEX.EVRERA.DataAccess;
 using LORVAVEX.MINETRA.CoreFoundation.ABCP.BusinessLayer;
@@ -51,6 +52,22 @@ namespace TellMe.Tests
                 new ChkTellMe().ExecuteAssemblyBookStructure();
 
                 Assert.Equal(first, Catalogue());
+            }
+        }
+    
+        [Fact]
+        public void ListaDeBooksDelAsistente_TraeLosBooksYLasTablasSinRegistrar()
+        {
+            using (new TestDatabase())
+            {
+                new ChkTellMe().ExecuteAssemblyBookStructure();
+                SqlHelper.ExecuteNonQuery("CREATE TABLE Pedidos (NUM_DOC INT, Monto INT)", GLOBAL.CONFIG.SystemConnectionString);
+
+                DataTable books = new CLS_Variable_BAL().GetBooksHelpTable();
+
+                Assert.Contains(books.Rows.Cast<DataRow>(), r => r["DES_BLOQ"].ToString() == "TMAlertas" && r["TAB_ENC"].ToString() == new CLS_MAESTRA().GetHeaderTableName("TMAlertas"));
+                Assert.Contains(books.Rows.Cast<DataRow>(), r => r["DES_BLOQ"].ToString() == "Pedidos" && r["ModuleName"].ToString() == "SQL Tables");
+                Assert.DoesNotContain(books.Rows.Cast<DataRow>(), r => r["DES_BLOQ"].ToString() == "TMAlertasDET");
             }
         }
     }

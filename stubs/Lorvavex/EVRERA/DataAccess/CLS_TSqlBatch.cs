@@ -39,6 +39,8 @@ namespace LORVAVEX.EVRERA.DataAccess
                 + " FROM main.sqlite_master WHERE type IN ('table', 'view'))" },
             { "INFORMATION_SCHEMA.COLUMNS", "(SELECT 'dbo' AS TABLE_SCHEMA, m.name COLLATE NOCASE AS TABLE_NAME, c.name COLLATE NOCASE AS COLUMN_NAME, c.type AS DATA_TYPE,"
                 + " c.cid + 1 AS ORDINAL_POSITION, CASE c.\"notnull\" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE FROM main.sqlite_master m JOIN pragma_table_info(m.name) c WHERE m.type = 'table')" },
+            { "sys.tables", "(SELECT name COLLATE NOCASE AS name, id AS object_id, 'U' AS type FROM (" + Catalogo + ") WHERE type = 'table')" },
+            { "sys.triggers", "(SELECT name COLLATE NOCASE AS name, id AS object_id FROM (" + Catalogo + ") WHERE type = 'trigger')" },
             { "sysobjects", "(SELECT id, name COLLATE NOCASE AS name, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' WHEN 'trigger' THEN 'TR' WHEN 'index' THEN 'IX' ELSE 'P' END AS xtype FROM ("
                 + Catalogo + "))" } };
         static int contador;
@@ -223,7 +225,8 @@ namespace LORVAVEX.EVRERA.DataAccess
                 var p = f.Split(' ');
                 for (int i = 0; i + p.Length <= t.Count; i++)
                     if (p.Select((x, k) => x.EndsWith("*") ? t[i + k].T.StartsWith(x.TrimEnd('*'), StringComparison.OrdinalIgnoreCase)
-                        : (x == "(" || x == ".") ? P(t, i + k, x) : EsNom(t, i + k, x)).All(ok => ok))
+                        : (x == "(" || x == ".") ? P(t, i + k, x) : EsNom(t, i + k, x)).All(ok => ok)
+                        && !(f == "sys ." && Nom(t, i + 2) && Vistas.ContainsKey("sys." + t[i + 2].N)))
                         throw NoSoportada(f.Replace(" .", ".").Replace(" (", "(").Replace("@*", "@variable"));
             }
             if (Es(t, 0, "INSERT") && t.Skip(1).Any(x => x.K == 'w' && (x.U == "EXEC" || x.U == "EXECUTE"))) throw NoSoportada("INSERT ... EXEC");
@@ -857,6 +860,8 @@ namespace LORVAVEX.EVRERA.DataAccess
                 if (EsNom(t, i, "INFORMATION_SCHEMA") && P(t, i + 1, ".") && Nom(t, i + 2) && Vistas.TryGetValue("INFORMATION_SCHEMA." + t[i + 2].N, out string vista))
                 { Poner(t, i, i + 3, L(vista)); continue; }
                 if (EsNom(t, i, "sysobjects") && !P(t, i - 1, ".") && !P(t, i + 1, ".")) { Poner(t, i, i + 1, L(Vistas["sysobjects"])); continue; }
+                if (EsNom(t, i, "sys") && !P(t, i - 1, ".") && P(t, i + 1, ".") && Nom(t, i + 2) && Vistas.TryGetValue("sys." + t[i + 2].N, out string catalogo))
+                { Poner(t, i, i + 3, L(catalogo)); continue; }
                 if (Nom(t, i) && t[i].N.StartsWith("#")) { t[i].T = "tmp_" + t[i].N.TrimStart('#'); t[i].K = 'w'; }
                 if (t[i].K == 'v' && t[i].T.StartsWith("@@"))
                     switch (t[i].U)
