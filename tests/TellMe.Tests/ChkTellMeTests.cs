@@ -56,7 +56,7 @@ namespace TellMe.Tests
         }
     
         [Fact]
-        public void ListaDeBooksDelAsistente_TraeLosBooksYLasTablasSinRegistrar()
+        public void AsistenteDeVariables_ListaLosBooksYLeeElTextoDelProcedimientoGuardado()
         {
             using (new TestDatabase())
             {
@@ -68,6 +68,10 @@ namespace TellMe.Tests
                 Assert.Contains(books.Rows.Cast<DataRow>(), r => r["DES_BLOQ"].ToString() == "TMAlertas" && r["TAB_ENC"].ToString() == new CLS_MAESTRA().GetHeaderTableName("TMAlertas"));
                 Assert.Contains(books.Rows.Cast<DataRow>(), r => r["DES_BLOQ"].ToString() == "Pedidos" && r["ModuleName"].ToString() == "SQL Tables");
                 Assert.DoesNotContain(books.Rows.Cast<DataRow>(), r => r["DES_BLOQ"].ToString() == "TMAlertasDET");
+
+                var variables = new CLS_Variable_BAL();
+                variables.SaveProcedure(true, "SP_TM_VENTAS", "SELECT Monto FROM Pedidos");
+                Assert.Equal("SELECT Monto FROM Pedidos", variables.GetProcedure("SP_TM_VENTAS").Trim());
             }
         }
     }

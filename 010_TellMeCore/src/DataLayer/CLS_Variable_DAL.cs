@@ -553,7 +553,8 @@ namespace TellMeCore.DataLayer
                 string textScript = SqlHelper.ExecuteScalar(oSQL.ToString(), CONFIG.SystemConnectionString).ToString();
                 int initPos = textScript.IndexOf("--INICIODELCODIGO");
                 int endPos = textScript.IndexOf("--FINDELCODIGO");
-                return textScript.Substring(initPos + 20, endPos - (initPos + 22));
+                int inicio = initPos + "--INICIODELCODIGO ".Length + Environment.NewLine.Length;
+                return textScript.Substring(inicio, endPos - Environment.NewLine.Length - inicio);
             }
             catch (Exception ex)
             {

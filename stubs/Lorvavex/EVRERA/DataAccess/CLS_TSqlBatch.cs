@@ -40,6 +40,7 @@ namespace LORVAVEX.EVRERA.DataAccess
             { "INFORMATION_SCHEMA.COLUMNS", "(SELECT 'dbo' AS TABLE_SCHEMA, m.name COLLATE NOCASE AS TABLE_NAME, c.name COLLATE NOCASE AS COLUMN_NAME, c.type AS DATA_TYPE,"
                 + " c.cid + 1 AS ORDINAL_POSITION, CASE c.\"notnull\" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE FROM main.sqlite_master m JOIN pragma_table_info(m.name) c WHERE m.type = 'table')" },
             { "sys.tables", "(SELECT name COLLATE NOCASE AS name, id AS object_id, 'U' AS type FROM (" + Catalogo + ") WHERE type = 'table')" },
+            { "sys.sql_modules", "(SELECT 1000000000 + rowid AS object_id, body AS definition FROM main.__tsql_procedures)" },
             { "sys.triggers", "(SELECT name COLLATE NOCASE AS name, id AS object_id FROM (" + Catalogo + ") WHERE type = 'trigger')" },
             { "sysobjects", "(SELECT id, name COLLATE NOCASE AS name, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' WHEN 'trigger' THEN 'TR' WHEN 'index' THEN 'IX' ELSE 'P' END AS xtype FROM ("
                 + Catalogo + "))" } };
