@@ -25,9 +25,10 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer
                 int id = Convert.ToInt32(SqlHelper.ExecuteDatatable(string.Format("SELECT IFNULL(MAX(ABS(NUM_DOC)), 0) + 1 FROM [{0}]", header), ConnectionString).Rows[0][0]);
                 var values = new List<CLS_FieldValues>(Fields ?? new List<CLS_FieldValues>());
                 values.Insert(0, new CLS_FieldValues("NUM_DOC", id.ToString(), ModEnums.FieldType.Numerico));
-                if (Columns(header, ConnectionString).Contains("FHA_ALTA") && !values.Any(f => string.Equals(f.FieldName, "FHA_ALTA", StringComparison.OrdinalIgnoreCase)))
+                HashSet<string> columns = Columns(header, ConnectionString);
+                if (columns.Contains("FHA_ALTA") && !values.Any(f => string.Equals(f.FieldName, "FHA_ALTA", StringComparison.OrdinalIgnoreCase)))
                     values.Add(new CLS_FieldValues("FHA_ALTA", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"), ModEnums.FieldType.Fecha));
-                Insert(header, values, ConnectionString);
+                Insert(header, columns, values, ConnectionString);
                 InsertDetail(maestra.GetDetailTableName(BookName), id, Detail, ConnectionString);
                 return id;
             }
@@ -94,21 +95,21 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer
                 return;
             if (string.IsNullOrEmpty(DetailTable))
                 throw new Exception("El book no tiene tabla de detalle");
+            HashSet<string> columns = Columns(DetailTable, ConnectionString);
             foreach (var row in Detail)
             {
                 var values = new List<CLS_FieldValues>(row) { new CLS_FieldValues("NUM_DOC", NUM_DOC.ToString(), ModEnums.FieldType.Numerico) };
-                Insert(DetailTable, values, ConnectionString);
+                Insert(DetailTable, columns, values, ConnectionString);
             }
         }
 
-        private static void Insert(string Table, List<CLS_FieldValues> Fields, string ConnectionString)
+        private static void Insert(string Table, HashSet<string> TableColumns, List<CLS_FieldValues> Fields, string ConnectionString)
         {
-            HashSet<string> columns = Columns(Table, ConnectionString);
             var parameters = new List<object>();
             var names = new List<string>();
             foreach (var field in Fields)
             {
-                Check(columns, field.FieldName, Table);
+                Check(TableColumns, field.FieldName, Table);
                 parameters.Add("@p" + names.Count);
                 parameters.Add(ToValue(field));
                 names.Add("[" + field.FieldName + "]");
