@@ -8,6 +8,9 @@ namespace DevExpress.Utils.Localization { internal static class NamespaceMarker 
 namespace DevExpress.DashboardCommon.ClientData { internal static class NamespaceMarker { } }
 namespace DevExpress.DashboardCommon.Server { internal static class NamespaceMarker { } }
 namespace DevExpress.DashboardService { internal static class NamespaceMarker { } }
+namespace DevExpress.DataAccess.Native.ConnectionParameters { internal static class NamespaceMarker { } }
+namespace DevExpress.DataAccess.Native.Web.DataContracts { internal static class NamespaceMarker { } }
+namespace DevExpress.DataAccess.Sql.DataApi { internal static class NamespaceMarker { } }
 
 // The types the library's Native/ReferenceInclude.cs names (typeof only), so that it refers to the
 // assemblies they come from: empty here.

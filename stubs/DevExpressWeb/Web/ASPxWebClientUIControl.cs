@@ -6,9 +6,12 @@
 // events>), run only where that class is defined (the client bundles are placeholders here). Callbacks
 // and postbacks come through ASP.NET's own ICallbackEventHandler and IPostBackEventHandler. On load it
 // checks that web.config maps DefaultHandlerPath to a handler, when ShouldValidateHttpHandlerSection asks.
+// The licence of GetLicenseType() is asked of its LicenseProvider (LicenseManager.IsValid); the stand-in has
+// none, so the control renders a notice that DevExpress is not licensed for it, and works on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Configuration;
 using System.Linq;
 using System.Web;
@@ -202,6 +205,8 @@ namespace DevExpress.Web
         protected override void Render(HtmlTextWriter writer)
         {
             EnsureChildControls();
+            if (!LicenseManager.IsValid(GetLicenseType()))
+                writer.Write("<div class=\"dx-license-notice\">DevExpress is not licensed for " + HttpUtility.HtmlEncode(GetLicenseType().Name) + ".</div>");
             if (HasRootTag())
                 base.Render(writer);
             else

@@ -1,7 +1,8 @@
 // Stand-in for DevExpress (DashboardCommon.Native): small helpers of the dashboard engine as the web server
 // calls them: number conversion, grid column widths, value sets, pivot expand state, the data source
 // kind, the persistence cache (nothing to set up here), legacy data source conversion (the stand-in's
-// dashboards need none), the licence provider (every control is licensed) and the URI resolver of exports.
+// dashboards need none), the licence provider (it holds no licence: every control is unlicensed) and the
+// URI resolver of exports.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

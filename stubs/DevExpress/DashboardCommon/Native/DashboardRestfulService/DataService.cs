@@ -1,16 +1,19 @@
 // Stand-in for DevExpress (DashboardCommon.Native.DashboardRestfulService): the dashboard data service. It
-// has no data engine (no SQL Server, no aggregation): a dashboard is its XML, and the service answers
-//   - item data: the item's description (name, type, data source, data member) and, as Rows, the data
-//     that the host gives for the item's data source through the DataLoading event (a DataTable or a list
-//     of objects, one row per record, only the fields the item names), after ConfigureDataConnection
-//     for a data source with a <Connection>;
+// has no data engine (no SQL Server, no aggregation): a dashboard is its XML, and a data source's rows are
+// the data that the host gives for it through the DataLoading event (a DataTable or a list of objects, one
+// row per record), after ConfigureDataConnection for a data source with a <Connection>. The service answers
+//   - item data: the item's description (name, type, data source, data member) and, as Rows, those rows
+//     with only the fields the item names;
+//   - the designer's questions from the same rows: the field list (name and type of each field), a
+//     dimension's unique values and filter items (the distinct values of its field), parameter values
+//     (value and display member of a look-up) and underlying data (the rows behind an item);
 //   - export: through DashboardExporter (see DashboardExport/DashboardExporter.cs), one line per exported
 //     item (all of them, or the one of a single-item export; less those a BeforeExportDocument handler
-//     hides), per data source and per state value (parameters, master filters, drill-down), the document
-//     then passed to CustomizeExportDocument; an item the dashboard does not have is an error;
+//     hides), per data source and per state value (parameters, master filters, drill-down), and for Excel
+//     the rows of each exported item, the document then passed to CustomizeExportDocument; an item the
+//     dashboard does not have is an error;
 //   - the palette: a fixed list of colors (CustomPalette may replace it);
-//   - every other question (field list, dimension values and filters, coloring, map shapes, parameter
-//     values, underlying data, item conversion): an empty answer, there being no data to read.
+//   - the rest (dimension filter string, coloring, map shapes, item conversion): an empty answer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -74,31 +77,45 @@ namespace DevExpress.DashboardCommon.Native.DashboardRestfulService
             return item;
         }
 
+        /// <summary>
+        /// The data the host gives for a data source through DataLoading (null when nothing answers).
+        /// </summary>
+        object LoadData(string dashboardId, string componentName, XElement dataSource, IEnumerable<DashboardParameterModel> parameterModels)
+        {
+            var provider = (dataEvents as IFillDataSourceEventsProvider)?.DataConnectionParametersProvider;
+            if (provider == null)
+                return null;
+            var parameters = (parameterModels ?? new DashboardParameterModel[0])
+                .Select(p => (IParameter)new StandInParameter { Name = p.Name, Type = p.Type, Value = p.Value }).ToList();
+            string name = (string)dataSource?.Attribute("Name") ?? componentName;
+            XElement connection = dataSource?.Element("Connection");
+            if (connection != null)
+                provider.RaiseConfigureDataConnection(dashboardId, (string)connection.Attribute("Name"), name, null);
+            return provider.RaiseDataLoading(dashboardId, componentName, name, parameters);
+        }
+
+        /// <summary>
+        /// The rows of the item's data source, with the given fields (else those the item names).
+        /// </summary>
+        List<Dictionary<string, object>> ItemRows(XDocument dashboard, string dashboardId, XElement item, IEnumerable<DashboardParameterModel> parameters, IList<string> fields = null)
+        {
+            string dataSourceName = (string)item.Attribute("DataSource");
+            XElement dataSource = dashboard.Root.Elements("DataSources").Elements().FirstOrDefault(e => (string)e.Attribute("ComponentName") == dataSourceName);
+            fields = fields ?? item.Descendants().Select(e => (string)e.Attribute("DataMember")).Where(f => f != null).Distinct().ToList();
+            return Rows(dataSource == null ? null : LoadData(dashboardId, dataSourceName, dataSource, parameters), fields);
+        }
+
         public object GetItemData(XDocument dashboard, string dashboardId, string componentName, StateModel state)
         {
             XElement item = FindItem(dashboard, componentName);
-            string dataSourceName = (string)item.Attribute("DataSource");
-            XElement dataSource = dashboard.Root.Elements("DataSources").Elements().FirstOrDefault(e => (string)e.Attribute("ComponentName") == dataSourceName);
-            var fields = item.Descendants().Select(e => (string)e.Attribute("DataMember")).Where(f => f != null).Distinct().ToList();
-            object data = null;
-            var provider = (dataEvents as IFillDataSourceEventsProvider)?.DataConnectionParametersProvider;
-            if (dataSource != null && provider != null)
-            {
-                var parameters = (state?.Parameters ?? new DashboardParameterModel[0])
-                    .Select(p => (IParameter)new StandInParameter { Name = p.Name, Type = p.Type, Value = p.Value }).ToList();
-                XElement connection = dataSource.Element("Connection");
-                if (connection != null)
-                    provider.RaiseConfigureDataConnection(dashboardId, (string)connection.Attribute("Name"), (string)dataSource.Attribute("Name"), null);
-                data = provider.RaiseDataLoading(dashboardId, dataSourceName, (string)dataSource.Attribute("Name"), parameters);
-            }
             return new Dictionary<string, object>
             {
                 { "ComponentName", componentName },
                 { "Name", (string)item.Attribute("Name") ?? componentName },
                 { "ItemType", item.Name.LocalName },
-                { "DataSource", dataSourceName },
+                { "DataSource", (string)item.Attribute("DataSource") },
                 { "DataMember", (string)item.Attribute("DataMember") },
-                { "Rows", Rows(data, fields) }
+                { "Rows", ItemRows(dashboard, dashboardId, item, state?.Parameters) }
             };
         }
 
@@ -120,6 +137,27 @@ namespace DevExpress.DashboardCommon.Native.DashboardRestfulService
                 rows.Add(record.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0 && (fields.Count == 0 || fields.Contains(p.Name)))
                     .ToDictionary(p => p.Name, p => p.GetValue(record, null)));
             return rows;
+        }
+
+        /// <summary>
+        /// The fields of the data: name and type of each column of a table, or of each property of the records.
+        /// </summary>
+        static IEnumerable<KeyValuePair<string, Type>> Fields(object data)
+        {
+            var table = data as DataTable;
+            if (table != null)
+                return table.Columns.Cast<DataColumn>().Select(c => new KeyValuePair<string, Type>(c.ColumnName, c.DataType));
+            object record = data is string ? null : (data as IEnumerable)?.Cast<object>().FirstOrDefault();
+            return record == null ? new KeyValuePair<string, Type>[0] : record.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0)
+                .Select(p => new KeyValuePair<string, Type>(p.Name, p.PropertyType));
+        }
+
+        /// <summary>
+        /// The distinct values of one field of the rows, in order.
+        /// </summary>
+        static object[] Values(IEnumerable<Dictionary<string, object>> rows, string field)
+        {
+            return rows.Select(r => r.ContainsKey(field) ? r[field] : null).Where(v => v != null).Distinct().OrderBy(v => v).ToArray();
         }
 
         List<string> ExportLines(XDocument dashboard, string dashboardId, IDictionary<string, ExportModel> models, ExportInfo info, out string title, out List<string> itemNames)
@@ -166,7 +204,10 @@ namespace DevExpress.DashboardCommon.Native.DashboardRestfulService
             List<string> itemNames;
             List<string> lines = ExportLines(dashboard, dashboardId, models, args.ExportInfo, out title, out itemNames);
             var document = new MemoryStream();
-            (args.Exporter ?? DashboardExporter.Instance).Export(document, args.ExportInfo, title, lines, itemNames);
+            Func<string, List<Dictionary<string, object>>> itemRows = name => ItemRows(dashboard, dashboardId, FindItem(dashboard, name),
+                models != null && models.ContainsKey(name) && models[name].StateModel?.Parameters != null ? models[name].StateModel.Parameters
+                : args.ExportInfo.DashboardState?.Parameters.Select(p => new DashboardParameterModel(p.Name, p.Value, p.Value?.GetType())));
+            (args.Exporter ?? DashboardExporter.Instance).Export(document, args.ExportInfo, title, lines, itemNames, itemRows);
             document.Position = 0;
             var formatOptions = args.ExportInfo.ExportOptions.FormatOptions;
             var customize = new CustomizeExportDocumentEventArgs
@@ -203,12 +244,14 @@ namespace DevExpress.DashboardCommon.Native.DashboardRestfulService
 
         public object GetFieldList(string dashboardId, string dataSourceId, XElement dataSource, string dataMember, IEnumerable<DashboardParameterModel> parameters, string fieldPath)
         {
-            return new object[0];
+            return Fields(LoadData(dashboardId, dataSourceId, dataSource, parameters))
+                .Select(f => new Dictionary<string, object> { { "Name", f.Key }, { "DataMember", f.Key }, { "Type", f.Value.FullName } }).ToList();
         }
 
         public object GetDimensionUniqueValues(string dashboardId, string dataSourceId, XElement dataSource, string dataMember, XElement dimension, IEnumerable<DashboardParameterModel> parameters)
         {
-            return new object[0];
+            string field = (string)dimension?.Attribute("DataMember");
+            return field == null ? new object[0] : Values(Rows(LoadData(dashboardId, dataSourceId, dataSource, parameters), new[] { field }), field);
         }
 
         public string GetDimensionFilterString(XDocument dashboard, string dashboardId, string itemId, string dimensionDataMember, StateModel state, IList<PivotGridFilterItem> previousState)
@@ -216,9 +259,13 @@ namespace DevExpress.DashboardCommon.Native.DashboardRestfulService
             return string.Empty;
         }
 
+        /// <summary>
+        /// One item per distinct value of the dimension in the item's rows, checked as the client had it (else checked).
+        /// </summary>
         public IEnumerable<PivotGridFilterItem> GetDimensionFilterItems(XDocument dashboard, string dashboardId, string itemId, string dimensionDataMember, StateModel state, IList<PivotGridFilterItem> previousState, object[] path)
         {
-            return new PivotGridFilterItem[0];
+            return Values(ItemRows(dashboard, dashboardId, FindItem(dashboard, itemId), state?.Parameters), dimensionDataMember)
+                .Select(v => new PivotGridFilterItem(v, Convert.ToString(v), previousState?.FirstOrDefault(p => Equals(p.Value, v))?.IsChecked ?? true, true)).ToList();
         }
 
         public ColorizationModel GetColorizationModel(XDocument dashboard, string dashboardId, string itemId, StateModel state, IEnumerable<DashboardParameterModel> parameters)
@@ -240,14 +287,26 @@ namespace DevExpress.DashboardCommon.Native.DashboardRestfulService
             return new object[0];
         }
 
+        /// <summary>
+        /// The look-up's values: each distinct value of the value member with its display member, sorted by the sort
+        /// member (else the display member).
+        /// </summary>
         public IEnumerable GetParameterValues(string dashboardId, string dataSourceId, XElement dataSource, Type parameterType, DynamicListLookUpSettings lookUpSettings, IEnumerable<DashboardParameterModel> parameters)
         {
-            return new object[0];
+            string display = string.IsNullOrEmpty(lookUpSettings.DisplayMember) ? lookUpSettings.ValueMember : lookUpSettings.DisplayMember;
+            string sortBy = string.IsNullOrEmpty(lookUpSettings.SortByMember) ? display : lookUpSettings.SortByMember;
+            var rows = Rows(LoadData(dashboardId, dataSourceId, dataSource, parameters), new[] { lookUpSettings.ValueMember, display, sortBy })
+                .Where(r => r.ContainsKey(lookUpSettings.ValueMember)).GroupBy(r => r[lookUpSettings.ValueMember]).Select(g => g.First());
+            rows = lookUpSettings.SortOrder == DimensionSortOrder.Descending ? rows.OrderByDescending(r => r[sortBy]) : rows.OrderBy(r => r[sortBy]);
+            return rows.Select(r => new Dictionary<string, object> { { "Value", r[lookUpSettings.ValueMember] }, { "DisplayText", Convert.ToString(r[display]) } }).ToList();
         }
 
+        /// <summary>
+        /// The rows behind the item: its data source's rows, with the asked columns (else all of them).
+        /// </summary>
         public object GetUnderlyingData(XDocument dashboard, string dashboardId, string componentName, StateModel state, List<object> columnValues, List<object> rowValues, ArrayList columnNames)
         {
-            return new object[0];
+            return ItemRows(dashboard, dashboardId, FindItem(dashboard, componentName), state?.Parameters, (columnNames ?? new ArrayList()).Cast<string>().ToList());
         }
     }
 }
