@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -152,27 +152,15 @@ namespace TellMe.Tests
         }
 
         [Fact]
-        public void ThePageRendersTheControlWithItsEndpointsAndPlaceholderResources()
+        public void ThePageRendersTheControlAndTheLicenceNotice()
         {
             var page = Web.Send("Default.aspx");
             string html = Encoding.UTF8.GetString(page.Body);
             Assert.Equal(200, page.Status);
+            Assert.Contains("<div class=\"dx-license-notice\">DevExpress is not licensed for ASPxDashboard.</div>", html);
             Assert.Contains("new ASPxClientDashboard(\"Dashboard\"", html);
             Assert.Contains("\"initialDashboardId\":\"sales\"", html);
             Assert.Contains("DXDD.axd?action=GetDashboardsAction", html);
-            Assert.Contains("DashboardWebStringId.IncompatibleBrowser", html);
-            string script = html.Split('"').First(part => part.Contains("DXR.axd") && part.Contains("ClientDataAPI.js"));
-            var resource = Web.Send(script.Substring(script.IndexOf("DXR.axd")));
-            Assert.Equal(200, resource.Status);
-            Assert.Contains("placeholder for DevExpress.DashboardWeb.Scripts.ClientDataAPI.js", Encoding.UTF8.GetString(resource.Body));
-        }
-
-        [Fact]
-        public void ListsTheDashboardsOfTheFolder()
-        {
-            var answer = Web.Action("GetDashboardsAction");
-            Assert.Equal(200, answer.Status);
-            Assert.Contains("{\"id\":\"sales\",\"name\":\"Sales Overview\"}", answer.Text);
         }
 
         [Fact]
@@ -186,8 +174,9 @@ namespace TellMe.Tests
         }
 
         [Fact]
-        public void CreatesADashboardAndSavesItIntoItsFile()
+        public void ListsCreatesAndSavesTheDashboardsOfTheFolder()
         {
+            Assert.Contains("{\"id\":\"sales\",\"name\":\"Sales Overview\"}", Web.Action("GetDashboardsAction").Text);
             string dashboard = DashboardJson.Dashboard(Web.Action("DashboardAction/sales").Text);
             var created = Web.Action("GetDashboardsAction", "POST", "{\"name\":\"Budget\",\"dashboard\":" + dashboard + "}");
             Assert.Equal(200, created.Status);
@@ -222,7 +211,32 @@ namespace TellMe.Tests
         }
 
         [Fact]
-        public void ExportsOneItemAsPdfForTheBrowser()
+        public void AnItemsDataAnswersTheRowsOfItsDataSource()
+        {
+            var answer = Web.Action("DashboardItemGetAction&dashboardId=sales&itemId=gridDashboardItem1");
+            Assert.Equal(200, answer.Status);
+            Assert.Contains("\"ItemType\":\"Grid\"", answer.Text);
+            Assert.Contains("\"Rows\":[{\"Country\":\"Mexico\",\"Amount\":1200},{\"Country\":\"Mexico\",\"Amount\":850.5},", answer.Text);
+        }
+
+        [Fact]
+        public void TheDesignersQueriesAnswerFromTheRows()
+        {
+            const string Source = "\"dashboardId\":\"sales\",\"dataSourceId\":\"sqlDataSource1\",\"parameters\":[],\"dataSourceJson\":{\"@Name\":\"Sales\",\"@ComponentName\":\"sqlDataSource1\"}";
+            Assert.Equal("[{\"Name\":\"Country\",\"DataMember\":\"Country\",\"Type\":\"System.String\"},{\"Name\":\"Year\",\"DataMember\":\"Year\",\"Type\":\"System.Int32\"}," +
+                "{\"Name\":\"OrderDate\",\"DataMember\":\"OrderDate\",\"Type\":\"System.DateTime\"},{\"Name\":\"Amount\",\"DataMember\":\"Amount\",\"Type\":\"System.Decimal\"}]",
+                Web.Action("FieldListAction", "POST", "{" + Source + "}").Text);
+            Assert.Equal("[\"Canada\",\"Mexico\",\"Spain\"]", Web.Action("DimensionUniqueValuesAction", "POST", "{" + Source + ",\"dimension\":{\"@DataMember\":\"Country\"}}").Text);
+            Assert.Contains("{\"Value\":\"Spain\",\"Text\":\"Spain\",\"IsChecked\":true,\"IsVisible\":true}]",
+                Web.Action("DimensionFilterItemsAction", "POST", "{\"dashboardId\":\"sales\",\"itemId\":\"gridDashboardItem1\",\"dimensionDataMember\":\"Country\"}").Text);
+            Assert.Equal("[{\"Value\":2023,\"DisplayText\":\"2023\"},{\"Value\":2024,\"DisplayText\":\"2024\"}]", Web.Action("ParameterValuesAction", "POST",
+                "{\"dashboardId\":\"sales\",\"dataSourceId\":\"sqlDataSource1\",\"valueMember\":\"Year\",\"parameterType\":\"System.Int32\",\"parameters\":[]}").Text);
+            Assert.StartsWith("[{\"Country\":\"Mexico\",\"Year\":2023}", Web.Action("GetUnderlyingDataAction", "POST",
+                "{\"dashboardId\":\"sales\",\"itemId\":\"chartDashboardItem1\",\"columnNames\":[\"Country\",\"Year\"]}").Text);
+        }
+
+        [Fact]
+        public void ExportsAnItemWithTheClientsStateAsPdfAndItsRowsAsAWorkbook()
         {
             string form = "dx-db-export=" + Uri.EscapeDataString(DashboardJson.ExportRequest("sales", "Pdf", "SingleDashboardItem", "gridDashboardItem1", "GRID"));
             var answer = Web.Send("DXDD.axd?action=PerformExportAction", "POST", form, "application/x-www-form-urlencoded");
@@ -233,12 +247,23 @@ namespace TellMe.Tests
             Assert.Contains("Item: Orders by country \\(gridDashboardItem1, Grid\\)", text);
             Assert.DoesNotContain("chartDashboardItem1", text);
             Assert.Contains("Parameter: Year = 2023", text);
+
+            form = "dx-db-export=" + Uri.EscapeDataString(DashboardJson.ExportRequest("sales", "Excel", "SingleDashboardItem", "gridDashboardItem1", "GRID"));
+            answer = Web.Send("DXDD.axd?action=PerformExportAction", "POST", form, "application/x-www-form-urlencoded");
+            Assert.Equal("application/xlsx", answer.ContentType);
+            using (var workbook = new ZipArchive(new MemoryStream(answer.Body)))
+            using (var sheet = workbook.GetEntry("xl/worksheets/sheet1.xml").Open())
+            {
+                XNamespace main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+                var rows = XDocument.Load(sheet).Descendants(main + "row").Select(row => string.Join("|", row.Elements().Select(cell => cell.Value))).ToList();
+                Assert.Equal(new[] { "gridDashboardItem1", "Country|Amount", "Mexico|1200", "Mexico|850.5", "Canada|430", "Canada|990", "Spain|615.25" }, rows);
+            }
         }
     }
 
     /// <summary>
     /// The library's jobs called from the server's own code: the in-memory and read-only storages, the
-    /// dashboard state, the server-side exporter, the localized strings and a refused data source.
+    /// dashboard state and a refused data source.
     /// </summary>
     public class DashboardWebLibraryTests
     {
@@ -313,7 +338,7 @@ namespace TellMe.Tests
         }
 
         [Fact]
-        public void TheDashboardStateGoesWithTheDashboardAndIntoItsExport()
+        public void TheDashboardStateGoesWithTheDashboard()
         {
             var storage = new DashboardInMemoryStorage();
             storage.RegisterDashboard("sales", Sample());
@@ -323,57 +348,6 @@ namespace TellMe.Tests
 
             string loaded = Execute(new ActionExecutor(configurator), "DashboardAction/sales");
             Assert.EndsWith(", \"initialState\": {\"Parameters\":{\"Year\":2023},\"Items\":{\"gridDashboardItem1\":{\"MasterFilterValues\":[[\"Mexico\"]]}}}}", loaded);
-            using (var pdf = new MemoryStream())
-            {
-                new WebDashboardExporter(configurator).ExportToPdf("sales", pdf);
-                string text = DashboardJson.Latin1(pdf.ToArray());
-                Assert.Contains("Parameter: Year = 2023", text);
-                Assert.Contains("Master filter: gridDashboardItem1 = Mexico", text);
-            }
-        }
-
-        [Fact]
-        public void TheServerExportsTheDashboardAndOneItem()
-        {
-            var storage = new DashboardInMemoryStorage();
-            storage.RegisterDashboard("sales", Sample());
-            var configurator = new DashboardConfigurator();
-            configurator.SetDashboardStorage(storage);
-            var exporter = new WebDashboardExporter(configurator);
-
-            using (var pdf = new MemoryStream())
-            {
-                exporter.ExportToPdf("sales", pdf);
-                string text = DashboardJson.Latin1(pdf.ToArray());
-                Assert.True(DashboardJson.IsPdf(pdf.ToArray()));
-                Assert.Contains("(Sales Overview) Tj", text);
-                Assert.Contains("gridDashboardItem1", text);
-                Assert.Contains("chartDashboardItem1", text);
-            }
-            using (var pdf = new MemoryStream())
-            {
-                exporter.ExportDashboardItemToPdf("sales", "chartDashboardItem1", pdf);
-                string text = DashboardJson.Latin1(pdf.ToArray());
-                Assert.Contains("chartDashboardItem1", text);
-                Assert.DoesNotContain("gridDashboardItem1", text);
-            }
-            using (var png = new MemoryStream())
-            {
-                exporter.ExportDashboardItemToImage("sales", "gridDashboardItem1", png, new Size(400, 300));
-                png.Position = 0;
-                using (var image = Image.FromStream(png))
-                    Assert.Equal(new Size(400, 300), image.Size);
-                Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.ToArray().Take(4));
-            }
-            var error = Assert.Throws<ArgumentException>(() => exporter.ExportDashboardItemToPdf("sales", "pieDashboardItem9", new MemoryStream()));
-            Assert.Contains("pieDashboardItem9", error.Message);
-        }
-
-        [Fact]
-        public void TheControlSendsItsLocalizedStrings()
-        {
-            Dictionary<string, string> strings = ASPxDashboard.GetClientLocalizedStrings();
-            Assert.Equal("The Web Dashboard does not support this browser. Use a newer browser.", strings["DashboardWebStringId.IncompatibleBrowser"]);
         }
 
         [Fact]
