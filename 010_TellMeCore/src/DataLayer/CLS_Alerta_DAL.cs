@@ -266,7 +266,7 @@ namespace TellMeCore.DataLayer
                     PorId[Regla.Id] = Regla;
                 }
 
-                string ssqlDetalle = string.Format("SELECT D.* FROM {0} D INNER JOIN {1} H ON H.NUM_DOC = D.NUM_DOC WHERE H.NUM_DOC > 0 AND {2} ORDER BY D.NUM_DOC, D.Orden, D.idDet",
+                string ssqlDetalle = string.Format("SELECT D.* FROM {0} D INNER JOIN {1} H ON H.NUM_DOC = D.NUM_DOC WHERE H.NUM_DOC > 0 AND {2} ORDER BY D.NUM_DOC, D.Orden DESC, D.idDet",
                     DetailTableName, HeaderTableName, Filtro);
                 DataTable dtDetalle = SqlHelper.ExecuteDatatable(ssqlDetalle, ConnectionString);
                 if (dtDetalle != null)

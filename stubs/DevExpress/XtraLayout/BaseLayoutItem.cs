@@ -32,10 +32,17 @@ namespace DevExpress.XtraLayout
             {
                 visibility = value;
                 OnVisibilityChanged();
+                if (HiddenIn != null && !IsHidden)
+                    HiddenIn.ShowHiddenItem(this);
             }
         }
 
         public bool IsHidden { get { return visibility == LayoutVisibility.Never; } }
+
+        /// <summary>
+        /// La distribucion que guarda el elemento entre sus ocultos (HiddenItems).
+        /// </summary>
+        internal LayoutControl HiddenIn { get; set; }
 
         protected virtual void OnVisibilityChanged()
         {

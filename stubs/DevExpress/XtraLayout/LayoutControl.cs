@@ -1,10 +1,12 @@
 // Stand-in for DevExpress (XtraLayout): a panel that lays out controls. The controls keep the places
 // the designer gave them; the layout draws each item's caption beside its control (above it when
 // TextLocation is Top), hides the controls of hidden items, and lets the controls that reach its
-// right or bottom edge grow with it.
+// right or bottom edge grow with it. An item of HiddenItems made visible takes its designer place in
+// the layout; where that place overlaps a visible item, the items from there down move below it.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraLayout
@@ -53,8 +55,11 @@ namespace DevExpress.XtraLayout
         public void EndInit()
         {
             foreach (BaseLayoutItem hidden in HiddenItems)
+            {
+                hidden.HiddenIn = this;
                 if (hidden is LayoutControlItem item && item.Control != null)
                     item.Control.Visible = false;
+            }
             // A layout saved while scrolled keeps its controls above or left of the panel: they move back
             // in, the first ones at the layout's margin.
             int top = 12, left = 12;
@@ -76,6 +81,28 @@ namespace DevExpress.XtraLayout
                     anchor |= AnchorStyles.Bottom;
                 control.Anchor = anchor;
             }
+        }
+
+        /// <summary>
+        /// Pasa el elemento oculto al grupo raiz en su lugar; si ese lugar traslapa un elemento visible,
+        /// los elementos que empiezan a su altura o debajo bajan, con sus controles, la altura del elemento.
+        /// </summary>
+        internal void ShowHiddenItem(BaseLayoutItem Item)
+        {
+            Item.HiddenIn = null;
+            HiddenItems.Remove(Item);
+            Rectangle place = new Rectangle(Item.Location, Item.Size);
+            bool overlaps = AllItems().Any(other => !other.IsHidden && !(other is LayoutControlGroup) && new Rectangle(other.Location, other.Size).IntersectsWith(place));
+            root.Items.Add(Item);
+            if (overlaps)
+                foreach (BaseLayoutItem other in AllItems())
+                    if (other != Item && other.Location.Y >= place.Top)
+                    {
+                        other.Location = new Point(other.Location.X, other.Location.Y + place.Height);
+                        if (other is LayoutControlItem controlItem && controlItem.Control != null)
+                            controlItem.Control.Top += place.Height;
+                    }
+            Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
