@@ -732,8 +732,83 @@ namespace TellMe.Tests
                 int idVariable = Install(smtp);
                 // The fields the variable returns, as the variable screens store them.
                 CLS_VariableInfo variable = new CLS_Variable_BAL().GetEntityObject(idVariable);
+                variable.Campos = new List<CLS_VariableDETInfo>
+                {
+                    new CLS_VariableDETInfo { Posicion = 1, Nombre = "Monto", Tipo = "NUMERO" }, new CLS_VariableDETInfo { Posicion = 2, Nombre = "Cliente", Tipo = "TEXTO" }
+                };
+                new CLS_Variable_BAL().Save(variable);
+                Func<string> condiciones = () => string.Join(", ", new CLS_Alerta_BAL().GetEntityObjectsByIdVariable(idVariable)[0].Condiciones.OrderByDescending(c => c.Orden)
+                    .Select(c => string.Format("{0}:{1}:{2}:{3}:{4}", c.Orden, c.Campo, c.Valor, c.Operador, c.OperadorUnion)));
+                Thread ui = Start(db, "TMC");
+                try
+                {
+                    xTMP110010 screen = Screen<xTMP110010>();
+                    Assert.Equal(1, Rows(screen, "AlertasGridView"));
+                    GridView rules = Field<GridView>(screen, "AlertasGridView");
+                    object listed = OnUi(screen, () => rules.GetFocusedRow());
+                    Press(screen, "editarBarButtonItem");
+                    xTMP240010 wizard = Screen<xTMP240010>();
+                    var name = Field<DevExpress.XtraEditors.TextEdit>(wizard, "nombreReglaTextEdit");
+                    WaitUntil(() => OnUi(wizard, () => name.Text) == "Ventas altas", "la regla en el asistente");
+                    Shot("TMC-xTMP240010");
+
+                    // "Monto > 5" O "Cliente = Acme": the union of the loaded condition, and Cliente double-clicked in
+                    // the list of fields of the conditions page.
+                    var description = Field<DevExpress.XtraEditors.TextEdit>(wizard, "descripcionReglaTextEdit");
+                    var control = Field<DevExpress.XtraWizard.WizardControl>(wizard, "reglasAvanzadasWizardControl");
+                    var page = Field<DevExpress.XtraWizard.WizardPage>(wizard, "configValoresWizardPage");
+                    var fields = Field<LORVAVEX.MINETRA.WinForms.eBook.Controls.BookFieldsXtraUserControl>(wizard, "columnasBookFieldsXtraUserControl").lsvCampos;
+                    var filters = Field<LORVAVEX.MINETRA.WinForms.eBook.Controls.BuildFiltersXtraUserControl>(wizard, "buildFiltersXtraUserControl1").FilterContainerXtraScrollableControl;
+                    wizard.Invoke(new Action(() =>
+                    {
+                        description.Text = "Ventas sobre la meta del dia";
+                        for (int i = 0; i < 3 && control.SelectedPage != page; i++)
+                            control.PerformNext();
+                        ((LORVAVEX.MINETRA.WinForms.eBook.Controls.BuildFilterXtraUserControl)filters.Controls[0]).FilterUnionComboBoxEdit.Text = "O";
+                        fields.FocusedItem = fields.Items[1];
+                        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fields, new object[] { EventArgs.Empty });
+                        var cliente = (LORVAVEX.MINETRA.WinForms.eBook.Controls.BuildFilterXtraUserControl)filters.Controls[1];
+                        cliente.OperatorLookUpEdit.EditValue = "=";
+                        cliente.FilterValueTextEdit.Text = "Acme";
+                    }));
+                    wizard.BeginInvoke(new Action(control.PerformFinish));
+                    Assert.Equal("Datos almacenados correctamente", Answer());
+                    Assert.Equal("Ventas sobre la meta del dia", new CLS_Alerta_BAL().GetEntityObjectsByIdVariable(idVariable)[0].Description);
+                    Assert.Equal("2:Monto:5:MayorQue:Or, 1:Cliente:Acme:Igual:And", condiciones());
+
+                    // Reopened from the list the screen loads anew, and saved unchanged, it keeps its conditions.
+                    WaitUntil(() => OnUi(screen, () => rules.GetFocusedRow()) != listed, "la regla guardada en la lista");
+                    screen = Screen<xTMP110010>();
+                    Press(screen, "editarBarButtonItem");
+                    wizard = Screen<xTMP240010>();
+                    control = Field<DevExpress.XtraWizard.WizardControl>(wizard, "reglasAvanzadasWizardControl");
+                    WaitUntil(() => OnUi(wizard, () => Field<DevExpress.XtraEditors.TextEdit>(wizard, "nombreReglaTextEdit").Text) == "Ventas altas", "la regla en el asistente");
+                    wizard.BeginInvoke(new Action(control.PerformFinish));
+                    Assert.Equal("Datos almacenados correctamente", Answer());
+                    Assert.Equal("2:Monto:5:MayorQue:Or, 1:Cliente:Acme:Igual:And", condiciones());
+                }
+                finally
+                {
+                    Stop(ui, "TMC-editar");
+                }
+            }
+        }
+
+        [Fact]
+        public void TMC_UnAdministradorAsignaLaReglaAOtroUsuario()
+        {
+            using (var smtp = new SmtpListener())
+            using (var db = new TestDatabase())
+            {
+                int idVariable = Install(smtp);
+                CLS_VariableInfo variable = new CLS_Variable_BAL().GetEntityObject(idVariable);
                 variable.Campos = new List<CLS_VariableDETInfo> { new CLS_VariableDETInfo { Posicion = 1, Nombre = "Monto", Tipo = "NUMERO" } };
                 new CLS_Variable_BAL().Save(variable);
+                // TellMe's rule-administrator permission (index 3 of the system ETELLME) granted to ADMIN as the platform
+                // grants it, and a second user.
+                SqlHelper.ExecuteNonQuery("INSERT INTO dbPERMISOS (ID_SISTEMA, INDICE, DESCRIPCION, VALOR) SELECT ID, 3, 'Administrar reglas', 0 FROM dbSISTEMAS WHERE CODE = 'ETELLME'; "
+                    + "INSERT INTO dbPERMISOS_ELEMENTO (ID_SISTEMA, INDICE, TIPO, ID_ELEMENTO, VALOR) SELECT S.ID, 3, 'U', U.ID, 1 FROM dbSISTEMAS S, dbTABPASS U WHERE S.CODE = 'ETELLME' AND U.LOGIN = 'ADMIN'; "
+                    + "INSERT INTO dbTABPASS (LOGIN, NOMBREPW, INICPW, EMAIL) VALUES ('MARIA', 'Maria Lopez', 'ML', 'maria@local.test')", GLOBAL.CONFIG.PassConnectionString);
                 Thread ui = Start(db, "TMC");
                 try
                 {
@@ -741,23 +816,30 @@ namespace TellMe.Tests
                     Assert.Equal(1, Rows(screen, "AlertasGridView"));
                     Press(screen, "editarBarButtonItem");
                     xTMP240010 wizard = Screen<xTMP240010>();
-                    var name = Field<DevExpress.XtraEditors.TextEdit>(wizard, "nombreReglaTextEdit");
-                    WaitUntil(() => OnUi(wizard, () => name.Text) == "Ventas altas", "la regla en el asistente");
-                    Thread.Sleep(1500);
-                    Shot("TMC-xTMP240010");
+                    var user = Field<DevExpress.XtraEditors.ButtonEdit>(wizard, "NombreOpcionButtonEdit");
+                    WaitUntil(() => OnUi(wizard, () => user.Text) == "ADMIN", "la asignacion de la regla");
 
-                    var description = Field<DevExpress.XtraEditors.TextEdit>(wizard, "descripcionReglaTextEdit");
-                    wizard.Invoke(new Action(() => description.Text = "Ventas sobre la meta del dia"));
+                    // The "..." of the assigned name is the control found where it is drawn, under no other.
+                    var layout = Field<DevExpress.XtraLayout.LayoutControl>(wizard, "layoutControl5");
+                    Assert.Same(user, OnUi(wizard, () => layout.GetChildAtPoint(new System.Drawing.Point(user.Right - 4, user.Top + user.Height / 2))));
+                    wizard.BeginInvoke(new Action(() => user.PerformClick(user.Properties.Buttons[0])));
+                    Form help = WaitFor(() => OpenForms().FirstOrDefault(form => form.Text == "Usuarios" && form.Visible), "la ayuda de usuarios");
+                    help.Invoke(new Action(() =>
+                    {
+                        var grid = (DataGridView)help.Controls["AyudaGrid"];
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(row => Convert.ToString(row.Cells["LOGIN"].Value) == "MARIA").Cells[0];
+                        help.AcceptButton.PerformClick();
+                    }));
+                    WaitUntil(() => OnUi(wizard, () => user.Text) == "MARIA", "el usuario elegido");
+
                     var control = Field<DevExpress.XtraWizard.WizardControl>(wizard, "reglasAvanzadasWizardControl");
                     wizard.BeginInvoke(new Action(control.PerformFinish));
                     Assert.Equal("Datos almacenados correctamente", Answer());
-                    CLS_AlertaInfo regla = new CLS_Alerta_BAL().GetEntityObjectsByIdVariable(idVariable)[0];
-                    Assert.Equal("Ventas sobre la meta del dia", regla.Description);
-                    Assert.Equal("Monto", Assert.Single(regla.Condiciones).Campo);
+                    Assert.Equal("MARIA", Scalar("SELECT [User] FROM TMAlertas WHERE Name = 'Ventas altas'"));
                 }
                 finally
                 {
-                    Stop(ui, "TMC-editar");
+                    Stop(ui, "TMC-asignar");
                 }
             }
         }
