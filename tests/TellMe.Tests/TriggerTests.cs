@@ -7,7 +7,11 @@ using System.Threading;
 using System.Xml;
 using LORVAVEX.EVRERA;
 using LORVAVEX.EVRERA.DataAccess;
+using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.Common;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 using Xunit;
@@ -137,19 +141,41 @@ namespace TellMe.Tests
         }
 
         [Fact]
-        public void Trigger_CrearloEnElBookFallaConElErrorQueNombraLaFormaNoSoportada()
+        public void Trigger_CadaAltaEnElBookSeRegistraYNotificaHastaQueSeQuitaElTrigger()
         {
             using (var smtp = new SmtpListener())
             using (new TestDatabase())
             {
                 CLS_VariableInfo variable = Install(smtp, CLS_VariableInfo.Frecuencia.Inmediata);
-                SqlHelper.ExecuteNonQuery("CREATE TABLE Ventas (Folio INT, Monto INT)", GLOBAL.CONFIG.SystemConnectionString);
+                var campos = new CLS_Template_Field_Collection();
+                foreach (string campo in new[] { "Folio", "Monto" })
+                    campos.Add(new CLS_Template_Fields { SectionType = 'E', FieldType = "NUMERO", FieldName = campo, Description = campo, Length = 20 });
+                CLS_BookTables.VerifyBook(new CLS_BookStructure("Ventas", new CLS_BookInfo { Name = "Ventas", Status = CLS_BookInfo.eStatus.Activo }, "Book",
+                    new CLS_Template { Fields = campos }), GLOBAL.CONFIG.SystemConnectionString);
+                var variableBAL = new CLS_Variable_BAL();
+                variableBAL.SaveTrigger(variable, "CREATE", "Ventas", "INSERT");
+                Action<int, int> alta = (folio, monto) => SqlHelper.ExecuteNonQuery(string.Format("INSERT INTO Ventas (NUM_DOC, FHA_ALTA, Folio, Monto) VALUES ({0}, GETDATE(), {0}, {1})", folio, monto),
+                    GLOBAL.CONFIG.SystemConnectionString);
+                alta(101, 9);
+                Functions.InsertinBook("Ventas", new List<CLS_FieldValues> { new CLS_FieldValues("Folio", "102", ModEnums.FieldType.Numerico),
+                    new CLS_FieldValues("Monto", "2", ModEnums.FieldType.Numerico) }, null, GLOBAL.CONFIG.SystemConnectionString);
 
-                var error = Assert.ThrowsAny<Exception>(() => new CLS_Variable_BAL().SaveTrigger(variable, "CREATE", "Ventas", "INSERT"));
+                Monitor().RunUpdateTriggers();
 
-                Assert.Contains("SaveTrigger", error.Message);
-                Assert.Contains("CREATE TRIGGER", error.Message);
-                Assert.Equal(0, Contar("SELECT COUNT(*) FROM sqlite_master WHERE type = 'trigger'"));
+                Assert.True(variableBAL.CheckIfATriggerExist("TGR_Pedidos"));
+                List<CLS_BitacoraInfo> lecturas = new CLS_Bitacora_BAL().GetEntityObjectsByIdVariable(variable.Id);
+                Assert.Equal(new[] { "Folio=102 Monto=2", "Folio=101 Monto=9" },
+                    lecturas.Select(l => string.Join(" ", l.Parametros.OrderBy(p => p.Nombre).Select(p => p.Nombre + "=" + p.Valor))));
+                Assert.Equal(lecturas[1].Id, Assert.Single(new CLS_Notificacion_BAL().GetEntityObjects()).IdBitacora);
+                Assert.Contains("admin@local.test", Correo(smtp));
+                Assert.Equal(0, Contar("SELECT COUNT(*) FROM TMLogsTrigger"));
+
+                variableBAL.DeleteTrigger("TGR_Pedidos");
+                alta(103, 9);
+
+                Assert.False(variableBAL.CheckIfATriggerExist("TGR_Pedidos"));
+                Assert.Equal(2, new CLS_Bitacora_BAL().GetEntityObjectsByIdVariable(variable.Id).Count);
+                Assert.Equal(0, Contar("SELECT COUNT(*) FROM TMLogsTrigger"));
             }
         }
 

@@ -18,7 +18,7 @@ namespace LORVAVEX.EVRERA.DataAccess
         static readonly string[] NoSoportadas = {
             "MERGE", "CROSS APPLY", "OUTER APPLY", "PIVOT", "UNPIVOT", "FOR XML", "FOR JSON", "OPENJSON", "OPENXML", "OPENQUERY",
             "OPENROWSET", "OUTPUT", "WHILE", "CURSOR", "sys .", "SYSDEPENDS", "SYSCOLUMNS",
-            "SYSINDEXES", "SYSDATABASES", "CREATE TRIGGER", "ALTER TRIGGER", "CREATE FUNCTION", "ALTER FUNCTION", "DECLARE @* TABLE",
+            "SYSINDEXES", "SYSDATABASES", "CREATE FUNCTION", "ALTER FUNCTION", "DECLARE @* TABLE",
             "DECLARE @* AS TABLE", "USE", "GOTO", "WAITFOR", "BULK INSERT", "SET ROWCOUNT", "DELETE TOP", "UPDATE TOP", "INSERT TOP",
             "ALTER COLUMN", "WITHIN GROUP", "TRY_CONVERT", "TRY_CAST", "FORMAT (", "WITH TIES", "EXEC @* =", "EXECUTE @* =" };
         static readonly HashSet<string> Inicios = new HashSet<string>(StringComparer.OrdinalIgnoreCase) {
@@ -32,8 +32,8 @@ namespace LORVAVEX.EVRERA.DataAccess
         static readonly HashSet<string> FuncionesTexto = new HashSet<string>(StringComparer.OrdinalIgnoreCase) {
             "QUOTENAME", "LTRIM", "RTRIM", "TRIM", "SUBSTR", "REPLACE", "UPPER", "LOWER", "TSQL_LEFT", "TSQL_RIGHT", "CONCAT",
             "REPLICATE", "CHAR", "NEWID", "GROUP_CONCAT", "ERROR_MESSAGE" };
-        const string Catalogo = "SELECT rowid AS id, name, type FROM main.sqlite_master UNION ALL SELECT -rowid, name, type FROM temp.sqlite_master"
-            + " UNION ALL SELECT 1000000000 + rowid, name, 'procedure' FROM main.__tsql_procedures";
+        const string Catalogo = "SELECT rowid AS id, name, type FROM main.sqlite_master WHERE name NOT LIKE '\\_\\_tsql\\_%' ESCAPE '\\' UNION ALL SELECT -rowid, name, type FROM temp.sqlite_master"
+            + " UNION ALL SELECT 1000000000 + rowid, name, 'procedure' FROM main.__tsql_procedures UNION ALL SELECT 2000000000 + rowid, name, 'trigger' FROM main.__tsql_triggers";
         static readonly Dictionary<string, string> Vistas = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) {
             { "INFORMATION_SCHEMA.TABLES", "(SELECT 'dbo' AS TABLE_SCHEMA, name COLLATE NOCASE AS TABLE_NAME, CASE type WHEN 'view' THEN 'VIEW' ELSE 'BASE TABLE' END AS TABLE_TYPE"
                 + " FROM main.sqlite_master WHERE type IN ('table', 'view'))" },
@@ -296,6 +296,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                 }
                 if (Es2("CREATE", "PROC") || Es2("CREATE", "PROCEDURE") || Es2("ALTER", "PROC") || Es2("ALTER", "PROCEDURE")
                     || (Es2("CREATE", "OR") && (Es(t, i + 3, "PROC") || Es(t, i + 3, "PROCEDURE")))) return Proc();
+                if (Es2("CREATE", "TRIGGER") || Es2("ALTER", "TRIGGER") || (Es2("CREATE", "OR") && Es(t, i + 3, "TRIGGER"))) return Disparador();
                 var s = new Nodo { Tipo = "sql", T = Simple(false) };
                 Revisar(s.T);
                 return s;
@@ -355,6 +356,21 @@ namespace LORVAVEX.EVRERA.DataAccess
                 i = t.Count;
                 return new Nodo { Tipo = "proc", Proc = new[] { modo, nombre, ps, cuerpo } };
             }
+
+            /// <summary>CREATE|ALTER TRIGGER name ON table AFTER|FOR events AS body: the body runs after each statement (see Disparar).</summary>
+            Nodo Disparador()
+            {
+                string modo = Es(t, i, "CREATE") && !Es(t, i + 1, "OR") ? "CREATE" : "ALTER";
+                while (!Es(t, i, "TRIGGER")) i++;
+                string nombre = Nombre(t, i + 1, out int on), tabla = Es(t, on, "ON") ? Nombre(t, on + 1, out i) : throw new Exception("CREATE TRIGGER " + nombre + ": falta ON");
+                if (!Es(t, i, "AFTER") && !Es(t, i, "FOR")) throw NoSoportada("CREATE TRIGGER ... " + (i < t.Count ? t[i].T : ""));
+                int a = t.FindIndex(i, x => x.K == 'w' && x.U == "AS");
+                if (a < 0 || a + 1 >= t.Count) throw new Exception("CREATE TRIGGER " + nombre + ": falta AS");
+                string eventos = string.Join(",", t.GetRange(i + 1, a - i - 1).Where(x => x.K == 'w').Select(x => x.U));
+                string cuerpo = src.Substring(t[a + 1].P, t[t.Count - 1].P + t[t.Count - 1].T.Length - t[a + 1].P);
+                i = t.Count;
+                return new Nodo { Tipo = "trigger", Proc = new[] { modo, nombre, tabla, eventos, cuerpo } };
+            }
         }
 
         // ---------- execution ----------
@@ -399,6 +415,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                 case "block": Correr(n.A); break;
                 case "if": if (Convert.ToInt64(Evaluar(Junta("CASE WHEN", n.T, "THEN 1 ELSE 0 END"))) == 1) Correr(n.A); else if (n.B != null) Correr(n.B); break;
                 case "proc": GuardarProc(n.Proc); break;
+                case "trigger": GuardarTrigger(n.Proc); break;
                 case "try":
                     try { Correr(n.A); }
                     catch (Exception ex) when (!(ex is Retorno) && !(ex is FormaNoSoportada))
@@ -442,7 +459,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                     if (puntos.Count == 0) return;
                     Orden("ROLLBACK TO " + puntos[0]); Orden("RELEASE " + puntos[0]); puntos.Clear(); return;
                 case "EXEC": case "EXECUTE": Exec(t); return;
-                case "DROP": if (k2 == "PROC" || k2 == "PROCEDURE") { BorrarProc(t); return; } break;
+                case "DROP": if (k2 == "PROC" || k2 == "PROCEDURE" || k2 == "TRIGGER") { BorrarProc(t, k2 == "TRIGGER"); return; } break;
                 case "SELECT": if (Asignacion(t)) return; break;
                 case "UPDATE": if (AsignacionEnUpdate(t)) return; break;
                 case "CREATE": case "ALTER":
@@ -623,7 +640,11 @@ namespace LORVAVEX.EVRERA.DataAccess
             return r;
         }
 
-        void AsegurarProcs() { Orden("CREATE TABLE IF NOT EXISTS main.__tsql_procedures(name TEXT PRIMARY KEY COLLATE NOCASE, parameters TEXT, body TEXT)"); }
+        void AsegurarProcs()
+        {
+            Orden("CREATE TABLE IF NOT EXISTS main.__tsql_procedures(name TEXT PRIMARY KEY COLLATE NOCASE, parameters TEXT, body TEXT)");
+            Orden("CREATE TABLE IF NOT EXISTS main.__tsql_triggers(name TEXT PRIMARY KEY COLLATE NOCASE, tabla TEXT, body TEXT, pendiente INTEGER)");
+        }
 
         void GuardarProc(string[] p)
         {
@@ -633,17 +654,72 @@ namespace LORVAVEX.EVRERA.DataAccess
             Escalar("INSERT OR REPLACE INTO main.__tsql_procedures(name, parameters, body) VALUES (@__n, @__p, @__b)", p[1], p[2], p[3]);
         }
 
-        void BorrarProc(List<Tok> t)
+        void BorrarProc(List<Tok> t, bool disparador = false)
         {
             bool siExiste = Es(t, 2, "IF") && Es(t, 3, "EXISTS");
             AsegurarProcs();
             foreach (var r in Partes(t, siExiste ? 4 : 2, t.Count))
             {
                 string n = Nombre(t, r[0], out _);
-                Escalar("DELETE FROM main.__tsql_procedures WHERE name = @__n", n);
+                Escalar("DELETE FROM main.__tsql_" + (disparador ? "triggers" : "procedures") + " WHERE name = @__n", n);
                 if (Convert.ToInt64(Escalar("SELECT changes()")) == 0 && !siExiste)
-                    throw new Exception("No se puede quitar el procedimiento '" + n + "' porque no existe.");
+                    throw new Exception("No se puede quitar el " + (disparador ? "desencadenador" : "procedimiento") + " '" + n + "' porque no existe.");
+                if (disparador) Capturas(n, null, null);
             }
+        }
+
+        static string Q(string nombre) { return "\"" + nombre.Replace("\"", "\"\"") + "\""; }
+        static string Captura(string tabla, string disparador) { return Q("__tsql_" + tabla + "_" + disparador); }
+
+        /// <summary>Drops the SQLite triggers and capture tables of a T-SQL trigger; with a table, makes them again: after each
+        /// event the row is copied to __tsql_INSERTED_x (new values) or __tsql_DELETED_x (old values) and the trigger marked pending.</summary>
+        void Capturas(string nombre, string tabla, string eventos)
+        {
+            foreach (var e in new[] { "INSERT", "UPDATE", "DELETE" }) Orden("DROP TRIGGER IF EXISTS main." + Captura(e, nombre));
+            foreach (var v in new[] { "INSERTED", "DELETED" }) Orden("DROP TABLE IF EXISTS main." + Captura(v, nombre));
+            if (tabla == null) return;
+            var columnas = new List<string>();
+            using (var cmd = Comando("SELECT name FROM pragma_table_info(@__n)", tabla)) using (var r = cmd.ExecuteReader()) while (r.Read()) columnas.Add(Q(r.GetString(0)));
+            if (columnas.Count == 0) throw new Exception("El nombre de objeto '" + tabla + "' no es válido.");
+            foreach (var v in new[] { "INSERTED", "DELETED" }) Orden("CREATE TABLE main." + Captura(v, nombre) + " AS SELECT * FROM main." + Q(tabla) + " WHERE 0");
+            foreach (var e in eventos.Split(',').Distinct())
+            {
+                if (e != "INSERT" && e != "UPDATE" && e != "DELETE") throw NoSoportada("CREATE TRIGGER ... " + e);
+                Orden("CREATE TRIGGER main." + Captura(e, nombre) + " AFTER " + e + " ON " + Q(tabla) + " BEGIN "
+                    + (e == "DELETE" ? "" : "INSERT INTO " + Captura("INSERTED", nombre) + " SELECT " + string.Join(", ", columnas.Select(c => "NEW." + c)) + "; ")
+                    + (e == "INSERT" ? "" : "INSERT INTO " + Captura("DELETED", nombre) + " SELECT " + string.Join(", ", columnas.Select(c => "OLD." + c)) + "; ")
+                    + "UPDATE __tsql_triggers SET pendiente = 1 WHERE name = " + Lit(nombre) + "; END");
+            }
+        }
+
+        void GuardarTrigger(string[] p)
+        {
+            AsegurarProcs();
+            if (p[0] == "CREATE" && Convert.ToInt64(Escalar("SELECT count(*) FROM main.__tsql_triggers WHERE name = @__n", p[1])) > 0)
+                throw new Exception("Ya hay un objeto con el nombre '" + p[1] + "' en la base de datos.");
+            Escalar("INSERT OR REPLACE INTO main.__tsql_triggers(name, tabla, body, pendiente) VALUES (@__n, @__p, @__b, 0)", p[1], p[2], p[4]);
+            Capturas(p[1], p[2], p[3]);
+        }
+
+        /// <summary>Runs, once, the body of each T-SQL trigger that the last statement fired, with INSERTED and DELETED as
+        /// temporary views over the rows it captured; then empties the captures.</summary>
+        internal void Disparar()
+        {
+            if (Escalar("SELECT 1 FROM main.sqlite_master WHERE type = 'table' AND name = '__tsql_triggers'") == null) return;
+            var pendientes = new List<string[]>();
+            using (var cmd = Comando("SELECT name, body FROM main.__tsql_triggers WHERE pendiente = 1")) using (var r = cmd.ExecuteReader())
+                while (r.Read()) pendientes.Add(new[] { r.GetString(0), r.GetString(1) });
+            foreach (var p in pendientes)
+                try
+                {
+                    Escalar("UPDATE main.__tsql_triggers SET pendiente = 0 WHERE name = @__n", p[0]);
+                    foreach (var v in new[] { "INSERTED", "DELETED" }) Orden("CREATE TEMP VIEW " + v + " AS SELECT * FROM main." + Captura(v, p[0]));
+                    new CLS_TSqlBatch(conn, tx, resolver) { bases = bases, puntos = puntos }.Anidado(p[1]);
+                }
+                finally
+                {
+                    foreach (var v in new[] { "INSERTED", "DELETED" }) { Orden("DROP VIEW IF EXISTS temp." + v); Orden("DELETE FROM main." + Captura(v, p[0])); }
+                }
         }
 
         // ---------- running translated SQL ----------
@@ -702,6 +778,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                     else RowCount = new[] { "INSERT", "UPDATE", "DELETE", "WITH", "TRUNCATE" }.Contains(t[0].U) ? Math.Max(0, r.RecordsAffected) : 0;
                 }
                 if (into != null) RowCount = Convert.ToInt32(Escalar("SELECT count(*) FROM " + into));
+                if (new[] { "INSERT", "UPDATE", "DELETE", "WITH", "TRUNCATE" }.Contains(t[0].U)) Disparar();
             }
             catch (SqliteException ex) { throw Fallo(ex, sql ?? Unir(t)); }
             finally { foreach (var x in limpiar) Orden("DROP TABLE IF EXISTS " + x); }

@@ -83,6 +83,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                     var table = new DataTable();
                     using (var reader = command.ExecuteReader())
                         table.Load(reader);
+                    new CLS_TSqlBatch(batch.Item1, batch.Item2, name => ResolveDatabase(batch.Item3, name)).Disparar();
                     return table;
                 }
             }, "ExecuteDatatable");
