@@ -231,12 +231,12 @@ namespace TellMe.Forms
                                 // block the UI thread.
                                 Application.DoEvents();
 
-                                // Only on-demand variables own a database trigger. Its name is
+                                // Only immediate variables own a database trigger. Its name is
                                 // "TGR_" plus the variable name after RemoveUnsupportedCharecters,
                                 // so a variable named Ventas maps to TGR_Ventas. The existence
                                 // check means a trigger that is already gone does not stop the
                                 // delete.
-                                if (VariablesGridView.GetFocusedRowCellValue("Frecuency").ToString() == CLS_VariableInfo.Frecuencia.PorSolicitud.ToString())
+                                if (VariablesGridView.GetFocusedRowCellValue("Frecuency").ToString() == CLS_VariableInfo.Frecuencia.Inmediata.ToString())
                                 {
                                     // rowH indexes dtDatos directly, so it only points at the
                                     // focused variable while the grid shows dtDatos unsorted and
