@@ -314,6 +314,38 @@ namespace TellMe.Tests
             }
         }
 
+        [Fact]
+        public void TMB_EliminarUnaVariableInmediataQuitaSuTrigger()
+        {
+            using (var db = new TestDatabase())
+            {
+                new ChkTellMe().ExecuteAssemblyBookStructure();
+                var variableBAL = new CLS_Variable_BAL();
+                var variable = new CLS_VariableInfo
+                {
+                    Name = "Prioridades", Description = "Prioridades nuevas", Clave = "", StoreProcedure = "", Frecuency = CLS_VariableInfo.Frecuencia.Inmediata,
+                    RelatedBook = "TMPrioridadTecnica", EventoInsert = true, Campos = new List<CLS_VariableDETInfo> { new CLS_VariableDETInfo { Posicion = 1, Nombre = "Prioridad", Tipo = "TEXTO" } }
+                };
+                variable.Id = variableBAL.Save(variable);
+                variableBAL.SaveTrigger(variable, "CREATE", variable.RelatedBook, "INSERT");
+                SqlHelper.ExecuteNonQuery("INSERT INTO dbPERMISOS_ELEMENTO (ID_SISTEMA, INDICE, TIPO, ID_ELEMENTO, VALOR) VALUES ((SELECT ID FROM dbSISTEMAS WHERE CODE = 'ETELLME'), 0, 'U', (SELECT ID FROM dbTABPASS WHERE LOGIN = 'ADMIN'), 1)", GLOBAL.CONFIG.PassConnectionString);
+                Thread ui = Start(db, "TMB");
+                try
+                {
+                    xTMP130010 screen = Screen<xTMP130010>();
+                    Assert.Equal(1, Rows(screen, "VariablesGridView"));
+                    Press(screen, "eliminarBarButtonItem");
+                    Assert.Equal("¿Desea eliminar la variable " + variable.Id + "?", Answer(DialogResult.Yes));
+                    Assert.Equal("Variable eliminada correctamente", Answer());
+                    Assert.False(variableBAL.CheckIfATriggerExist("TGR_Prioridades"));
+                }
+                finally
+                {
+                    Stop(ui, "TMB-inmediata");
+                }
+            }
+        }
+
         #endregion
 
         #region TMC: reglas

@@ -980,7 +980,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                     case "OBJECT_ID":
                         if (t[i + 2].K != 's' || a[0][1] != a[0][0] + 1) throw NoSoportada("OBJECT_ID(<expresión>)");
                         string n = t[i + 2].T.Substring(1, t[i + 2].T.Length - 2).Replace("''", "'");
-                        n = Nombre(Lex(n), 0, out _);
+                        n = n.Trim().Length == 0 ? "" : Nombre(Lex(n), 0, out _);
                         string ty = a.Count > 1 ? t[a[1][0]].T.Trim('\'').ToUpperInvariant() : null;
                         ty = ty == null ? null : ty == "U" ? "table" : ty == "V" ? "view" : ty == "TR" ? "trigger" : ty == "P" || ty == "PC" ? "procedure" : ty;
                         Poner(t, i, c + 1, L("(SELECT id FROM (" + Catalogo + ") WHERE name = " + Lit(n) + " COLLATE NOCASE" + (ty == null ? "" : " AND type = " + Lit(ty)) + " LIMIT 1)"));
