@@ -1,7 +1,7 @@
 // Part of the stand-in for the maker's framework (LORVAVEX.EVRERA): runs SQL Server T-SQL batches on SQLite
 // (Mono.Data.Sqlite). It splits a batch into statements, rewrites each one into SQLite SQL and emulates what SQLite
-// lacks: variables, IF/BEGIN/TRY-CATCH, nested transactions, #temp tables, STRING_SPLIT, dynamic SQL and stored
-// procedures. Forms it cannot run throw an exception that names them.
+// lacks: variables, IF/BEGIN/TRY-CATCH, nested transactions, #temp tables, STRING_SPLIT, dynamic SQL, stored
+// procedures and triggers. Forms it cannot run throw an exception that names them.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -697,8 +697,8 @@ namespace LORVAVEX.EVRERA.DataAccess
             AsegurarProcs();
             if (p[0] == "CREATE" && Convert.ToInt64(Escalar("SELECT count(*) FROM main.__tsql_triggers WHERE name = @__n", p[1])) > 0)
                 throw new Exception("Ya hay un objeto con el nombre '" + p[1] + "' en la base de datos.");
-            Escalar("INSERT OR REPLACE INTO main.__tsql_triggers(name, tabla, body, pendiente) VALUES (@__n, @__p, @__b, 0)", p[1], p[2], p[4]);
             Capturas(p[1], p[2], p[3]);
+            Escalar("INSERT OR REPLACE INTO main.__tsql_triggers(name, tabla, body, pendiente) VALUES (@__n, @__p, @__b, 0)", p[1], p[2], p[4]);
         }
 
         /// <summary>Runs, once, the body of each T-SQL trigger that the last statement fired, with INSERTED and DELETED as
