@@ -99,8 +99,8 @@ namespace TellMeServices
 
         #region Test hooks (no header needed)
         /// <summary>
-        /// Test hook: sets the credits of the licence and project to these amounts, recorded as a purchase,
-        /// and returns them.
+        /// Test hook: a purchase of these amounts by the licence and project: they are added to its credits
+        /// (what it bought less what it used); returns what remains.
         /// </summary>
         [WebMethod]
         public NotificationRemaining SetCredits(int licencia, int proyecto, int sms, int whatsapps, int llamadas)
@@ -109,9 +109,9 @@ namespace TellMeServices
             return BillingStore.Use(state =>
             {
                 CreditBalance balance = state.Balance(licencia, proyecto);
-                balance.SMS = sms;
-                balance.WhatsApps = whatsapps;
-                balance.Llamadas = llamadas;
+                balance.SMS += sms;
+                balance.WhatsApps += whatsapps;
+                balance.Llamadas += llamadas;
                 int id = ++state.LastPurchaseId;
                 state.Purchases.Add(new PurchaseRecord
                 {

@@ -404,10 +404,15 @@ namespace TellMe.Tests
                     Assert.Equal("2", OnUi(screen, () => Field<Control>(screen, "LlamadasRestantesTextEdit").Text));
                     Screenshot("xTMC140010");
 
-                    host.TellMeServices("SetCredits", "licencia=1&proyecto=1&sms=20&whatsapps=0&llamadas=0");
+                    // A second purchase, one WhatsApp and one call sent: what remains is all that was bought less all that was used.
+                    host.TellMeServices("SetCredits", "licencia=1&proyecto=1&sms=20&whatsapps=4&llamadas=3");
+                    Assert.Equal(8, CLS_Utils.GetWhatsappsRemaining(1, 1, 1));
+                    Assert.Equal(4, CLS_Utils.GetCallsRemaining(1, 1, 1));
                     Press(screen, "actualizarBarButtonItem");
-                    WaitFor(() => OnUi(screen, () => screen.bEnableEvents && Field<Control>(screen, "SMSRestantesTextEdit").Text == "20") ? "ok" : null, "las compras actualizadas");
+                    WaitFor(() => OnUi(screen, () => screen.bEnableEvents && Field<Control>(screen, "SMSRestantesTextEdit").Text == "27") ? "ok" : null, "las compras actualizadas");
                     Assert.Equal(2, Rows(screen, "ComprasGridView"));
+                    Assert.Equal("8", OnUi(screen, () => Field<Control>(screen, "WARestantesTextEdit").Text));
+                    Assert.Equal("4", OnUi(screen, () => Field<Control>(screen, "LlamadasRestantesTextEdit").Text));
                 });
             }
         }

@@ -236,6 +236,18 @@ namespace TellMe.Tests
         }
 
         [Fact]
+        public void LastUpdateMonitor_SinRevisionDelMonitorDaLaFechaDeSqlServerParaVacio()
+        {
+            using (var sitio = new Sitio())
+            {
+                // A new installation: its configuration saved, the monitor never run.
+                new CLS_ConfiguracionBAL().Save(new CLS_ConfiguracionInfo { URLws = "http://127.0.0.1:8088/ReportsService/ReportsService.asmx", IP = "127.0.0.1", Port = 8088 });
+                string[] fechas = ((string)sitio.Cliente.Data("LastUpdateMonitor")).Split('|');
+                Assert.Equal(new DateTime(1900, 1, 1), DateTime.Parse(fechas[1]));
+            }
+        }
+
+        [Fact]
         public void Usuarios_ValidarAccesoCodigoPorCorreoYRol()
         {
             using (var smtp = new SmtpListener())
@@ -342,7 +354,6 @@ namespace TellMe.Tests
                 Assert.Contains("Zona = Norte", contenido);
                 Assert.Contains("No se recibieron todos los par", (string)cliente.Json("GetDocument", "type", 28, "Id", tablero, "Parameters", "")["Description"]);
 
-                Sql("CREATE TABLE dbtab_est (TAB_ID INT, TABNOM NVARCHAR(100), Campo1 NVARCHAR(100), Campo2 NVARCHAR(100))");
                 Sql("CREATE TABLE ZONAS (Nombre NVARCHAR(50), Clave NVARCHAR(5)); INSERT INTO ZONAS VALUES ('Norte', 'N'); INSERT INTO ZONAS VALUES ('Noreste', 'NE'); INSERT INTO ZONAS VALUES ('Sur', 'S')");
                 Sql("INSERT INTO dbtab_est (TAB_ID, TABNOM, Campo1, Campo2) VALUES (1, 'ZONAS', 'Nombre', 'Clave')");
                 Assert.Equal(new[] { "Noreste|NE", "Norte|N" }, ((JArray)cliente.Data("GetHelp", "id", 1, "indicio", "nor")).Select(x => (string)x).OrderBy(x => x));

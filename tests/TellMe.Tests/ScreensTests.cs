@@ -192,32 +192,42 @@ namespace TellMe.Tests
         }
 
         /// <summary>
-        /// Checks the first row of the sent notifications (again if a load still under way shows the rows anew).
+        /// Checks a row of the sent notifications (again if a load still under way shows the rows anew).
         /// </summary>
-        private static void CheckFirstRow(Form Screen)
+        private static void CheckRow(Form Screen, int Row = 0)
         {
             var selector = Field<LORVAVEX.MINETRA.WinForms.Common.GridCheckBoxRowSelector>(Screen, "TempGridCheckMarkSelection");
             for (int i = 0; i < 20; i++)
             {
-                Screen.Invoke(new Action(() => { if (!selector.IsRowSelected(0)) selector.Select(0, true); }));
+                Screen.Invoke(new Action(() => { if (!selector.IsRowSelected(Row)) selector.Select(Row, true); }));
                 Thread.Sleep(300);
-                if (OnUi(Screen, () => selector.IsRowSelected(0)))
+                if (OnUi(Screen, () => selector.IsRowSelected(Row)))
                     return;
             }
             throw new Exception("No se pudo marcar el renglon");
         }
 
         /// <summary>
-        /// After an export: the file is opened with the system's program; where there is none the program
-        /// says so in a message box, which is answered.
+        /// What the check box cell of a grid's column gives the WinForms grid to draw in a row (Mono draws a
+        /// check only for true).
         /// </summary>
-        private static void AnswerOpenFileMessage()
+        private static object CheckBox(Form Screen, string Grid, int Row, string FieldName)
+        {
+            DataGridView grid = Field<Control>(Screen, Grid).Controls.OfType<DataGridView>().First();
+            return OnUi(Screen, () => grid.Rows[Row].Cells.Cast<DataGridViewCell>().First(cell => (cell.OwningColumn.Tag as DevExpress.XtraGrid.Columns.GridColumn)?.FieldName == FieldName).Value);
+        }
+
+        /// <summary>
+        /// After an export: the file is opened with the system's program; where there is none a message box
+        /// says where the file is, and is answered.
+        /// </summary>
+        private static void AnswerOpenFileMessage(string File)
         {
             for (int i = 0; i < 30; i++)
             {
                 if (OpenForms().Any(form => form.GetType().Name == "MessageBoxForm" && form.Visible && form.IsHandleCreated))
                 {
-                    Assert.Contains("ExportAndOpenExcelFile", Answer());
+                    Assert.Contains(File, Answer());
                     return;
                 }
                 Thread.Sleep(100);
@@ -405,7 +415,7 @@ namespace TellMe.Tests
                     Thread.Sleep(500);
                     Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT Archivado FROM TMNotificaciones")));
 
-                    CheckFirstRow(screen);
+                    CheckRow(screen);
                     Press(screen, "ArchivarBarButtonItem");
                     Assert.Equal("¿Desea marcar las notificaciones seleccionadas como Archivadas?", Answer(DialogResult.Yes));
                     Assert.Equal("Notificaciones marcadas como archivadas satisfactoriamente.", Answer());
@@ -424,9 +434,9 @@ namespace TellMe.Tests
                     Press(screen, "ExportarExcelbarButtonItem");
                     string file = WaitFor(() => Directory.GetFiles(Path.GetTempPath(), "Exportacion_*.xls").FirstOrDefault(f => File.GetLastWriteTime(f) >= before), "el archivo exportado");
                     WaitUntil(() => File.ReadAllText(file).Contains("Ventas altas"), "la notificacion en el archivo");
-                    AnswerOpenFileMessage();
+                    AnswerOpenFileMessage(file);
 
-                    CheckFirstRow(screen);
+                    CheckRow(screen);
                     Press(screen, "DeletebarButtonItem");
                     Assert.Equal("¿Desea eliminar las notificaciones seleccionadas?", Answer(DialogResult.Yes));
                     Assert.Equal("Notificaciones eliminadas correctamente ", Answer());
@@ -451,7 +461,7 @@ namespace TellMe.Tests
                 {
                     xTMR100010 screen = Screen<xTMR100010>();
                     Assert.Equal(1, Rows(screen, "NotificacionesgridView"));
-                    CheckFirstRow(screen);
+                    CheckRow(screen);
 
                     Press(screen, "EmailbarButtonItem");
                     Assert.Equal("¿Desea enviar las notificaciones seleccionadas?", Answer(DialogResult.Yes));
@@ -470,6 +480,9 @@ namespace TellMe.Tests
                     Assert.Equal("Notificaciones marcadas como leidas satisfactoriamente.", Answer());
                     Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT Leido FROM TMNotificaciones")));
 
+                    // The reload shows it read, with no row checked: it is checked again.
+                    WaitUntil(() => OnUi(screen, () => screen.bEnableEvents && Convert.ToInt32(Field<GridView>(screen, "NotificacionesgridView").GetRowCellValue(0, "Leido")) == 1), "la notificacion leida");
+                    CheckRow(screen);
                     Press(screen, "DescartarBarButtonItem");
                     Assert.Equal("¿Desea marcar las notificaciones seleccionadas como Descartadas?", Answer(DialogResult.Yes));
                     Assert.Equal("Notificaciones marcadas como descartadas satisfactoriamente.", Answer());
@@ -478,6 +491,70 @@ namespace TellMe.Tests
                 finally
                 {
                     Stop(ui, "TMF-reenvio");
+                }
+            }
+        }
+
+        [Fact]
+        public void TMF_LasCasillasMuestranMarcadoElUnoDelLibro()
+        {
+            using (var smtp = new SmtpListener())
+            using (var db = new TestDatabase())
+            {
+                Install(smtp);
+                new CLS_Notificacion_BAL().ReadNotification(Convert.ToInt32(Scalar("SELECT NUM_DOC FROM TMNotificaciones")));
+                Thread ui = Start(db, "TMF");
+                try
+                {
+                    xTMR100010 screen = Screen<xTMR100010>();
+                    Assert.Equal(1, Rows(screen, "NotificacionesgridView"));
+                    Assert.Equal(1m, Convert.ToDecimal(Cell(screen, "NotificacionesgridView", 0, "Leido")));
+                    Assert.Equal(true, CheckBox(screen, "NotificacionesgridControl", 0, "Leido"));
+                    Assert.Equal(false, CheckBox(screen, "NotificacionesgridControl", 0, "Descartado"));
+                }
+                finally
+                {
+                    Stop(ui, "TMF-casillas");
+                }
+            }
+        }
+
+        [Fact]
+        public void TMF_AlRecargarSeQuitanLasMarcasYSoloSeArchivaLaMarcadaDespues()
+        {
+            using (var smtp = new SmtpListener())
+            using (var db = new TestDatabase())
+            {
+                Install(smtp);
+                var bal = new CLS_Notificacion_BAL();
+                CLS_NotificacionInfo otra = bal.GetEntityObjects()[0];
+                otra.Id = 0;
+                bal.Save(otra);
+                Thread ui = Start(db, "TMF");
+                try
+                {
+                    xTMR100010 screen = Screen<xTMR100010>();
+                    GridView view = Field<GridView>(screen, "NotificacionesgridView");
+                    Assert.Equal(2, Rows(screen, "NotificacionesgridView"));
+                    int leida = Convert.ToInt32(Cell(screen, "NotificacionesgridView", 0, "NUM_DOC"));
+                    int archivada = Convert.ToInt32(Cell(screen, "NotificacionesgridView", 1, "NUM_DOC"));
+
+                    CheckRow(screen, 0);
+                    Press(screen, "LeidoBarButtonItem");
+                    Assert.Equal("¿Desea marcar las notificaciones seleccionadas como leidas?", Answer(DialogResult.Yes));
+                    Assert.Equal("Notificaciones marcadas como leidas satisfactoriamente.", Answer());
+                    WaitUntil(() => OnUi(screen, () => screen.bEnableEvents && Enumerable.Range(0, view.RowCount).Any(row => Convert.ToInt32(view.GetRowCellValue(row, "Leido")) == 1)), "la notificacion leida");
+
+                    CheckRow(screen, OnUi(screen, () => Enumerable.Range(0, view.RowCount).First(row => Convert.ToInt32(view.GetRowCellValue(row, "NUM_DOC")) == archivada)));
+                    Press(screen, "ArchivarBarButtonItem");
+                    Assert.Equal("¿Desea marcar las notificaciones seleccionadas como Archivadas?", Answer(DialogResult.Yes));
+                    Assert.Equal("Notificaciones marcadas como archivadas satisfactoriamente.", Answer());
+                    Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT Archivado FROM TMNotificaciones WHERE NUM_DOC = " + archivada)));
+                    Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT Archivado FROM TMNotificaciones WHERE NUM_DOC = " + leida)));
+                }
+                finally
+                {
+                    Stop(ui, "TMF-recarga");
                 }
             }
         }
@@ -568,7 +645,7 @@ namespace TellMe.Tests
                     string file = WaitFor(() => Directory.GetFiles(Path.GetTempPath(), "Exportacion_*.xls").FirstOrDefault(f => File.GetLastWriteTime(f) >= before), "el archivo exportado");
                     // The escalations and, on a sheet of its own, their log.
                     string text = File.ReadAllText(file);
-                    AnswerOpenFileMessage();
+                    AnswerOpenFileMessage(file);
                     Assert.Contains("<Worksheet ss:Name=\"EscalationGridView\">", text);
                     Assert.Contains("Se inicia proceso de escalación y seguimiento de notificación.", text);
 

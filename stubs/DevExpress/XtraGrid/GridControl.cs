@@ -52,6 +52,7 @@ namespace DevExpress.XtraGrid
             {
                 dataSource = value;
                 Bind();
+                mainView?.OnDataSourceChanged();
             }
         }
 

@@ -1,5 +1,5 @@
 // Stand-in for the maker's framework (LORVAVEX.EVRERA): the platform's own tables (book catalogue,
-// users, groups, puestos, systems and permissions), created in a new database. The first time the
+// users, groups, puestos, systems, permissions and the help catalogue), created in a new database. The first time the
 // users database of GLOBAL.CONFIG is created, the user named by its Username and Password is added.
 using System;
 using System.IO;
@@ -22,7 +22,8 @@ CREATE TABLE dbREL_GROUP_USER (USER_ID INT, GROUP_ID INT, PRIMARY KEY (USER_ID, 
 CREATE TABLE dbPUESTOS (ID INTEGER PRIMARY KEY AUTOINCREMENT, DESPUESS NVARCHAR(150));
 CREATE TABLE dbSISTEMAS (ID INTEGER PRIMARY KEY AUTOINCREMENT, CODE NVARCHAR(50) COLLATE NOCASE UNIQUE, DESCRIPTION NVARCHAR(250));
 CREATE TABLE dbPERMISOS (ID_SISTEMA INT, INDICE INT, DESCRIPCION NVARCHAR(250), VALOR BIT DEFAULT 0, PRIMARY KEY (ID_SISTEMA, INDICE));
-CREATE TABLE dbPERMISOS_ELEMENTO (ID_SISTEMA INT, INDICE INT, TIPO CHAR(1), ID_ELEMENTO INT, VALOR BIT, PRIMARY KEY (ID_SISTEMA, INDICE, TIPO, ID_ELEMENTO));";
+CREATE TABLE dbPERMISOS_ELEMENTO (ID_SISTEMA INT, INDICE INT, TIPO CHAR(1), ID_ELEMENTO INT, VALOR BIT, PRIMARY KEY (ID_SISTEMA, INDICE, TIPO, ID_ELEMENTO));
+CREATE TABLE dbtab_est (TAB_ID INT PRIMARY KEY, TABNOM NVARCHAR(100), Campo1 NVARCHAR(100), Campo2 NVARCHAR(100));";
 
         /// <summary>
         /// Crea las tablas de la plataforma si la base no las tiene.

@@ -39,7 +39,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                 + " FROM main.sqlite_master WHERE type IN ('table', 'view'))" },
             { "INFORMATION_SCHEMA.COLUMNS", "(SELECT 'dbo' AS TABLE_SCHEMA, m.name COLLATE NOCASE AS TABLE_NAME, c.name COLLATE NOCASE AS COLUMN_NAME, c.type AS DATA_TYPE,"
                 + " c.cid + 1 AS ORDINAL_POSITION, CASE c.\"notnull\" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE FROM main.sqlite_master m JOIN pragma_table_info(m.name) c WHERE m.type = 'table')" },
-            { "sys.tables", "(SELECT name COLLATE NOCASE AS name, id AS object_id, 'U' AS type FROM (" + Catalogo + ") WHERE type = 'table')" },
+            { "sys.tables", "(SELECT name COLLATE NOCASE AS name, id AS object_id, 'U' AS type FROM (" + Catalogo + ") WHERE type = 'table' AND name NOT LIKE 'sqlite!_%' ESCAPE '!' AND name <> '__tsql_procedures')" },
             { "sys.sql_modules", "(SELECT 1000000000 + rowid AS object_id, body AS definition FROM main.__tsql_procedures)" },
             { "sys.triggers", "(SELECT name COLLATE NOCASE AS name, id AS object_id FROM (" + Catalogo + ") WHERE type = 'trigger')" },
             { "sysobjects", "(SELECT id, name COLLATE NOCASE AS name, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' WHEN 'trigger' THEN 'TR' WHEN 'index' THEN 'IX' ELSE 'P' END AS xtype FROM ("
@@ -82,7 +82,7 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             var t = Lex(statementSql);
             Revisar(t);
-            return Traducir(t, new Contexto { Base = db => db, EsTexto = v => false });
+            return Traducir(t, new Contexto { Base = db => db, EsTexto = v => false, EsFecha = (db, tabla, columna) => false });
         }
 
         // ---------- tokens ----------
@@ -530,6 +530,11 @@ namespace LORVAVEX.EVRERA.DataAccess
             return Variables[v] = tipos.TryGetValue(v, out var t) && t.Length > 0 ? CLS_TSqlFunctions.Convertir(t, x, null) : x;
         }
 
+        bool EsFecha(string db, string tabla, string columna)
+        {
+            return Convert.ToInt64(Escalar("SELECT count(*) FROM pragma_table_info(@__n, @__b) WHERE name = @__p COLLATE NOCASE AND upper(type) LIKE '%DATE%'", tabla, columna, db)) > 0;
+        }
+
         bool EsTexto(string v)
         {
             if (tipos.TryGetValue(v, out var t) && t.Length > 0) return t.ToUpperInvariant().Contains("CHAR") || t.ToUpperInvariant().StartsWith("SYSNAME");
@@ -747,7 +752,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                         foreach (var x in s.Split(new[] { sep }, StringSplitOptions.None)) Escalar("INSERT INTO " + n + " VALUES (@__n)", x);
                     Poner(t, i, c + 1, L(n));
                 }
-            var ctx = new Contexto { Base = Base, EsTexto = EsTexto };
+            var ctx = new Contexto { Base = Base, EsTexto = EsTexto, EsFecha = EsFecha };
             string sql = Traducir(t, ctx);
             into = ctx.Into;
             if (sql.IndexOf("__tsql_procedures", StringComparison.OrdinalIgnoreCase) >= 0) AsegurarProcs();
@@ -770,7 +775,7 @@ namespace LORVAVEX.EVRERA.DataAccess
 
         // ---------- translation of one statement ----------
 
-        sealed class Contexto { public Func<string, string> Base; public Func<string, bool> EsTexto; public string Into; }
+        sealed class Contexto { public Func<string, string> Base; public Func<string, bool> EsTexto; public Func<string, string, string, bool> EsFecha; public string Into; }
 
         static string Traducir(List<Tok> t, Contexto c)
         {
@@ -779,7 +784,7 @@ namespace LORVAVEX.EVRERA.DataAccess
             Limpiar(t);
             bool into = SelectInto(t);
             Nombres(t, c);
-            Funciones(t);
+            Funciones(t, c);
             Top(t);
             Offset(t);
             Alias(t);
@@ -877,7 +882,7 @@ namespace LORVAVEX.EVRERA.DataAccess
             }
         }
 
-        static void Funciones(List<Tok> t)
+        static void Funciones(List<Tok> t, Contexto ctx)
         {
             for (int i = t.Count - 1; i >= 0; i--)
             {
@@ -887,7 +892,11 @@ namespace LORVAVEX.EVRERA.DataAccess
                 Func<int, List<Tok>> arg = k => Rango(t, a[k][0], a[k][1]);
                 switch (t[i].U)
                 {
-                    case "ISNULL": t[i].T = "IFNULL"; break;
+                    case "ISNULL":
+                        t[i].T = "IFNULL";
+                        // As SQL Server, the replacement of a date column is converted to a date ('' is 1900-01-01).
+                        if (a.Count == 2 && EsFecha(t, arg(0), ctx)) Poner(t, a[1][0], a[1][1], Conversion("DATETIME", arg(1), null));
+                        break;
                     case "SUBSTRING": t[i].T = "substr"; break;
                     case "LEFT": case "RIGHT": t[i].T = "tsql_" + t[i].T.ToLowerInvariant(); break;
                     case "STRING_AGG": t[i].T = "group_concat"; break;
@@ -912,6 +921,17 @@ namespace LORVAVEX.EVRERA.DataAccess
                     case "OBJECT_SCHEMA_NAME": Poner(t, i, c + 1, L("'dbo'")); break;
                 }
             }
+        }
+
+        /// <summary>Whether x is a column declared as a date in a table the statement reads (FROM/JOIN).</summary>
+        static bool EsFecha(List<Tok> t, List<Tok> x, Contexto c)
+        {
+            if (!Nom(x, x.Count - 1) || !(x.Count == 1 || (x.Count == 3 && P(x, 1, ".")))) return false;
+            for (int k = 1; k < t.Count; k++)
+                if ((Es(t, k - 1, "FROM") || Es(t, k - 1, "JOIN")) && Nom(t, k)
+                    && (P(t, k + 1, ".") && Nom(t, k + 2) ? c.EsFecha(t[k].N, t[k + 2].N, x[x.Count - 1].N) : c.EsFecha("main", t[k].N, x[x.Count - 1].N)))
+                    return true;
+            return false;
         }
 
         static List<Tok> Conversion(string tipo, List<Tok> expr, List<Tok> estilo)

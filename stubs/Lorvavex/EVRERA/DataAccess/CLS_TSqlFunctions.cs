@@ -37,13 +37,14 @@ namespace LORVAVEX.EVRERA.DataAccess
         static string FechaHora(DateTime d) { return d.ToString("yyyy-MM-dd HH:mm:ss.FFF", Inv); }
         static bool Nulo(object v) { return v == null || v is DBNull; }
 
-        /// <summary>Reads a T-SQL date: text in ISO or in the given CONVERT style, DateTime, or days since 1900-01-01.</summary>
+        /// <summary>Reads a T-SQL date: text in ISO or in the given CONVERT style ('' is 1900-01-01), DateTime, or days since 1900-01-01.</summary>
         internal static DateTime? Fecha(object v, int estilo = 0)
         {
             if (Nulo(v)) return null;
             if (v is DateTime dt) return dt;
             if (!(v is string s)) return new DateTime(1900, 1, 1).AddDays(Convert.ToDouble(v, Inv));
             s = s.Trim();
+            if (s.Length == 0) return new DateTime(1900, 1, 1);
             string f = estilo == 103 || estilo == 3 ? "dd/MM/yyyy" : estilo == 101 || estilo == 1 ? "MM/dd/yyyy" : estilo == 104 ? "dd.MM.yyyy"
                 : estilo == 105 ? "dd-MM-yyyy" : estilo == 112 ? "yyyyMMdd" : estilo == 111 ? "yyyy/MM/dd" : null;
             if (f != null && DateTime.TryParseExact(s.Length > f.Length ? s.Substring(0, f.Length) : s, f, Inv, DateTimeStyles.None, out dt))

@@ -22,6 +22,13 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object DataSource { get { return gridControl?.DataSource; } }
 
+        public event System.EventHandler DataSourceChanged;
+
+        internal void OnDataSourceChanged()
+        {
+            DataSourceChanged?.Invoke(this, System.EventArgs.Empty);
+        }
+
         /// <summary>
         /// Vuelve a mostrar los renglones de la fuente de datos en la tabla del grid.
         /// </summary>

@@ -78,7 +78,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             DataGridViewColumn view;
             if (Column.ColumnEdit is RepositoryItemCheckEdit check)
-                view = new DataGridViewCheckBoxColumn { TrueValue = check.ValueChecked, FalseValue = check.ValueUnchecked };
+                view = new DataGridViewCheckBoxColumn { CellTemplate = new CheckCell(), TrueValue = check.ValueChecked, FalseValue = check.ValueUnchecked };
             else if (Column.ColumnEdit is RepositoryItemLookUpEdit lookUp)
                 view = new DataGridViewComboBoxColumn
                 {
@@ -101,6 +101,22 @@ namespace DevExpress.XtraGrid.Views.Base
             else
                 view.MinimumWidth = Column.Width > 0 ? Math.Min(Column.Width, 40) : 30;
             return view;
+        }
+
+        /// <summary>
+        /// Una celda de casilla que da a la tabla un bool: marcada si su valor es el ValueChecked del editor
+        /// comparado por valor (el libro da 1 como Decimal o Int64 y el diseñador pone 1D); Mono dibuja la
+        /// marca solo de un valor bool.
+        /// </summary>
+        private class CheckCell : DataGridViewCheckBoxCell
+        {
+            protected override object GetValue(int rowIndex)
+            {
+                object value = base.GetValue(rowIndex);
+                if (value == null || value is bool)
+                    return value;
+                return value is ValueType && TrueValue is ValueType ? Convert.ToDecimal(value) == Convert.ToDecimal(TrueValue) : Equals(value, TrueValue);
+            }
         }
 
         private void FillUnbound(object sender, DataGridViewBindingCompleteEventArgs e)

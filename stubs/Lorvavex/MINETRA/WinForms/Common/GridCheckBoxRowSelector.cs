@@ -1,9 +1,8 @@
 // Stand-in for the maker's framework (LORVAVEX.MINETRA.WinForms.Common): adds to a grid view a first
 // column of check boxes to select rows; a click on it checks or unchecks the row. The selected rows
-// are given in the order they were checked.
+// are given in the order they were checked; a new data source of the grid clears them.
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 using DevExpress.Data;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
@@ -47,6 +46,8 @@ namespace LORVAVEX.MINETRA.WinForms.Common
                 if (e.Column == column)
                     Select(e.RowHandle, !IsRowSelected(e.RowHandle));
             };
+            // Una nueva fuente de datos descarta la seleccion.
+            view.DataSourceChanged += (sender, e) => ClearSelection();
             view.RefreshData();
         }
 
@@ -66,9 +67,6 @@ namespace LORVAVEX.MINETRA.WinForms.Common
             for (int handle = 0; handle < view.RowCount; handle++)
                 if (Equals(Key(view.GetRow(handle)), key))
                     return view.GetRow(handle);
-            // A row checked before the grid was loaded again: still the row of its own table.
-            if (key is DataRow row && row.RowState != DataRowState.Detached)
-                return row.Table.DefaultView.Cast<DataRowView>().FirstOrDefault(item => item.Row == row) ?? key;
             return key;
         }
 

@@ -1,7 +1,7 @@
 // Stand-in for the maker's framework (LORVAVEX.MINETRA.WinForms.Common.Classes): exports what a grid
 // shows to an Excel file (SpreadsheetML 2003, which Excel and LibreOffice open) in the temporary folder
-// and opens it with the program the system has for it. With detail views, each view's rows go to a
-// sheet of their own.
+// and opens it with the program the system has for it (where there is none, it says where the file is).
+// With detail views, each view's rows go to a sheet of their own.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -22,7 +22,16 @@ namespace LORVAVEX.MINETRA.WinForms.Common.Classes
             try
             {
                 string path = ExportExcelFile(Grid, Views);
-                Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
+                try
+                {
+                    Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // Ningun programa abre el archivo: se queda escrito y se dice donde.
+                    System.Windows.Forms.MessageBox.Show(String.Format("El archivo se guardó en:\n{0}", path), "Información",
+                        System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                }
                 return path;
             }
             catch (Exception ex)
