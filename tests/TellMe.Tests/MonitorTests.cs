@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using LORVAVEX.EVRERA;
@@ -66,22 +68,31 @@ namespace TellMe.Tests
         }
 
         [Fact]
-        public void VariableVencida_NotificaAlUsuarioPorCorreoYPush()
+        public void VariableVencida_TellMeServiceNotificaAlUsuarioPorCorreoYPush()
         {
             using (var smtp = new SmtpListener())
             using (var push = new HttpRecorder())
-            using (new TestDatabase("OneSignalUrl", push.Url + "api/v1/notifications", "OneSignalAppId", "app", "OneSignalApiKey", "key", "InternetCheckUrl", push.Url))
+            using (var installation = new TestDatabase("OneSignalUrl", push.Url + "api/v1/notifications", "OneSignalAppId", "app", "OneSignalApiKey", "key", "InternetCheckUrl", push.Url))
             {
                 int idVariable = Install(smtp, "CREATE PROCEDURE SP_Ventas AS SELECT 7 AS Monto, 'Norte' AS Zona", "Monto", CLS_AlertaDETInfo.Operadores.MayorQue, "5",
                     Preferencia(Email: true, Movil: true, SMS: false));
                 CLS_XMLConfigVariables.UpdateNextUpdateOnXML(idVariable, DateTime.Now.AddMinutes(-1));
+                // One installation folder: TellMeService.exe and what it loads, beside the test's Lorvavex.xml and schedule.
+                string bin = AppDomain.CurrentDomain.BaseDirectory, schedule = Path.Combine(installation.Folder, "TMData.xml");
+                foreach (string file in Directory.GetFiles(bin, "*.dll").Concat(Directory.GetFiles(bin, "TellMeService.exe*")).Concat(Directory.GetFiles(bin, "TMData.xml")))
+                    File.Copy(file, Path.Combine(installation.Folder, Path.GetFileName(file)));
 
-                Monitor().RunUpdateVariables();
+                // Started as a user starts it; stopped once its first cycle has computed the variable.
+                using (Process service = Process.Start(new ProcessStartInfo("mono", "TellMeService.exe") { WorkingDirectory = installation.Folder, UseShellExecute = false }))
+                {
+                    for (int i = 0; i < 600 && !(smtp.Messages.Count > 0 && push.Requests.Any(r => r.Contains("/api/v1/notifications")) && File.ReadAllText(schedule).Contains("Actualizado correctamente")); i++) Thread.Sleep(100);
+                    if (!service.HasExited) service.Kill();
+                }
 
-                for (int i = 0; i < 50 && smtp.Messages.Count == 0; i++) Thread.Sleep(100);
                 string mail = Assert.Single(smtp.Messages);
                 Assert.Contains("admin@local.test", mail);
                 Assert.Contains(push.Requests, r => r.Contains("/api/v1/notifications") && r.Contains("ADMIN"));
+                File.Copy(schedule, Path.Combine(bin, "TMData.xml"), true);
                 Assert.True(CLS_XMLConfigVariables.LoadXmlVariables().Single(x => x.Item1 == idVariable).Item2 > DateTime.Now);
             }
         }
