@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 using Xunit;
@@ -42,6 +43,21 @@ namespace TellMe.Tests
             DateTime? diario = CLS_Variable_BAL.getNextUpdateVariable(new CLS_VariableInfo { Frecuency = CLS_VariableInfo.Frecuencia.Diario, Hour = 8.3 });
             Assert.Equal(new TimeSpan(8, 30, 0), diario.Value.TimeOfDay);
             Assert.True(diario.Value > DateTime.Now && diario.Value <= DateTime.Now.AddDays(1));
+        }
+
+        [Fact]
+        public void ReglaConComillas_SeGuardaYSeLeeSinCambios()
+        {
+            using (new TestDatabase())
+            {
+                new ChkTellMe().ExecuteAssemblyBookStructure();
+                var reglas = new CLS_Alerta_BAL();
+                int id = reglas.Save(new CLS_AlertaInfo { Name = "O'Brien", User = "O'Brien", Condiciones = new List<CLS_AlertaDETInfo> { Condicion(1, "Zona", Operadores.Igual, "D'Arcy") } });
+
+                CLS_AlertaInfo regla = Assert.Single(reglas.GetEntityObjectsByUserName("o'brien"));
+                Assert.Equal(new object[] { id, "O'Brien", "D'Arcy" }, new object[] { regla.Id, regla.Name, regla.Condiciones.Single().Valor });
+                Assert.Equal("O'Brien", Assert.Single(reglas.GetSimpleHelpTable("O'Brien").Rows.Cast<System.Data.DataRow>())["Name"]);
+            }
         }
     }
 }

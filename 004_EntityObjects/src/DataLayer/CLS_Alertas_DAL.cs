@@ -51,18 +51,17 @@ namespace DataLayer
                     throw new Exception("No se encontro el book de escalaciones");
                 }
 
-                string usuario = EscapeSqlValue((user ?? string.Empty).Trim());
                 StringBuilder sb = new StringBuilder();
                 sb.AppendFormat("SELECT a.NUM_DOC, a.[Name], a.[Description], a.Nivel, a.[Status], a.[User], a.IdVariable, isnull(a.Active,0) as Active FROM {0} as a ", HeaderTableName);
-                sb.AppendFormat("WHERE a.NUM_DOC > 0 AND UPPER(a.[User]) = UPPER('{0}') ", usuario);
+                sb.Append("WHERE a.NUM_DOC > 0 AND UPPER(a.[User]) = UPPER(@User) ");
                 sb.AppendLine("\n UNION \n");
                 sb.AppendFormat("SELECT a.NUM_DOC, a.[Name], a.[Description], a.Nivel, a.[Status], a.[User], a.IdVariable, isnull(e.Activo,0) as Active FROM {0} as a ", HeaderTableName);
                 sb.AppendFormat("inner join {0} as e on e.IdRegla = a.NUM_DOC AND e.NUM_DOC > 0 ", escalationBookName);
                 sb.AppendFormat("inner join {0} as d on d.NUM_DOC = e.NUM_DOC ", escalationDetailBookName);
-                sb.AppendFormat("WHERE a.NUM_DOC > 0 AND UPPER(d.[User]) = UPPER('{0}') AND UPPER(isnull(a.[User],'')) <> UPPER('{0}') ", usuario);
+                sb.Append("WHERE a.NUM_DOC > 0 AND UPPER(d.[User]) = UPPER(@User) AND UPPER(isnull(a.[User],'')) <> UPPER(@User) ");
                 sb.AppendLine("ORDER BY NUM_DOC");
 
-                DataTable dt = SqlHelper.ExecuteDatatable(sb.ToString(), CONFIG.SystemConnectionString);
+                DataTable dt = SqlHelper.ExecuteDatatable(sb.ToString(), CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@User", (user ?? string.Empty).Trim() } });
 
                 List<CLS_AlertasInfo> lista = null;
                 if (dt != null && dt.Rows.Count > 0)
@@ -100,9 +99,9 @@ namespace DataLayer
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine("SELECT a.NUM_DOC as IdAlerta, a.[Name], a.[Status], a.Nivel, a.[User], n.NUM_DOC as IdNotificacion, n.Titulo, n.Leido, n.IdBitacora, n.FHA_ALTA ");
                 sb.AppendFormat("FROM {0} as a inner join {1} as n on n.IdAlerta = a.NUM_DOC ", HeaderTableName, notifyBookName);
-                sb.AppendFormat("WHERE a.NUM_DOC = {0} AND n.NUM_DOC > 0 AND isnull(n.Descartado,0) = 0 AND isnull(n.Archivado,0) = 0 ORDER BY n.NUM_DOC", int.Parse(idAlerta.Trim()));
+                sb.Append("WHERE a.NUM_DOC = @IdAlerta AND n.NUM_DOC > 0 AND isnull(n.Descartado,0) = 0 AND isnull(n.Archivado,0) = 0 ORDER BY n.NUM_DOC");
 
-                return SqlHelper.ExecuteDatatable(sb.ToString(), CONFIG.SystemConnectionString);
+                return SqlHelper.ExecuteDatatable(sb.ToString(), CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@IdAlerta", int.Parse(idAlerta.Trim()) } });
             }
             catch (Exception ex)
             {
@@ -123,7 +122,7 @@ namespace DataLayer
                     throw new Exception("No se encontro el book de reglas");
                 }
 
-                DataTable dt = SqlHelper.ExecuteDatatable(string.Format("SELECT [User] FROM {0} WHERE NUM_DOC = {1}", HeaderTableName, idRegla), CONFIG.SystemConnectionString);
+                DataTable dt = SqlHelper.ExecuteDatatable(string.Format("SELECT [User] FROM {0} WHERE NUM_DOC = @IdRegla", HeaderTableName), CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@IdRegla", idRegla } });
                 if (dt == null || dt.Rows.Count == 0)
                 {
                     throw new Exception(string.Format("No existe la regla {0}", idRegla));
@@ -142,8 +141,9 @@ namespace DataLayer
 
                 StringBuilder sb = new StringBuilder();
                 sb.AppendFormat("SELECT TOP 1 e.NUM_DOC FROM {0} as e inner join {1} as d on d.NUM_DOC = e.NUM_DOC ", escalationBookName, escalationDetailBookName);
-                sb.AppendFormat("WHERE e.NUM_DOC > 0 AND e.IdRegla = {0} AND UPPER(d.[User]) = UPPER('{1}') ORDER BY e.NUM_DOC", idRegla, EscapeSqlValue((user ?? string.Empty).Trim()));
-                object escalacion = SqlHelper.ExecuteScalar(sb.ToString(), CONFIG.SystemConnectionString);
+                sb.Append("WHERE e.NUM_DOC > 0 AND e.IdRegla = @IdRegla AND UPPER(d.[User]) = UPPER(@User) ORDER BY e.NUM_DOC");
+                object escalacion = SqlHelper.ExecuteScalar(sb.ToString(), CONFIG.SystemConnectionString,
+                    new Dictionary<string, object> { { "@IdRegla", idRegla }, { "@User", (user ?? string.Empty).Trim() } });
                 if (escalacion == null || escalacion == DBNull.Value)
                 {
                     throw new Exception(string.Format("La regla {0} no es del usuario {1} ni participa en su escalacion", idRegla, user));
@@ -208,14 +208,6 @@ namespace DataLayer
             {
                 throw new Exception(string.Format("GetEntityObject: {0}", ex.Message));
             }
-        }
-
-        /// <summary>
-        /// Duplica las comillas simples para usar el valor dentro de '...'.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return (value ?? string.Empty).Replace("'", "''");
         }
         #endregion
     }

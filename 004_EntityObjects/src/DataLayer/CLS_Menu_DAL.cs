@@ -55,9 +55,9 @@ namespace DataLayer
                 sb.AppendLine("FROM [dbNIVMEN00] Menu ");
                 sb.AppendLine("LEFT JOIN [dbDBFILE01] Opcion on Menu.ID = Opcion.IDPADRE01 ");
                 sb.AppendLine("INNER JOIN [dbPERMITMENU] Permiso on Permiso.ID_ITEM = Menu.ID AND Permiso.PERMISO = 1 ");
-                sb.AppendFormat("WHERE Permiso.INICPW = '{0}' ORDER BY Menu.ID", EscapeSqlValue(usuario.Iniciales));
+                sb.Append("WHERE Permiso.INICPW = @Iniciales ORDER BY Menu.ID");
 
-                DataTable dt = SqlHelper.ExecuteDatatable(sb.ToString(), CONFIG.EstuderConnectionString);
+                DataTable dt = SqlHelper.ExecuteDatatable(sb.ToString(), CONFIG.EstuderConnectionString, new Dictionary<string, object> { { "@Iniciales", usuario.Iniciales ?? string.Empty } });
 
                 List<CLS_MenuItem> lista = null;
                 if (dt != null && dt.Rows.Count > 0)
@@ -83,8 +83,8 @@ namespace DataLayer
         {
             try
             {
-                object favoritos = SqlHelper.ExecuteScalar(string.Format("SELECT TOP 1 Favoritos FROM {0} WHERE NUM_DOC > 0 AND [User] = '{1}' ORDER BY NUM_DOC",
-                    GetHeaderTableName(), EscapeSqlValue((user ?? string.Empty).Trim())), CONFIG.SystemConnectionString);
+                object favoritos = SqlHelper.ExecuteScalar(string.Format("SELECT TOP 1 Favoritos FROM {0} WHERE NUM_DOC > 0 AND [User] = @User ORDER BY NUM_DOC",
+                    GetHeaderTableName()), CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@User", (user ?? string.Empty).Trim() } });
                 return favoritos == null || favoritos == DBNull.Value ? string.Empty : favoritos.ToString();
             }
             catch (Exception ex)
@@ -105,8 +105,8 @@ namespace DataLayer
                 {
                     new CLS_FieldValues("Favoritos", data ?? string.Empty, ModEnums.FieldType.Texto)
                 };
-                object numDoc = SqlHelper.ExecuteScalar(string.Format("SELECT TOP 1 NUM_DOC FROM {0} WHERE NUM_DOC > 0 AND [User] = '{1}' ORDER BY NUM_DOC",
-                    headerTableName, EscapeSqlValue((user ?? string.Empty).Trim())), CONFIG.SystemConnectionString);
+                object numDoc = SqlHelper.ExecuteScalar(string.Format("SELECT TOP 1 NUM_DOC FROM {0} WHERE NUM_DOC > 0 AND [User] = @User ORDER BY NUM_DOC",
+                    headerTableName), CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@User", (user ?? string.Empty).Trim() } });
                 if (numDoc == null || numDoc == DBNull.Value)
                 {
                     campos.Add(new CLS_FieldValues("User", (user ?? string.Empty).Trim(), ModEnums.FieldType.Texto));
@@ -178,14 +178,6 @@ namespace DataLayer
                 throw new Exception("No se encontro el book de preferencias de usuario");
             }
             return headerTableName;
-        }
-
-        /// <summary>
-        /// Duplica las comillas simples para usar el valor dentro de '...'.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return (value ?? string.Empty).Replace("'", "''");
         }
         #endregion
     }

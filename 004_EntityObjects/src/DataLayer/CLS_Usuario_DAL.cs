@@ -155,8 +155,8 @@ namespace DataLayer
                 sb.AppendLine("SELECT isnull(MAX(g.NIVEL),0) FROM dbTABPASS as u ");
                 sb.AppendLine("inner join dbREL_GROUP_USER as r on r.USER_ID = u.ID ");
                 sb.AppendLine("inner join dbGROUPS as g on g.ID = r.GROUP_ID ");
-                sb.AppendFormat("WHERE u.LOGIN = '{0}'", EscapeSqlValue(user.Trim()));
-                object rol = SqlHelper.ExecuteScalar(sb.ToString(), CONFIG.PassConnectionString);
+                sb.Append("WHERE u.LOGIN = @Login");
+                object rol = SqlHelper.ExecuteScalar(sb.ToString(), CONFIG.PassConnectionString, new Dictionary<string, object> { { "@Login", user.Trim() } });
                 return rol == null || rol == DBNull.Value ? 0 : Convert.ToInt32(rol);
             }
             catch (Exception ex)
@@ -219,8 +219,8 @@ namespace DataLayer
             try
             {
                 ValidateTables();
-                string sql = string.Format("UPDATE {0} SET NUM_DOC = (NUM_DOC * -1) WHERE NUM_DOC > 0 AND [User] = '{1}'; SELECT @@ROWCOUNT", HeaderTableName, EscapeSqlValue((data ?? string.Empty).Trim()));
-                return (Convert.ToInt32(SqlHelper.ExecuteScalar(sql, CONFIG.SystemConnectionString)) > 0).ToString().ToLower();
+                string sql = string.Format("UPDATE {0} SET NUM_DOC = (NUM_DOC * -1) WHERE NUM_DOC > 0 AND [User] = @User; SELECT @@ROWCOUNT", HeaderTableName);
+                return (Convert.ToInt32(SqlHelper.ExecuteScalar(sql, CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@User", (data ?? string.Empty).Trim() } })) > 0).ToString().ToLower();
             }
             catch (Exception ex)
             {
@@ -238,9 +238,9 @@ namespace DataLayer
             try
             {
                 ValidateTables();
-                string sql = string.Format("SELECT TOP 1 NUM_DOC, Ordenamiento, Favoritos, isnull(FHA_CAMBIO, FHA_ALTA) as LastUpdate FROM {0} WHERE NUM_DOC > 0 AND [User] = '{1}' ORDER BY NUM_DOC",
-                    HeaderTableName, EscapeSqlValue((user ?? string.Empty).Trim()));
-                DataTable dt = SqlHelper.ExecuteDatatable(sql, CONFIG.SystemConnectionString);
+                string sql = string.Format("SELECT TOP 1 NUM_DOC, Ordenamiento, Favoritos, isnull(FHA_CAMBIO, FHA_ALTA) as LastUpdate FROM {0} WHERE NUM_DOC > 0 AND [User] = @User ORDER BY NUM_DOC",
+                    HeaderTableName);
+                DataTable dt = SqlHelper.ExecuteDatatable(sql, CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@User", (user ?? string.Empty).Trim() } });
                 if (dt == null || dt.Rows.Count == 0)
                 {
                     return null;
@@ -261,8 +261,8 @@ namespace DataLayer
                     obj.LastUpdate = Convert.ToDateTime(row["LastUpdate"]);
                 }
 
-                sql = string.Format("SELECT Prioridad, Nivel, Ringtone, Vibration FROM {0} WHERE NUM_DOC = {1} ORDER BY Prioridad, Nivel", DetailTableName, row["NUM_DOC"]);
-                DataTable dtAlarmas = SqlHelper.ExecuteDatatable(sql, CONFIG.SystemConnectionString);
+                sql = string.Format("SELECT Prioridad, Nivel, Ringtone, Vibration FROM {0} WHERE NUM_DOC = @NumDoc ORDER BY Prioridad, Nivel", DetailTableName);
+                DataTable dtAlarmas = SqlHelper.ExecuteDatatable(sql, CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@NumDoc", row["NUM_DOC"] } });
                 obj.Alarmas = new List<CLS_AlarmasInfo>();
                 if (dtAlarmas != null)
                 {
@@ -295,8 +295,8 @@ namespace DataLayer
             try
             {
                 ValidateTables();
-                string usuario = EscapeSqlValue((user ?? string.Empty).Trim());
-                object numDoc = SqlHelper.ExecuteScalar(string.Format("SELECT TOP 1 NUM_DOC FROM {0} WHERE NUM_DOC > 0 AND [User] = '{1}' ORDER BY NUM_DOC", HeaderTableName, usuario), CONFIG.SystemConnectionString);
+                object numDoc = SqlHelper.ExecuteScalar(string.Format("SELECT TOP 1 NUM_DOC FROM {0} WHERE NUM_DOC > 0 AND [User] = @User ORDER BY NUM_DOC", HeaderTableName), CONFIG.SystemConnectionString,
+                    new Dictionary<string, object> { { "@User", (user ?? string.Empty).Trim() } });
                 if (numDoc == null || numDoc == DBNull.Value)
                 {
                     throw new Exception(string.Format("El usuario {0} no tiene configuracion", user));
@@ -310,16 +310,18 @@ namespace DataLayer
 
                 foreach (CLS_AlarmasInfo alarma in GetAlarmas(alarmas))
                 {
-                    string filtro = string.Format("NUM_DOC = {0} AND Prioridad = {1} AND Nivel = {2}", numDoc, alarma.Prioridad, alarma.Nivel);
-                    int existe = ToInt32(SqlHelper.ExecuteScalar(string.Format("SELECT COUNT(1) FROM {0} WHERE {1}", DetailTableName, filtro), CONFIG.SystemConnectionString));
+                    string filtro = "NUM_DOC = @NumDoc AND Prioridad = @Prioridad AND Nivel = @Nivel";
+                    Dictionary<string, object> valores = new Dictionary<string, object> { { "@NumDoc", numDoc }, { "@Prioridad", alarma.Prioridad }, { "@Nivel", alarma.Nivel },
+                        { "@Ringtone", alarma.Ringtone }, { "@Vibration", alarma.Vibration } };
+                    int existe = ToInt32(SqlHelper.ExecuteScalar(string.Format("SELECT COUNT(1) FROM {0} WHERE {1}", DetailTableName, filtro), CONFIG.SystemConnectionString, valores));
                     if (existe > 0)
                     {
-                        SqlHelper.ExecuteNonQuery(string.Format("UPDATE {0} SET Ringtone = {1}, Vibration = {2} WHERE {3}", DetailTableName, alarma.Ringtone, alarma.Vibration, filtro), CONFIG.SystemConnectionString);
+                        SqlHelper.ExecuteNonQuery(string.Format("UPDATE {0} SET Ringtone = @Ringtone, Vibration = @Vibration WHERE {1}", DetailTableName, filtro), CONFIG.SystemConnectionString, valores);
                     }
                     else
                     {
-                        SqlHelper.ExecuteNonQuery(string.Format("INSERT INTO {0} (NUM_DOC, Prioridad, Nivel, Ringtone, Vibration) VALUES ({1}, {2}, {3}, {4}, {5})",
-                            DetailTableName, numDoc, alarma.Prioridad, alarma.Nivel, alarma.Ringtone, alarma.Vibration), CONFIG.SystemConnectionString);
+                        SqlHelper.ExecuteNonQuery(string.Format("INSERT INTO {0} (NUM_DOC, Prioridad, Nivel, Ringtone, Vibration) VALUES (@NumDoc, @Prioridad, @Nivel, @Ringtone, @Vibration)",
+                            DetailTableName), CONFIG.SystemConnectionString, valores);
                     }
                 }
                 return "Configuracion de usuario actualizada";
@@ -380,7 +382,7 @@ namespace DataLayer
         /// </summary>
         private static DataRow GetUsuarioByEmail(string email)
         {
-            DataTable dt = SqlHelper.ExecuteDatatable(string.Format("SELECT TOP 1 LOGIN, NOMBREPW FROM dbTABPASS WHERE UPPER(EMAIL) = UPPER('{0}') ORDER BY ID", EscapeSqlValue(email)), CONFIG.PassConnectionString);
+            DataTable dt = SqlHelper.ExecuteDatatable("SELECT TOP 1 LOGIN, NOMBREPW FROM dbTABPASS WHERE UPPER(EMAIL) = UPPER(@Email) ORDER BY ID", CONFIG.PassConnectionString, new Dictionary<string, object> { { "@Email", email ?? string.Empty } });
             return dt != null && dt.Rows.Count > 0 ? dt.Rows[0] : null;
         }
 
@@ -392,14 +394,6 @@ namespace DataLayer
         private static int ToInt32(object value)
         {
             return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
-        }
-
-        /// <summary>
-        /// Duplica las comillas simples para usar el valor dentro de '...'.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return (value ?? string.Empty).Replace("'", "''");
         }
         #endregion
     }

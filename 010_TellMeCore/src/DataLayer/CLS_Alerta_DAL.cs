@@ -85,8 +85,8 @@ namespace TellMeCore.DataLayer
             try
             {
                 ValidateTables();
-                string ssql = string.Format("UPDATE {0} SET NUM_DOC = (NUM_DOC * -1) WHERE NUM_DOC = {1}; SELECT @@RowCount ", HeaderTableName, Id);
-                return Convert.ToInt32(SqlHelper.ExecuteScalar(ssql, ConnectionString));
+                string ssql = string.Format("UPDATE {0} SET NUM_DOC = (NUM_DOC * -1) WHERE NUM_DOC = @Id; SELECT @@RowCount ", HeaderTableName);
+                return Convert.ToInt32(SqlHelper.ExecuteScalar(ssql, ConnectionString, new Dictionary<string, object> { { "@Id", Id } }));
             }
             catch (Exception ex)
             {
@@ -145,7 +145,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetEntityObjects(string.Format("H.NUM_DOC = {0}", Id))?.FirstOrDefault();
+                return GetEntityObjects("H.NUM_DOC = @Id", new Dictionary<string, object> { { "@Id", Id } })?.FirstOrDefault();
             }
             catch (Exception ex)
             {
@@ -160,7 +160,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetEntityObjects("1 = 1");
+                return GetEntityObjects("1 = 1", null);
             }
             catch (Exception ex)
             {
@@ -175,7 +175,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetEntityObjects(string.Format("H.IdVariable = {0}", IdVariable));
+                return GetEntityObjects("H.IdVariable = @IdVariable", new Dictionary<string, object> { { "@IdVariable", IdVariable } });
             }
             catch (Exception ex)
             {
@@ -191,7 +191,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetEntityObjects(string.Format("UPPER(H.[User]) = UPPER('{0}')", (UserName ?? string.Empty).Trim().Replace("'", "''")));
+                return GetEntityObjects("UPPER(H.[User]) = UPPER(@User)", new Dictionary<string, object> { { "@User", (UserName ?? string.Empty).Trim() } });
             }
             catch (Exception ex)
             {
@@ -208,9 +208,9 @@ namespace TellMeCore.DataLayer
             try
             {
                 ValidateTables();
-                string ssql = string.Format("SELECT NUM_DOC, Name, Description, CAST(IdVariable AS INT) AS IdVariable, [User] FROM {0} WHERE NUM_DOC > 0 AND (UPPER([User]) = UPPER('{1}') OR ISNULL(Shared, 0) = 1) ORDER BY Name",
-                    HeaderTableName, (UserName ?? string.Empty).Trim().Replace("'", "''"));
-                return SqlHelper.ExecuteDatatable(ssql, ConnectionString);
+                string ssql = string.Format("SELECT NUM_DOC, Name, Description, CAST(IdVariable AS INT) AS IdVariable, [User] FROM {0} WHERE NUM_DOC > 0 AND (UPPER([User]) = UPPER(@User) OR ISNULL(Shared, 0) = 1) ORDER BY Name",
+                    HeaderTableName);
+                return SqlHelper.ExecuteDatatable(ssql, ConnectionString, new Dictionary<string, object> { { "@User", (UserName ?? string.Empty).Trim() } });
             }
             catch (Exception ex)
             {
@@ -226,8 +226,8 @@ namespace TellMeCore.DataLayer
             try
             {
                 ValidateTables();
-                string ssql = string.Format("SELECT * FROM {0} WHERE NUM_DOC = {1} ORDER BY Orden, idDet", DetailTableName, Id);
-                DataTable dt = SqlHelper.ExecuteDatatable(ssql, ConnectionString);
+                string ssql = string.Format("SELECT * FROM {0} WHERE NUM_DOC = @Id ORDER BY Orden, idDet", DetailTableName);
+                DataTable dt = SqlHelper.ExecuteDatatable(ssql, ConnectionString, new Dictionary<string, object> { { "@Id", Id } });
                 List<CLS_AlertaDETInfo> Lista = new List<CLS_AlertaDETInfo>();
                 if (dt != null)
                 {
@@ -244,15 +244,15 @@ namespace TellMeCore.DataLayer
 
         /// <summary>
         /// Lee las reglas que cumplen el filtro (alias H) y todas sus condiciones con una sola
-        /// consulta de detalle.
+        /// consulta de detalle; Parametros lleva los valores del filtro.
         /// </summary>
-        private List<CLS_AlertaInfo> GetEntityObjects(string Filtro)
+        private List<CLS_AlertaInfo> GetEntityObjects(string Filtro, IDictionary<string, object> Parametros)
         {
             try
             {
                 ValidateTables();
                 string ssql = string.Format("SELECT H.* FROM {0} H WHERE H.NUM_DOC > 0 AND {1} ORDER BY H.NUM_DOC", HeaderTableName, Filtro);
-                DataTable dt = SqlHelper.ExecuteDatatable(ssql, ConnectionString);
+                DataTable dt = SqlHelper.ExecuteDatatable(ssql, ConnectionString, Parametros);
                 if (dt == null || dt.Rows.Count == 0)
                     return null;
 
@@ -268,7 +268,7 @@ namespace TellMeCore.DataLayer
 
                 string ssqlDetalle = string.Format("SELECT D.* FROM {0} D INNER JOIN {1} H ON H.NUM_DOC = D.NUM_DOC WHERE H.NUM_DOC > 0 AND {2} ORDER BY D.NUM_DOC, D.Orden, D.idDet",
                     DetailTableName, HeaderTableName, Filtro);
-                DataTable dtDetalle = SqlHelper.ExecuteDatatable(ssqlDetalle, ConnectionString);
+                DataTable dtDetalle = SqlHelper.ExecuteDatatable(ssqlDetalle, ConnectionString, Parametros);
                 if (dtDetalle != null)
                 {
                     foreach (DataRow row in dtDetalle.Rows)

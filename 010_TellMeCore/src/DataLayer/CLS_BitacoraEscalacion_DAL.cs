@@ -78,8 +78,8 @@ namespace TellMeCore.DataLayer
             try
             {
                 ValidateTable();
-                string ssql = string.Format("UPDATE {0} SET NUM_DOC = (NUM_DOC * -1) WHERE NUM_DOC = {1}; SELECT @@RowCount ", HeaderTableName, Id);
-                return Convert.ToInt32(SqlHelper.ExecuteScalar(ssql, ConnectionString));
+                string ssql = string.Format("UPDATE {0} SET NUM_DOC = (NUM_DOC * -1) WHERE NUM_DOC = @Id; SELECT @@RowCount ", HeaderTableName);
+                return Convert.ToInt32(SqlHelper.ExecuteScalar(ssql, ConnectionString, new Dictionary<string, object> { { "@Id", Id } }));
             }
             catch (Exception ex)
             {
@@ -113,7 +113,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetEntityObjects(string.Format("NUM_DOC = {0}", Id))?.FirstOrDefault();
+                return GetEntityObjects("NUM_DOC = @Id", new Dictionary<string, object> { { "@Id", Id } })?.FirstOrDefault();
             }
             catch (Exception ex)
             {
@@ -128,7 +128,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetEntityObjects("1 = 1");
+                return GetEntityObjects("1 = 1", null);
             }
             catch (Exception ex)
             {
@@ -143,7 +143,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetEntityObjects(string.Format("IdEscalation = {0}", IdEscalation));
+                return GetEntityObjects("IdEscalation = @IdEscalation", new Dictionary<string, object> { { "@IdEscalation", IdEscalation } });
             }
             catch (Exception ex)
             {
@@ -160,7 +160,8 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetEntityObjects(string.Format("IdEscalation = {0} AND [Action] = {1}", IdEscalation, (int)CLS_BitacoraEscalacionInfo.Actions.Notificacion_De_Usuario));
+                return GetEntityObjects("IdEscalation = @IdEscalation AND [Action] = @Action",
+                    new Dictionary<string, object> { { "@IdEscalation", IdEscalation }, { "@Action", (int)CLS_BitacoraEscalacionInfo.Actions.Notificacion_De_Usuario } });
             }
             catch (Exception ex)
             {
@@ -176,7 +177,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetDataTableByFilter("1 = 1");
+                return GetDataTableByFilter("1 = 1", null);
             }
             catch (Exception ex)
             {
@@ -198,8 +199,9 @@ namespace TellMeCore.DataLayer
                     .Select(x => long.Parse(x, NumberStyles.Integer, CultureInfo.InvariantCulture))
                     .Distinct()
                     .ToList();
-                string Filtro = Ids.Count > 0 ? string.Format("IdEscalation IN ({0})", string.Join(",", Ids)) : "1 = 0";
-                return GetDataTableByFilter(Filtro);
+                Dictionary<string, object> Valores = Enumerable.Range(0, Ids.Count).ToDictionary(i => "@Id" + i, i => (object)Ids[i]);
+                string Filtro = Ids.Count > 0 ? string.Format("IdEscalation IN ({0})", string.Join(",", Valores.Keys)) : "1 = 0";
+                return GetDataTableByFilter(Filtro, Valores);
             }
             catch (Exception ex)
             {
@@ -207,13 +209,13 @@ namespace TellMeCore.DataLayer
             }
         }
 
-        private DataTable GetDataTableByFilter(string Filtro)
+        private DataTable GetDataTableByFilter(string Filtro, IDictionary<string, object> Parametros)
         {
             try
             {
                 ValidateTable();
                 string ssql = string.Format("SELECT CONVERT(nvarchar, CAST(IdEscalation AS INT)) AS Folio, {0}.* FROM {0} WHERE NUM_DOC > 0 AND {1} ORDER BY IdEscalation, [Date], NUM_DOC", HeaderTableName, Filtro);
-                return SqlHelper.ExecuteDatatable(ssql, ConnectionString);
+                return SqlHelper.ExecuteDatatable(ssql, ConnectionString, Parametros);
             }
             catch (Exception ex)
             {
@@ -221,13 +223,13 @@ namespace TellMeCore.DataLayer
             }
         }
 
-        private List<CLS_BitacoraEscalacionInfo> GetEntityObjects(string Filtro)
+        private List<CLS_BitacoraEscalacionInfo> GetEntityObjects(string Filtro, IDictionary<string, object> Parametros)
         {
             try
             {
                 ValidateTable();
                 string ssql = string.Format("SELECT * FROM {0} WHERE NUM_DOC > 0 AND {1} ORDER BY [Date], NUM_DOC", HeaderTableName, Filtro);
-                DataTable dt = SqlHelper.ExecuteDatatable(ssql, ConnectionString);
+                DataTable dt = SqlHelper.ExecuteDatatable(ssql, ConnectionString, Parametros);
                 if (dt == null || dt.Rows.Count == 0)
                     return null;
 

@@ -110,23 +110,27 @@ namespace TellMeCore.DataLayer
             {
                 ValidateTables();
                 StringBuilder ssql = new StringBuilder();
-                ssql.AppendFormat("SELECT TOP 1 H.NUM_DOC FROM {0} H WHERE H.NUM_DOC > 0 AND H.IdVariable = {1} AND ISNULL(H.[Value], 0) = {2}",
-                    HeaderTableName, BitacoraInfo.IdVariable, BitacoraInfo.Value);
+                Dictionary<string, object> Valores = new Dictionary<string, object> { { "@IdVariable", BitacoraInfo.IdVariable }, { "@Value", BitacoraInfo.Value } };
+                ssql.AppendFormat("SELECT TOP 1 H.NUM_DOC FROM {0} H WHERE H.NUM_DOC > 0 AND H.IdVariable = @IdVariable AND ISNULL(H.[Value], 0) = @Value",
+                    HeaderTableName);
                 if (BitacoraInfo.Value == 0)
                 {
                     List<CLS_BitacoraParametroInfo> Parametros = BitacoraInfo.Parametros ?? new List<CLS_BitacoraParametroInfo>();
-                    ssql.AppendFormat(" AND (SELECT COUNT(*) FROM {0} D WHERE D.NUM_DOC = H.NUM_DOC) = {1}", DetailTableName, Parametros.Count);
+                    ssql.AppendFormat(" AND (SELECT COUNT(*) FROM {0} D WHERE D.NUM_DOC = H.NUM_DOC) = @Cantidad", DetailTableName);
+                    Valores["@Cantidad"] = Parametros.Count;
                     foreach (CLS_BitacoraParametroInfo Parametro in Parametros)
                     {
-                        ssql.AppendFormat(" AND EXISTS (SELECT 1 FROM {0} D WHERE D.NUM_DOC = H.NUM_DOC AND D.Nombre = '{1}' AND {2})",
-                            DetailTableName,
-                            (Parametro.Nombre ?? string.Empty).Replace("'", "''"),
-                            Parametro.Valor == null ? "D.Valor IS NULL" : string.Format("D.Valor = '{0}'", Parametro.Valor.Replace("'", "''")));
+                        int i = Valores.Count;
+                        ssql.AppendFormat(" AND EXISTS (SELECT 1 FROM {0} D WHERE D.NUM_DOC = H.NUM_DOC AND D.Nombre = @Nombre{1} AND {2})",
+                            DetailTableName, i,
+                            Parametro.Valor == null ? "D.Valor IS NULL" : string.Format("D.Valor = @Valor{0}", i));
+                        Valores["@Nombre" + i] = Parametro.Nombre ?? string.Empty;
+                        Valores["@Valor" + i] = Parametro.Valor;
                     }
                 }
                 ssql.Append(" ORDER BY H.NUM_DOC DESC");
 
-                object Resultado = SqlHelper.ExecuteScalar(ssql.ToString(), ConnectionString);
+                object Resultado = SqlHelper.ExecuteScalar(ssql.ToString(), ConnectionString, Valores);
                 return Resultado != null && Resultado != DBNull.Value ? Convert.ToInt32(Resultado) : 0;
             }
             catch (Exception ex)
@@ -178,7 +182,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                List<CLS_BitacoraInfo> Lista = GetEntityObjects(string.Format("H.NUM_DOC = {0}", Id), "H.NUM_DOC");
+                List<CLS_BitacoraInfo> Lista = GetEntityObjects("H.NUM_DOC = @Id", "H.NUM_DOC", new Dictionary<string, object> { { "@Id", Id } });
                 return Lista?.FirstOrDefault();
             }
             catch (Exception ex)
@@ -195,7 +199,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetEntityObjects(string.Format("H.IdVariable = {0}", IdVariable), "H.NUM_DOC DESC");
+                return GetEntityObjects("H.IdVariable = @IdVariable", "H.NUM_DOC DESC", new Dictionary<string, object> { { "@IdVariable", IdVariable } });
             }
             catch (Exception ex)
             {
@@ -211,7 +215,7 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                return GetEntityObjects(string.Format("H.NUM_DOC IN (SELECT T.idBitacora FROM {0} T)", CLS_DefaultScripts_DAL.TableLogsTrigger), "H.IdVariable, H.NUM_DOC");
+                return GetEntityObjects(string.Format("H.NUM_DOC IN (SELECT T.idBitacora FROM {0} T)", CLS_DefaultScripts_DAL.TableLogsTrigger), "H.IdVariable, H.NUM_DOC", null);
             }
             catch (Exception ex)
             {
@@ -227,8 +231,8 @@ namespace TellMeCore.DataLayer
             try
             {
                 ValidateTables();
-                string ssql = string.Format("SELECT ISNULL(MAX(NUM_DOC), 0) FROM {0} WHERE NUM_DOC > 0 AND IdVariable = {1}", HeaderTableName, IdVariable);
-                object Resultado = SqlHelper.ExecuteScalar(ssql, ConnectionString);
+                string ssql = string.Format("SELECT ISNULL(MAX(NUM_DOC), 0) FROM {0} WHERE NUM_DOC > 0 AND IdVariable = @IdVariable", HeaderTableName);
+                object Resultado = SqlHelper.ExecuteScalar(ssql, ConnectionString, new Dictionary<string, object> { { "@IdVariable", IdVariable } });
                 return Resultado != null && Resultado != DBNull.Value ? Convert.ToInt32(Resultado) : 0;
             }
             catch (Exception ex)
@@ -245,8 +249,8 @@ namespace TellMeCore.DataLayer
             try
             {
                 ValidateTables();
-                string ssql = string.Format("SELECT * FROM {0} WHERE NUM_DOC = {1} ORDER BY idDet", DetailTableName, Id);
-                DataTable dt = SqlHelper.ExecuteDatatable(ssql, ConnectionString);
+                string ssql = string.Format("SELECT * FROM {0} WHERE NUM_DOC = @Id ORDER BY idDet", DetailTableName);
+                DataTable dt = SqlHelper.ExecuteDatatable(ssql, ConnectionString, new Dictionary<string, object> { { "@Id", Id } });
                 List<CLS_BitacoraParametroInfo> Lista = new List<CLS_BitacoraParametroInfo>();
                 if (dt != null)
                 {
@@ -263,15 +267,15 @@ namespace TellMeCore.DataLayer
 
         /// <summary>
         /// Lee los encabezados que cumplen el filtro (alias H) y todos sus parametros con una sola
-        /// consulta de detalle.
+        /// consulta de detalle; Parametros lleva los valores del filtro.
         /// </summary>
-        private List<CLS_BitacoraInfo> GetEntityObjects(string Filtro, string Orden)
+        private List<CLS_BitacoraInfo> GetEntityObjects(string Filtro, string Orden, IDictionary<string, object> Parametros)
         {
             try
             {
                 ValidateTables();
                 string ssql = string.Format("SELECT H.* FROM {0} H WHERE H.NUM_DOC > 0 AND {1} ORDER BY {2}", HeaderTableName, Filtro, Orden);
-                DataTable dt = SqlHelper.ExecuteDatatable(ssql, ConnectionString);
+                DataTable dt = SqlHelper.ExecuteDatatable(ssql, ConnectionString, Parametros);
                 if (dt == null || dt.Rows.Count == 0)
                     return null;
 
@@ -287,7 +291,7 @@ namespace TellMeCore.DataLayer
 
                 string ssqlDetalle = string.Format("SELECT D.* FROM {0} D INNER JOIN {1} H ON H.NUM_DOC = D.NUM_DOC WHERE H.NUM_DOC > 0 AND {2} ORDER BY D.NUM_DOC, D.idDet",
                     DetailTableName, HeaderTableName, Filtro);
-                DataTable dtDetalle = SqlHelper.ExecuteDatatable(ssqlDetalle, ConnectionString);
+                DataTable dtDetalle = SqlHelper.ExecuteDatatable(ssqlDetalle, ConnectionString, Parametros);
                 if (dtDetalle != null)
                 {
                     foreach (DataRow row in dtDetalle.Rows)

@@ -189,8 +189,8 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                string ssql = string.Format("SELECT OBJECT_ID('{0}', 'P')", (ProcedureName ?? string.Empty).Replace("'", "''"));
-                object Resultado = SqlHelper.ExecuteScalar(ssql, ConnectionString);
+                string ssql = "SELECT id FROM sysobjects WHERE name = @Name AND xtype = 'P'";
+                object Resultado = SqlHelper.ExecuteScalar(ssql, ConnectionString, new Dictionary<string, object> { { "@Name", ProcedureName ?? string.Empty } });
                 return Resultado != null && Resultado != DBNull.Value;
             }
             catch (Exception ex)

@@ -75,8 +75,8 @@ namespace TellMeCore.DataLayer
             {
                 if (!String.IsNullOrEmpty(this.HeaderTableName))
                 {
-                    string queryString = string.Format("SELECT TOP 1 * FROM {0} WHERE NUM_DOC>0 AND NUM_DOC={1}", this.HeaderTableName, Id);
-                    DataTable DT = SqlHelper.ExecuteDatatable(queryString, this.ConnectionString);
+                    string queryString = string.Format("SELECT TOP 1 * FROM {0} WHERE NUM_DOC>0 AND NUM_DOC=@Id", this.HeaderTableName);
+                    DataTable DT = SqlHelper.ExecuteDatatable(queryString, this.ConnectionString, new Dictionary<string, object> { { "@Id", Id } });
                     if (DT != null && DT.Rows.Count > 0)
                         return GetEntityObject(DT.Rows[0]);
                     else
@@ -125,13 +125,13 @@ namespace TellMeCore.DataLayer
             {
                 if (!String.IsNullOrEmpty(this.HeaderTableName))
                 {
-                    string queryString = string.Format("UPDATE {0} SET {1}=1 WHERE NUM_DOC>0 AND NUM_DOC={2} AND {3}={4} AND {5}={6}",
+                    string queryString = string.Format("UPDATE {0} SET {1}=1 WHERE NUM_DOC>0 AND NUM_DOC=@Id AND {2}=@IdVariable AND {3}=@IdRegla",
                         this.HeaderTableName,
                         CLS_NotificacionExternaInfo.FieldNames.Procesado,
-                        idNotificacionExterna,
-                        CLS_NotificacionExternaInfo.FieldNames.IdVariable, IdVariable,
-                        CLS_NotificacionExternaInfo.FieldNames.IdRegla, IdRegla);
-                    SqlHelper.ExecuteNonQuery(queryString, this.ConnectionString);
+                        CLS_NotificacionExternaInfo.FieldNames.IdVariable,
+                        CLS_NotificacionExternaInfo.FieldNames.IdRegla);
+                    SqlHelper.ExecuteNonQuery(queryString, this.ConnectionString,
+                        new Dictionary<string, object> { { "@Id", idNotificacionExterna }, { "@IdVariable", IdVariable }, { "@IdRegla", IdRegla } });
                 }
                 else
                     throw new Exception(string.Format("No encontré la tabla de encabezado del book [{0}].", BookName));

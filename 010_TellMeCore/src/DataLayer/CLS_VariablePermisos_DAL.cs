@@ -73,8 +73,8 @@ namespace TellMeCore.DataLayer
         {
             try
             {
-                string SQL = string.Format("UPDATE {0} SET NUM_DOC = (NUM_DOC * -1) WHERE NUM_DOC = {1}; SELECT @@RowCount", HeaderTableName, Id);
-                return Convert.ToInt32(SqlHelper.ExecuteScalar(SQL, ConnectionString));
+                string SQL = string.Format("UPDATE {0} SET NUM_DOC = (NUM_DOC * -1) WHERE NUM_DOC = @Id; SELECT @@RowCount", HeaderTableName);
+                return Convert.ToInt32(SqlHelper.ExecuteScalar(SQL, ConnectionString, new Dictionary<string, object> { { "@Id", Id } }));
             }
             catch (Exception ex)
             {
@@ -91,8 +91,8 @@ namespace TellMeCore.DataLayer
             {
                 if (string.IsNullOrEmpty(HeaderTableName))
                     throw new Exception(string.Format("No encontré la tabla de encabezado del book [{0}].", BookName));
-                string SQL = string.Format("SELECT * FROM {0} WHERE NUM_DOC > 0 AND {1} = {2}", HeaderTableName, VariablePermissionsColumns.IdVariable, IdVariable);
-                DataTable dt = SqlHelper.ExecuteDatatable(SQL, ConnectionString);
+                string SQL = string.Format("SELECT * FROM {0} WHERE NUM_DOC > 0 AND {1} = @IdVariable", HeaderTableName, VariablePermissionsColumns.IdVariable);
+                DataTable dt = SqlHelper.ExecuteDatatable(SQL, ConnectionString, new Dictionary<string, object> { { "@IdVariable", IdVariable } });
                 List<CLS_VariablePermisosInfo> oPermisos = new List<CLS_VariablePermisosInfo>();
                 if (dt != null)
                 {

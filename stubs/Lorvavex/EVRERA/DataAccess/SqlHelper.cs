@@ -40,6 +40,37 @@ namespace LORVAVEX.EVRERA.DataAccess
             return Run(ConnectionString, batch => { batch.Run(Query); return batch.RowCount; }, "ExecuteNonQuery");
         }
 
+        /// <summary>
+        /// Las mismas consultas con sus valores como parametros: cada nombre (@Nombre, con o sin '@')
+        /// es una variable ya declarada de la sentencia con su valor.
+        /// </summary>
+        public static DataTable ExecuteDatatable(string Query, string ConnectionString, IDictionary<string, object> Parameters)
+        {
+            return Run(ConnectionString, batch => { Declare(batch, Parameters).Run(Query); return batch.LastTable ?? new DataTable(); }, "ExecuteDatatable");
+        }
+
+        public static object ExecuteScalar(string Query, string ConnectionString, IDictionary<string, object> Parameters)
+        {
+            return Run(ConnectionString, batch =>
+            {
+                Declare(batch, Parameters).Run(Query);
+                DataTable table = batch.LastTable;
+                return table != null && table.Rows.Count > 0 && table.Columns.Count > 0 ? table.Rows[0][0] : null;
+            }, "ExecuteScalar");
+        }
+
+        public static int ExecuteNonQuery(string Query, string ConnectionString, IDictionary<string, object> Parameters)
+        {
+            return Run(ConnectionString, batch => { Declare(batch, Parameters).Run(Query); return batch.RowCount; }, "ExecuteNonQuery");
+        }
+
+        private static CLS_TSqlBatch Declare(CLS_TSqlBatch Batch, IDictionary<string, object> Parameters)
+        {
+            foreach (var parameter in Parameters ?? new Dictionary<string, object>())
+                Batch.Variables[parameter.Key.StartsWith("@") ? parameter.Key : "@" + parameter.Key] = parameter.Value is DBNull ? null : parameter.Value;
+            return Batch;
+        }
+
         public static DataTable GetTableFromStoredProcedure(string StoredProcedure, Hashtable Parameters, string ConnectionString, int TimeOut = 30)
         {
             return Run(ConnectionString, batch =>

@@ -63,7 +63,10 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer
                     parameters.Add(ToValue(field));
                 }
                 if (sets.Count > 0 && columns.Contains("FHA_CAMBIO") && !sets.Any(x => x.StartsWith("[FHA_CAMBIO]", StringComparison.OrdinalIgnoreCase)))
-                    sets.Add(string.Format("[FHA_CAMBIO] = '{0}'", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff")));
+                {
+                    sets.Add("[FHA_CAMBIO] = @FHA_CAMBIO");
+                    parameters.AddRange(new object[] { "@FHA_CAMBIO", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") });
+                }
                 if (sets.Count > 0)
                     SqlHelper.ExecuteDatatable(string.Format("UPDATE [{0}] SET {1} WHERE NUM_DOC = @NUM_DOC", header, string.Join(", ", sets)), ConnectionString, parameters.ToArray());
                 if (Convert.ToInt32(SqlHelper.ExecuteDatatable(string.Format("SELECT COUNT(*) FROM [{0}] WHERE NUM_DOC = @NUM_DOC", header), ConnectionString, "@NUM_DOC", NUM_DOC).Rows[0][0]) == 0)
