@@ -29,8 +29,8 @@ namespace TellMe.Tests
                 MonitorTests.Preferencia(Email: false, Movil: false, SMS: false));
             foreach (string login in new[] { "JUAN", "PEDRO", "LUIS" })
             {
-                SqlHelper.ExecuteNonQuery(string.Format("INSERT INTO dbTABPASS (LOGIN, NOMBREPW, INICPW, EMAIL) VALUES ('{0}', '{0}', '{0}', '{1}@local.test')", login, login.ToLower()),
-                    GLOBAL.CONFIG.PassConnectionString);
+                SqlHelper.ExecuteNonQuery("INSERT INTO dbTABPASS (LOGIN, NOMBREPW, INICPW, EMAIL) VALUES (@Login, @Login, @Login, @Email)",
+                    GLOBAL.CONFIG.PassConnectionString, new Dictionary<string, object> { { "@Login", login }, { "@Email", login.ToLower() + "@local.test" } });
                 new CLS_UserPreferences_BAL().Save(new CLS_UserPreferencesInfo
                 {
                     Usuario = login, TelfNumber = "", SecondNumber = "", Ordenamiento = "", Favoritos = "",

@@ -142,7 +142,7 @@ namespace TellMe.Tests
                 string xml = "<Dashboard><Title Text=\"Ventas\" /><DataSources><SqlDataSource Name=\"Datos\"><Query Type=\"StoredProcQuery\" Name=\"SP_Ventas\">"
                     + "<Parameter Name=\"zona\" Type=\"System.String\">x</Parameter></Query><ConnectionOptions CloseConnection=\"true\" /></SqlDataSource></DataSources>"
                     + "<Items><Grid ComponentName=\"gridDashboardItem1\" Name=\"Tabla\" /><Chart ComponentName=\"chartDashboardItem1\" Name=\"Grafica\" /></Items></Dashboard>";
-                SqlHelper.ExecuteNonQuery("INSERT INTO dbCONF_DASHBOARD (XMLNAME, XMLCONTENT) VALUES ('ventas.xml', '" + xml + "')", GLOBAL.CONFIG.SystemConnectionString);
+                SqlHelper.ExecuteNonQuery("INSERT INTO dbCONF_DASHBOARD (XMLNAME, XMLCONTENT) VALUES ('ventas.xml', @Xml)", GLOBAL.CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@Xml", xml } });
 
                 string ruta = CLS_Exports.ExportDashboardToPDF(1, new Hashtable { { "ZONA", "Norte" } }, "Tablero", Carpeta());
 

@@ -153,7 +153,7 @@ namespace TellMe.Tests
         private static int Install(SmtpListener Smtp, ImapServer Imap, string Carpeta, string Carpeta2, CLS_VariableInfo.EstatusCorreo Estatus, string Pass)
         {
             new ChkTellMe().ExecuteAssemblyBookStructure();
-            SqlHelper.ExecuteNonQuery(string.Format("UPDATE dbESTUDER_CONFIG SET SMTP_SERVER = '127.0.0.1', SMTP_PORT = {0}, SMTP_LOGIN = 'tellme@local.test', SMTP_SSL = 0", Smtp.Port), GLOBAL.CONFIG.EstuderConnectionString);
+            SqlHelper.ExecuteNonQuery("UPDATE dbESTUDER_CONFIG SET SMTP_SERVER = '127.0.0.1', SMTP_PORT = @Port, SMTP_LOGIN = 'tellme@local.test', SMTP_SSL = 0", GLOBAL.CONFIG.EstuderConnectionString, new Dictionary<string, object> { { "@Port", Smtp.Port } });
             SqlHelper.ExecuteNonQuery("UPDATE dbTABPASS SET EMAIL = 'admin@local.test' WHERE LOGIN = 'ADMIN'", GLOBAL.CONFIG.PassConnectionString);
             int idVariable = new CLS_Variable_BAL().Save(new CLS_VariableInfo
             {

@@ -18,7 +18,7 @@ namespace TellMe.Tests
         public static int Install(SmtpListener Smtp, string Procedure, string Campo, CLS_AlertaDETInfo.Operadores Operador, string Valor, CLS_UserPreferencesDETInfo Preferencia)
         {
             new ChkTellMe().ExecuteAssemblyBookStructure();
-            SqlHelper.ExecuteNonQuery(string.Format("UPDATE dbESTUDER_CONFIG SET SMTP_SERVER = '127.0.0.1', SMTP_PORT = {0}, SMTP_LOGIN = 'tellme@local.test', SMTP_SSL = 0", Smtp.Port), GLOBAL.CONFIG.EstuderConnectionString);
+            SqlHelper.ExecuteNonQuery("UPDATE dbESTUDER_CONFIG SET SMTP_SERVER = '127.0.0.1', SMTP_PORT = @Port, SMTP_LOGIN = 'tellme@local.test', SMTP_SSL = 0", GLOBAL.CONFIG.EstuderConnectionString, new Dictionary<string, object> { { "@Port", Smtp.Port } });
             SqlHelper.ExecuteNonQuery("UPDATE dbTABPASS SET EMAIL = 'admin@local.test' WHERE LOGIN = 'ADMIN'", GLOBAL.CONFIG.PassConnectionString);
             SqlHelper.ExecuteNonQuery(Procedure, GLOBAL.CONFIG.SystemConnectionString);
             int idVariable = new CLS_Variable_BAL().Save(new CLS_VariableInfo

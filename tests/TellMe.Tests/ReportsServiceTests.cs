@@ -135,14 +135,14 @@ namespace TellMe.Tests
             }
         }
 
-        private static void Sql(string Query, string ConnectionString = null)
+        private static void Sql(string Query, string ConnectionString = null, IDictionary<string, object> Valores = null)
         {
-            SqlHelper.ExecuteNonQuery(Query, ConnectionString ?? GLOBAL.CONFIG.SystemConnectionString);
+            SqlHelper.ExecuteNonQuery(Query, ConnectionString ?? GLOBAL.CONFIG.SystemConnectionString, Valores);
         }
 
-        private static object Scalar(string Query, string ConnectionString = null)
+        private static object Scalar(string Query, string ConnectionString = null, IDictionary<string, object> Valores = null)
         {
-            return SqlHelper.ExecuteScalar(Query, ConnectionString ?? GLOBAL.CONFIG.SystemConnectionString);
+            return SqlHelper.ExecuteScalar(Query, ConnectionString ?? GLOBAL.CONFIG.SystemConnectionString, Valores);
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace TellMe.Tests
 
         private static int BookId(string Book)
         {
-            return Convert.ToInt32(Scalar(string.Format("SELECT CVE_BLOQ FROM dbCONF_BLOQ WHERE DES_BLOQ = '{0}'", Book)));
+            return Convert.ToInt32(Scalar("SELECT CVE_BLOQ FROM dbCONF_BLOQ WHERE DES_BLOQ = @Book", null, new Dictionary<string, object> { { "@Book", Book } }));
         }
 
         [Fact]
@@ -242,8 +242,8 @@ namespace TellMe.Tests
             using (var sitio = new Sitio())
             {
                 var cliente = sitio.Cliente;
-                Sql(string.Format("UPDATE dbESTUDER_CONFIG SET SMTP_SERVER = '127.0.0.1', SMTP_PORT = {0}, SMTP_LOGIN = 'tellme@local.test', SMTP_SSL = 0", smtp.Port), GLOBAL.CONFIG.EstuderConnectionString);
-                Sql(string.Format("INSERT INTO dbTABPASS (LOGIN, NOMBREPW, INICPW, EMAIL, PASSPW) VALUES ('JDOE', 'Juan Doe', 'JD', 'jdoe@local.test', '{0}')", CLS_Encryption.Encrypt("secreto")), GLOBAL.CONFIG.PassConnectionString);
+                Sql("UPDATE dbESTUDER_CONFIG SET SMTP_SERVER = '127.0.0.1', SMTP_PORT = @Port, SMTP_LOGIN = 'tellme@local.test', SMTP_SSL = 0", GLOBAL.CONFIG.EstuderConnectionString, new Dictionary<string, object> { { "@Port", smtp.Port } });
+                Sql("INSERT INTO dbTABPASS (LOGIN, NOMBREPW, INICPW, EMAIL, PASSPW) VALUES ('JDOE', 'Juan Doe', 'JD', 'jdoe@local.test', @Pass)", GLOBAL.CONFIG.PassConnectionString, new Dictionary<string, object> { { "@Pass", CLS_Encryption.Encrypt("secreto") } });
                 Sql("INSERT INTO dbGROUPS (GROUP_NAME, NIVEL) VALUES ('SUPERVISORES', 2); INSERT INTO dbGROUPS (GROUP_NAME, NIVEL) VALUES ('OPERADORES', 1)", GLOBAL.CONFIG.PassConnectionString);
                 Sql("INSERT INTO dbREL_GROUP_USER (USER_ID, GROUP_ID) SELECT U.ID, G.ID FROM dbTABPASS U, dbGROUPS G WHERE U.LOGIN = 'JDOE'", GLOBAL.CONFIG.PassConnectionString);
 
@@ -292,7 +292,7 @@ namespace TellMe.Tests
                     + "<ConnectionOptions CloseConnection=\"true\" /></SqlDataSource></DataSources><Items><Grid ComponentName=\"gridVentas\" Name=\"Ventas por zona\" />"
                     + "<Chart ComponentName=\"chartVentas\" Name=\"Grafica\" /></Items></Dashboard>')");
                 int tablero = Convert.ToInt32(Scalar("SELECT MAX(ID) FROM dbCONF_DASHBOARD"));
-                Sql(string.Format("INSERT INTO dbCONF_VARIABLESDash (ID_CONF, VARIABLE, DESCRIPCION, TIPO_DATO, HELPID) VALUES ({0}, 'ZONA', 'Zona', 'TEXTO', 1)", tablero));
+                Sql("INSERT INTO dbCONF_VARIABLESDash (ID_CONF, VARIABLE, DESCRIPCION, TIPO_DATO, HELPID) VALUES (@Tablero, 'ZONA', 'Zona', 'TEXTO', 1)", null, new Dictionary<string, object> { { "@Tablero", tablero } });
 
                 var menu = new LORVAVEX.MINETRA.CoreFoundation.Estuder.BusinessLayer.CLS_MENU();
                 int raiz = menu.CreateMenuItem(0, "Tell Me", "Consultas de Tell Me", "TELLME");
@@ -301,16 +301,10 @@ namespace TellMe.Tests
                 int nodoArchivo = menu.CreateMenuOption(raiz, "Manual", "Manual de uso", "FILE", "Manual.TXT", null, null, null, "TELLME");
                 int nodoOculto = menu.CreateMenuItem(raiz, "Oculto", "Sin permiso", "TELLME");
                 foreach (int nodo in new[] { raiz, nodoReporte, nodoTablero, nodoArchivo })
-                    Sql(string.Format("INSERT INTO dbPERMITMENU (ID_ITEM, INICPW, PERMISO) VALUES ({0}, 'ADMIN', 1)", nodo), GLOBAL.CONFIG.EstuderConnectionString);
-                int archivo = Convert.ToInt32(Scalar(string.Format("SELECT ID FROM dbDBFILE01 WHERE IDPADRE01 = {0}", nodoArchivo), GLOBAL.CONFIG.EstuderConnectionString));
-                using (var conexion = new Mono.Data.Sqlite.SqliteConnection(GLOBAL.CONFIG.EstuderConnectionString))
-                using (var comando = conexion.CreateCommand())
-                {
-                    conexion.Open();
-                    comando.CommandText = "UPDATE dbDBFILE01 SET FILE01 = @datos WHERE ID = " + archivo;
-                    comando.Parameters.AddWithValue("@datos", Encoding.UTF8.GetBytes("Manual de Tell Me"));
-                    comando.ExecuteNonQuery();
-                }
+                    Sql("INSERT INTO dbPERMITMENU (ID_ITEM, INICPW, PERMISO) VALUES (@Nodo, 'ADMIN', 1)", GLOBAL.CONFIG.EstuderConnectionString, new Dictionary<string, object> { { "@Nodo", nodo } });
+                int archivo = Convert.ToInt32(Scalar("SELECT ID FROM dbDBFILE01 WHERE IDPADRE01 = @Nodo", GLOBAL.CONFIG.EstuderConnectionString, new Dictionary<string, object> { { "@Nodo", nodoArchivo } }));
+                Sql("UPDATE dbDBFILE01 SET FILE01 = @Datos WHERE ID = @Id", GLOBAL.CONFIG.EstuderConnectionString,
+                    new Dictionary<string, object> { { "@Datos", Encoding.UTF8.GetBytes("Manual de Tell Me") }, { "@Id", archivo } });
 
                 JArray menus = (JArray)cliente.Data("GetMenus", "user", "ADMIN");
                 Assert.Equal(new[] { raiz, nodoReporte, nodoTablero, nodoArchivo }, menus.Select(m => (int)m["Id"]));

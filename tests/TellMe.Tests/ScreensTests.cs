@@ -61,9 +61,9 @@ namespace TellMe.Tests
             return monitor;
         }
 
-        private static object Scalar(string Sql)
+        private static object Scalar(string Sql, IDictionary<string, object> Valores = null)
         {
-            DataTable table = SqlHelper.ExecuteDatatable(Sql, GLOBAL.CONFIG.SystemConnectionString);
+            DataTable table = SqlHelper.ExecuteDatatable(Sql, GLOBAL.CONFIG.SystemConnectionString, Valores);
             return table.Rows.Count == 0 ? null : table.Rows[0][0];
         }
 
@@ -624,8 +624,8 @@ namespace TellMe.Tests
 
                     main.BeginInvoke(new Action(Field<BarItem>(main, "DepurarbarButtonItem").PerformClick));
                     Assert.Equal("Registros depurados correctamente", Answer());
-                    Assert.Equal("respaldo 1 bitacora 0", "respaldo " + Scalar("SELECT count(*) FROM TMBitacora_Backup WHERE NUM_DOC = " + antigua)
-                        + " bitacora " + Scalar("SELECT count(*) FROM TMBitacora WHERE NUM_DOC = " + antigua));
+                    Assert.Equal("respaldo 1 bitacora 0", "respaldo " + Scalar("SELECT count(*) FROM TMBitacora_Backup WHERE NUM_DOC = @Id", new Dictionary<string, object> { { "@Id", antigua } })
+                        + " bitacora " + Scalar("SELECT count(*) FROM TMBitacora WHERE NUM_DOC = @Id", new Dictionary<string, object> { { "@Id", antigua } }));
                 }
                 finally
                 {

@@ -26,7 +26,7 @@ namespace TellMe.Tests
         private static CLS_VariableInfo Install(SmtpListener Smtp, CLS_VariableInfo.Frecuencia Frecuencia)
         {
             new ChkTellMe().ExecuteAssemblyBookStructure();
-            SqlHelper.ExecuteNonQuery(string.Format("UPDATE dbESTUDER_CONFIG SET SMTP_SERVER = '127.0.0.1', SMTP_PORT = {0}, SMTP_LOGIN = 'tellme@local.test', SMTP_SSL = 0", Smtp.Port), GLOBAL.CONFIG.EstuderConnectionString);
+            SqlHelper.ExecuteNonQuery("UPDATE dbESTUDER_CONFIG SET SMTP_SERVER = '127.0.0.1', SMTP_PORT = @Port, SMTP_LOGIN = 'tellme@local.test', SMTP_SSL = 0", GLOBAL.CONFIG.EstuderConnectionString, new Dictionary<string, object> { { "@Port", Smtp.Port } });
             SqlHelper.ExecuteNonQuery("UPDATE dbTABPASS SET EMAIL = 'admin@local.test' WHERE LOGIN = 'ADMIN'", GLOBAL.CONFIG.PassConnectionString);
             var variable = new CLS_VariableInfo
             {
@@ -89,12 +89,12 @@ namespace TellMe.Tests
         {
             string bitacora = Tabla("TMBitacora"), detalle = Tabla("TMBitacora", true);
             int folio = (int)Contar(string.Format("SELECT ISNULL(MAX(ABS(NUM_DOC)), 0) + 1 FROM {0}", bitacora));
-            SqlHelper.ExecuteNonQuery(string.Format("INSERT INTO {0}(NUM_DOC,FHA_ALTA,IdVariable,DateUpdate,Value) VALUES ({1},GETDATE(),{2},GETDATE(),1)", bitacora, folio, IdVariable),
-                GLOBAL.CONFIG.SystemConnectionString);
+            SqlHelper.ExecuteNonQuery(string.Format("INSERT INTO {0}(NUM_DOC,FHA_ALTA,IdVariable,DateUpdate,Value) VALUES (@Folio,GETDATE(),@IdVariable,GETDATE(),1)", bitacora),
+                GLOBAL.CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@Folio", folio }, { "@IdVariable", IdVariable } });
             foreach (var valor in Valores)
-                SqlHelper.ExecuteNonQuery(string.Format("INSERT INTO {0}(NUM_DOC,Nombre,Valor) VALUES ({1},'{2}','{3}')", detalle, folio, valor.Nombre, valor.Valor),
-                    GLOBAL.CONFIG.SystemConnectionString);
-            SqlHelper.ExecuteNonQuery(string.Format("INSERT INTO TMLogsTrigger (idBitacora) VALUES ({0})", folio), GLOBAL.CONFIG.SystemConnectionString);
+                SqlHelper.ExecuteNonQuery(string.Format("INSERT INTO {0}(NUM_DOC,Nombre,Valor) VALUES (@Folio,@Nombre,@Valor)", detalle),
+                    GLOBAL.CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@Folio", folio }, { "@Nombre", valor.Nombre }, { "@Valor", valor.Valor } });
+            SqlHelper.ExecuteNonQuery("INSERT INTO TMLogsTrigger (idBitacora) VALUES (@Folio)", GLOBAL.CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@Folio", folio } });
             return folio;
         }
 
@@ -247,8 +247,8 @@ namespace TellMe.Tests
                 var notificacionBAL = new CLS_Notificacion_BAL();
                 int notificacionAntigua = notificacionBAL.Save(new CLS_NotificacionInfo { IdAlerta = 1, IdBitacora = antiguaNotificada, Titulo = "Antigua" });
                 int notificacionReciente = notificacionBAL.Save(new CLS_NotificacionInfo { IdAlerta = 1, IdBitacora = reciente, Titulo = "Reciente" });
-                SqlHelper.ExecuteNonQuery(string.Format("UPDATE {0} SET FHA_ALTA = DATEADD(DAY, -40, GETDATE()) WHERE NUM_DOC = {1}", Tabla("TMNotificaciones"), notificacionAntigua),
-                    GLOBAL.CONFIG.SystemConnectionString);
+                SqlHelper.ExecuteNonQuery(string.Format("UPDATE {0} SET FHA_ALTA = DATEADD(DAY, -40, GETDATE()) WHERE NUM_DOC = @Id", Tabla("TMNotificaciones")),
+                    GLOBAL.CONFIG.SystemConnectionString, new Dictionary<string, object> { { "@Id", notificacionAntigua } });
 
                 new CLS_ConfiguracionBAL().CleanLogs();
 
