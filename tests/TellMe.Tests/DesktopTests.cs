@@ -8,6 +8,7 @@ using LORVAVEX.EVRERA;
 using TellMe.Forms;
 using TellMeCore.BusinessLayer;
 using Xunit;
+using static TellMe.Tests.Screens;
 
 namespace TellMe.Tests
 {
@@ -22,18 +23,6 @@ namespace TellMe.Tests
         private static T OnUi<T>(Control Control, Func<T> Work)
         {
             return (T)Control.Invoke(Work);
-        }
-
-        private static T WaitFor<T>(Func<T> Find, string What) where T : class
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                T found = Find();
-                if (found != null)
-                    return found;
-                Thread.Sleep(100);
-            }
-            throw new Exception("No se vio " + What);
         }
 
         [Fact]

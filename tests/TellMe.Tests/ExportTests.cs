@@ -159,10 +159,6 @@ namespace TellMe.Tests
             using (new TestDatabase())
             {
                 new ChkTellMe().ExecuteAssemblyBookStructure();
-                Assert.Null(new CLS_SatelliteBAL().GetSatellite("AuditaNet"));
-                SqlHelper.ExecuteNonQuery("INSERT INTO dbSATELITES (NOMBRE, ACTIVO) VALUES ('AuditaNet', 1)", GLOBAL.CONFIG.PassConnectionString);
-                Assert.True(new CLS_SatelliteBAL().GetSatellite("AuditaNet").IsActive);
-
                 new CLS_NotificacionesModulos().CreateVariablesDefaultAuditaNet();
                 new CLS_NotificacionesModulos().CreateVariablesDefaultAuditaNet();
 

@@ -12,6 +12,7 @@ using TellMe.Forms;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 using Xunit;
+using static TellMe.Tests.Screens;
 
 namespace TellMe.Tests
 {
@@ -78,22 +79,9 @@ namespace TellMe.Tests
             return (T)Control.Invoke(Work);
         }
 
-        private static T WaitFor<T>(Func<T> Find, string What) where T : class
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                T found = null;
-                try { found = Find(); } catch (InvalidOperationException) { }
-                if (found != null)
-                    return found;
-                Thread.Sleep(100);
-            }
-            Screenshot("fallo-otras");
-            throw new Exception("No se vio " + What + "; ventanas: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
-        }
-
         /// <summary>
-        /// The open screen of type T, once shown and done loading (bEnableEvents back on).
+        /// The open screen of type T, once shown and through its Load (bEnableEvents back on); what Load starts on a
+        /// worker thread may still be loading.
         /// </summary>
         private static T Ready<T>(string What) where T : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
         {
@@ -116,8 +104,7 @@ namespace TellMe.Tests
         private static void Press(Form Form, string Name)
         {
             Button button = OnUi(Form, () => Descendants(Form).OfType<Button>().First(control => control.Name == Name));
-            Form.BeginInvoke(new Action(button.PerformClick));
-            Thread.Sleep(300);
+            Click(Form, button.PerformClick);
         }
 
         /// <summary>
@@ -128,11 +115,6 @@ namespace TellMe.Tests
             return (T)Form.GetType().GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
         }
 
-        private static int Rows(Form Form, string ViewName)
-        {
-            return OnUi(Form, () => Field<DevExpress.XtraGrid.Views.Base.ColumnView>(Form, ViewName).RowCount);
-        }
-
         /// <summary>
         /// Waits for a message box, closes it and gives its text.
         /// </summary>
@@ -141,7 +123,7 @@ namespace TellMe.Tests
             Form box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name.Contains("MessageBox") && form.Visible), "un mensaje");
             string text = OnUi(box, () => Convert.ToString(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box)));
             box.BeginInvoke(new Action(box.Close));
-            Thread.Sleep(300);
+            Closed(box);
             return text;
         }
 
@@ -154,7 +136,7 @@ namespace TellMe.Tests
             string text = OnUi(box, () => Convert.ToString(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box)));
             Button button = OnUi(box, () => Descendants(box).OfType<Button>().First(b => b.Text.Replace("&", "") == ButtonText));
             box.BeginInvoke(new Action(button.PerformClick));
-            Thread.Sleep(300);
+            Closed(box);
             return text;
         }
 
@@ -286,29 +268,6 @@ namespace TellMe.Tests
         }
 
         [Fact]
-        public void ReglasCompartidas_SonLasCompartidasDeOtrosYSeCopianComoPropias()
-        {
-            var reglas = new List<CLS_AlertaInfo>
-            {
-                new CLS_AlertaInfo { Id = 1, User = "ADMIN", Shared = true },
-                new CLS_AlertaInfo { Id = 2, User = "JUAN", Shared = true, IdGroup = 3, IdPuesto = 4,
-                    Condiciones = new List<CLS_AlertaDETInfo> { new CLS_AlertaDETInfo { Orden = 1, Campo = "Monto", Valor = "5" } } },
-                new CLS_AlertaInfo { Id = 3, User = "PEDRO", Shared = false }
-            };
-            Assert.Equal(new[] { 2 }, TellMe.Forms.xTMP190010.GetSharedRules(reglas, "admin").Select(r => r.Id).ToArray());
-
-            CLS_AlertaInfo copia = TellMe.Forms.xTMP190010.CopyRule(reglas[1], "ADMIN");
-            Assert.Equal(0, copia.Id);
-            Assert.Equal("ADMIN", copia.User);
-            Assert.False(copia.Shared);
-            Assert.Equal(0, copia.IdGroup);
-            Assert.Equal(0, copia.IdPuesto);
-            Assert.NotSame(reglas[1].Condiciones, copia.Condiciones);
-            Assert.Equal("Monto", copia.Condiciones.Single().Campo);
-            Assert.Equal("JUAN", reglas[1].User);
-        }
-
-        [Fact]
         public void ReglasCompartidas_SeAbrenDesdeReglasYLaCopiaSeGuarda()
         {
             using (new TestDatabase())
@@ -317,19 +276,23 @@ namespace TellMe.Tests
                 SqlHelper.ExecuteNonQuery("INSERT INTO dbTABPASS (LOGIN, NOMBREPW, INICPW, EMAIL) VALUES ('JUAN', 'Juan', 'JUAN', 'juan@local.test')", GLOBAL.CONFIG.PassConnectionString);
                 new CLS_Alerta_BAL().Save(new CLS_AlertaInfo
                 {
-                    Name = "Ventas bajas", Description = "Compartida por Juan", User = "JUAN", IdVariable = idVariable, Shared = true,
+                    Name = "Ventas bajas", Description = "Compartida por Juan", User = "JUAN", IdVariable = idVariable, Shared = true, IdGroup = 3,
                     Status = CLS_AlertaInfo.Estatus.Amarillo, Nivel = CLS_AlertaInfo.Niveles.Medio, Active = true,
                     Condiciones = new List<CLS_AlertaDETInfo> { new CLS_AlertaDETInfo { Orden = 1, Campo = "Monto", Operador = CLS_AlertaDETInfo.Operadores.MenorQue, Valor = "3" } }
                 });
+                // Neither a shared rule of one's own nor another's rule that is not shared is listed.
+                new CLS_Alerta_BAL().Save(new CLS_AlertaInfo { Name = "Propia", User = "ADMIN", IdVariable = idVariable, Shared = true,
+                    Status = CLS_AlertaInfo.Estatus.Rojo, Nivel = CLS_AlertaInfo.Niveles.Alto, Condiciones = new List<CLS_AlertaDETInfo>() });
+                new CLS_Alerta_BAL().Save(new CLS_AlertaInfo { Name = "Privada", User = "JUAN", IdVariable = idVariable,
+                    Status = CLS_AlertaInfo.Estatus.Rojo, Nivel = CLS_AlertaInfo.Niveles.Alto, Condiciones = new List<CLS_AlertaDETInfo>() });
 
                 WithOption("TMC", () =>
                 {
-                    var rules = WaitFor(() => Application.OpenForms.OfType<xTMP110010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
-                        && OnUi(form, () => form.bEnableEvents) && Rows(form, "AlertasGridView") > 0), "la lista de reglas");
+                    var rules = Ready<xTMP110010>("la lista de reglas");
+                    Rows(rules, "AlertasGridView");
                     Press(rules, "rulesForUseBarButtonItem");
 
-                    var shared = WaitFor(() => Application.OpenForms.OfType<xTMP190010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
-                        && OnUi(form, () => form.bEnableEvents) && Rows(form, "ReglasGridView") > 0), "las reglas compartidas");
+                    var shared = Ready<xTMP190010>("las reglas compartidas");
                     Assert.Equal(1, Rows(shared, "ReglasGridView"));
                     Assert.Equal("Ventas bajas", OnUi(shared, () => Field<DevExpress.XtraGrid.Views.Base.ColumnView>(shared, "ReglasGridView").GetFocusedRowCellValue("Name")));
                     Screenshot("xTMP190010");
@@ -341,6 +304,7 @@ namespace TellMe.Tests
 
                 CLS_AlertaInfo copia = new CLS_Alerta_BAL().GetEntityObjectsByUserName("ADMIN").Single(r => r.Name == "Ventas bajas");
                 Assert.False(copia.Shared);
+                Assert.Equal(0, copia.IdGroup);
                 Assert.Equal(idVariable, copia.IdVariable);
                 Assert.Equal("3", copia.Condiciones.Single().Valor);
                 Assert.Equal(2, new CLS_Alerta_BAL().GetEntityObjects().Count(r => r.Name == "Ventas bajas"));

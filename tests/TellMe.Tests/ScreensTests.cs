@@ -18,6 +18,7 @@ using TellMe.Forms;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 using Xunit;
+using static TellMe.Tests.Screens;
 
 namespace TellMe.Tests
 {
@@ -118,24 +119,6 @@ namespace TellMe.Tests
                 catch (InvalidOperationException) when (i < 20) { Thread.Sleep(20); }
         }
 
-        private static T WaitFor<T>(Func<T> Find, string What) where T : class
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                T found = null;
-                try { found = Find(); } catch (Exception) { }
-                if (found != null)
-                    return found;
-                Thread.Sleep(100);
-            }
-            throw new Exception("No se vio " + What);
-        }
-
-        private static void WaitUntil(Func<bool> Condition, string What)
-        {
-            WaitFor(() => Condition() ? "" : null, What);
-        }
-
         private static T Screen<T>() where T : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
         {
             return WaitFor(() => OpenForms().OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && form.bEnableEvents), "la pantalla " + typeof(T).Name);
@@ -151,16 +134,6 @@ namespace TellMe.Tests
             return (T)Owner.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Owner);
         }
 
-        /// <summary>
-        /// The rows the screen's grid shows, once its load has shown some.
-        /// </summary>
-        private static int Rows(Form Screen, string View)
-        {
-            GridView view = Field<GridView>(Screen, View);
-            WaitUntil(() => OnUi(Screen, () => view.RowCount) > 0, "renglones en " + View);
-            return OnUi(Screen, () => view.RowCount);
-        }
-
         private static object Cell(Form Screen, string View, int Row, string FieldName)
         {
             GridView view = Field<GridView>(Screen, View);
@@ -174,7 +147,7 @@ namespace TellMe.Tests
         private static void Press(Form Screen, string Item)
         {
             BarItem item = Field<BarItem>(Screen, Item);
-            Screen.BeginInvoke(new Action(item.PerformClick));
+            Click(Screen, item.PerformClick);
         }
 
         /// <summary>
@@ -402,7 +375,7 @@ namespace TellMe.Tests
 
                     // Nothing checked: nothing is archived.
                     Press(screen, "ArchivarBarButtonItem");
-                    Thread.Sleep(500);
+                    OnUi(screen, () => screen.bEnableEvents); // the screen's thread has handled the click
                     Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT Archivado FROM TMNotificaciones")));
 
                     CheckFirstRow(screen);
@@ -743,7 +716,6 @@ namespace TellMe.Tests
                     xTMP240010 wizard = Screen<xTMP240010>();
                     var name = Field<DevExpress.XtraEditors.TextEdit>(wizard, "nombreReglaTextEdit");
                     WaitUntil(() => OnUi(wizard, () => name.Text) == "Ventas altas", "la regla en el asistente");
-                    Thread.Sleep(1500);
                     Shot("TMC-xTMP240010");
 
                     var description = Field<DevExpress.XtraEditors.TextEdit>(wizard, "descripcionReglaTextEdit");

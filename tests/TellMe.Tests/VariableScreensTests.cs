@@ -14,6 +14,7 @@ using TellMe.Forms;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 using Xunit;
+using static TellMe.Tests.Screens;
 
 namespace TellMe.Tests
 {
@@ -98,22 +99,6 @@ namespace TellMe.Tests
             Control.Invoke(Work);
         }
 
-        internal static T WaitFor<T>(Func<T> Find, string What) where T : class
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                T found = null;
-                try { found = Find(); } catch (InvalidOperationException) { }
-                if (found != null)
-                    return found;
-                Thread.Sleep(100);
-            }
-            Screenshot("fallo");
-            string datos;
-            try { datos = (new CLS_Variable_BAL().GetData(false)?.Rows.Count).ToString() + " usuario " + GLOBAL.gUsuario?.Login + " " + GLOBAL.CONFIG?.SystemConnectionString; } catch (Exception ex) { datos = ex.Message; }
-            throw new Exception("No se vio " + What + "; datos: " + datos + "; ventanas: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
-        }
-
         /// <summary>
         /// The open form of type T, once shown.
         /// </summary>
@@ -143,8 +128,7 @@ namespace TellMe.Tests
         internal static void Press(Form Form, string Name)
         {
             Button button = Find<Button>(Form, Name);
-            Form.BeginInvoke(new Action(button.PerformClick));
-            Thread.Sleep(300);
+            Click(Form, button.PerformClick);
         }
 
         /// <summary>
@@ -164,7 +148,7 @@ namespace TellMe.Tests
             Form box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name.Contains("MessageBox") && form.Visible), "un mensaje");
             string text = OnUi(box, () => string.Join(" ", Descendants(box).Select(c => c.Text).Concat(new[] { MessageText(box) })));
             box.BeginInvoke(new Action(box.Close));
-            Thread.Sleep(300);
+            Closed(box);
             return text;
         }
 
