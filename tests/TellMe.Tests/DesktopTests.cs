@@ -39,7 +39,7 @@ namespace TellMe.Tests
             ui.Start();
             try
             {
-                var main = WaitFor(() => Application.OpenForms.OfType<xTMM100010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible), "el menu principal");
+                var main = WaitFor(() => Application.OpenForms.OfType<xTMM100010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && Loaded(form)), "el menu principal");
                 Assert.Equal("Tell Me", OnUi(main, () => main.Text));
                 Assert.Equal("ADMIN", GLOBAL.gUsuario.Login);
 

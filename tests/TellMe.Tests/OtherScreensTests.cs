@@ -80,12 +80,11 @@ namespace TellMe.Tests
         }
 
         /// <summary>
-        /// The open screen of type T, once shown and through its Load (bEnableEvents back on); what Load starts on a
-        /// worker thread may still be loading.
+        /// The open screen of type T, once shown and through its load.
         /// </summary>
         private static T Ready<T>(string What) where T : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
         {
-            return WaitFor(() => Application.OpenForms.OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && OnUi(form, () => form.bEnableEvents)), What);
+            return WaitFor(() => Application.OpenForms.OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && Loaded(form)), What);
         }
 
         private static IEnumerable<Control> Descendants(Control Parent)
@@ -170,10 +169,10 @@ namespace TellMe.Tests
                     Press(list, "editarBarButtonItem");
 
                     var editor = Ready<xTMP260010>("el editor de plantillas");
-                    Assert.Equal(idVariable.ToString(), OnUi(editor, () => Field<Control>(editor, "IdVariableButtonEdit").Text));
-                    Assert.Equal("Ventas", OnUi(editor, () => Field<Control>(editor, "NombreVariableTextEdit").Text));
-                    Assert.Equal("Ventas altas", OnUi(editor, () => Field<Control>(editor, "TituloTextEdit").Text));
-                    Assert.Equal("jefe@local.test", OnUi(editor, () => Field<Control>(editor, "EmailsTextEdit").Text));
+                    Shows(editor, idVariable.ToString(), () => Field<Control>(editor, "IdVariableButtonEdit").Text);
+                    Shows(editor, "Ventas", () => Field<Control>(editor, "NombreVariableTextEdit").Text);
+                    Shows(editor, "Ventas altas", () => Field<Control>(editor, "TituloTextEdit").Text);
+                    Shows(editor, "jefe@local.test", () => Field<Control>(editor, "EmailsTextEdit").Text);
                     Screenshot("xTMP260010");
 
                     OnUi(editor, () => Field<Control>(editor, "TituloTextEdit").Text = "Ventas muy altas");
@@ -215,10 +214,10 @@ namespace TellMe.Tests
                     Press(escalation, "EditUserbarButtonItem");
 
                     var user = Ready<xTMP220010>("el usuario de escalación");
-                    Assert.Equal("ADMIN", OnUi(user, () => Field<Control>(user, "UsuarioButtonEdit").Text));
-                    Assert.Equal("5", OnUi(user, () => Field<DevExpress.XtraEditors.SpinEdit>(user, "RetrasoSpinEdit").Value.ToString()));
+                    Shows(user, "ADMIN", () => Field<Control>(user, "UsuarioButtonEdit").Text);
+                    Shows(user, "5", () => Field<DevExpress.XtraEditors.SpinEdit>(user, "RetrasoSpinEdit").Value.ToString());
                     // Without tracking of the finish, a user can only be escalated as "not read".
-                    Assert.Equal(1, OnUi(user, () => Field<DevExpress.XtraEditors.ComboBoxEdit>(user, "CriterioComboBoxEdit").Properties.Items.Count));
+                    Shows(user, 1, () => Field<DevExpress.XtraEditors.ComboBoxEdit>(user, "CriterioComboBoxEdit").Properties.Items.Count);
                     Screenshot("xTMP220010");
                     OnUi(user, () => Field<DevExpress.XtraEditors.SpinEdit>(user, "RetrasoSpinEdit").Value = 15);
                     Press(user, "aceptarBarButtonItem");
@@ -252,9 +251,9 @@ namespace TellMe.Tests
                 {
                     var screen = WaitFor(() => Application.OpenForms.OfType<xTMC100010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
                         && OnUi(form, () => form.bEnableEvents && Field<Control>(form, "URLwsTextEdit").Text != "")), "la configuración general");
-                    Assert.Equal(config.URLws, OnUi(screen, () => Field<Control>(screen, "URLwsTextEdit").Text));
-                    Assert.Equal("127.0.0.1", OnUi(screen, () => Field<Control>(screen, "IPTextEdit").Text));
-                    Assert.Equal(9000m, OnUi(screen, () => Field<DevExpress.XtraEditors.SpinEdit>(screen, "PortSpinEdit").Value));
+                    Shows(screen, config.URLws, () => Field<Control>(screen, "URLwsTextEdit").Text);
+                    Shows(screen, "127.0.0.1", () => Field<Control>(screen, "IPTextEdit").Text);
+                    Shows(screen, 9000m, () => Field<DevExpress.XtraEditors.SpinEdit>(screen, "PortSpinEdit").Value);
                     Screenshot("xTMC100010");
 
                     OnUi(screen, () => Field<Control>(screen, "URLwsTextEdit").Text = "http://servidor.local/ReportsService/ReportsService.asmx");
@@ -294,7 +293,7 @@ namespace TellMe.Tests
 
                     var shared = Ready<xTMP190010>("las reglas compartidas");
                     Assert.Equal(1, Rows(shared, "ReglasGridView"));
-                    Assert.Equal("Ventas bajas", OnUi(shared, () => Field<DevExpress.XtraGrid.Views.Base.ColumnView>(shared, "ReglasGridView").GetFocusedRowCellValue("Name")));
+                    Shows(shared, "Ventas bajas", () => Field<DevExpress.XtraGrid.Views.Base.ColumnView>(shared, "ReglasGridView").GetFocusedRowCellValue("Name"));
                     Screenshot("xTMP190010");
                     Press(shared, "copiarBarButtonItem");
                     Assert.Contains("Ventas bajas", Answer("Yes"));
@@ -322,10 +321,10 @@ namespace TellMe.Tests
                     var wizard = WaitFor(() => Application.OpenForms.OfType<xTMC130010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
                         && OnUi(form, () => form.bEnableEvents && Field<CLS_ConfiguracionInfo>(form, "ConfiguracionInfo") != null)), "el asistente de configuración inicial");
                     Press(wizard, "NextButton");
-                    Assert.Equal("Servicio web", OnUi(wizard, () => Field<DevExpress.XtraWizard.WizardControl>(wizard, "configWizardControl").SelectedPage.Text));
+                    Shows(wizard, "Servicio web", () => Field<DevExpress.XtraWizard.WizardControl>(wizard, "configWizardControl").SelectedPage.Text);
                     Press(wizard, "NextButton");
                     Assert.Equal("La URL del servicio web es requerida.", CloseMessage());
-                    Assert.Equal("Servicio web", OnUi(wizard, () => Field<DevExpress.XtraWizard.WizardControl>(wizard, "configWizardControl").SelectedPage.Text));
+                    Shows(wizard, "Servicio web", () => Field<DevExpress.XtraWizard.WizardControl>(wizard, "configWizardControl").SelectedPage.Text);
 
                     OnUi(wizard, () => Field<Control>(wizard, "URLwsTextEdit").Text = "http://127.0.0.1:8088/ReportsService/ReportsService.asmx");
                     Press(wizard, "NextButton");
@@ -362,10 +361,10 @@ namespace TellMe.Tests
                     var screen = WaitFor(() => Application.OpenForms.OfType<xTMC140010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
                         && OnUi(form, () => form.bEnableEvents && Field<Control>(form, "SMSRestantesTextEdit").Text != "")), "los mensajes consumidos");
                     Assert.Equal(1, Rows(screen, "ComprasGridView"));
-                    Assert.Equal(3, OnUi(screen, () => Convert.ToInt32(Field<DevExpress.XtraGrid.Views.Base.ColumnView>(screen, "ComprasGridView").GetFocusedRowCellValue("SMSConsumidos"))));
-                    Assert.Equal("7", OnUi(screen, () => Field<Control>(screen, "SMSRestantesTextEdit").Text));
-                    Assert.Equal("5", OnUi(screen, () => Field<Control>(screen, "WARestantesTextEdit").Text));
-                    Assert.Equal("2", OnUi(screen, () => Field<Control>(screen, "LlamadasRestantesTextEdit").Text));
+                    Shows(screen, 3, () => Convert.ToInt32(Field<DevExpress.XtraGrid.Views.Base.ColumnView>(screen, "ComprasGridView").GetFocusedRowCellValue("SMSConsumidos")));
+                    Shows(screen, "7", () => Field<Control>(screen, "SMSRestantesTextEdit").Text);
+                    Shows(screen, "5", () => Field<Control>(screen, "WARestantesTextEdit").Text);
+                    Shows(screen, "2", () => Field<Control>(screen, "LlamadasRestantesTextEdit").Text);
                     Screenshot("xTMC140010");
 
                     host.TellMeServices("SetCredits", "licencia=1&proyecto=1&sms=20&whatsapps=0&llamadas=0");
@@ -392,9 +391,9 @@ namespace TellMe.Tests
                 int reports = bal.GetReports().Rows.Count;
                 WithOption("CR", () =>
                 {
-                    Form screen = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Name == "xEBR140011" && form.IsHandleCreated && form.Visible
+                    Form screen = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Name == "xEBR140011" && form.IsHandleCreated && form.Visible && Loaded(form)
                         && OnUi(form, () => Descendants(form).OfType<DataGridView>().First(g => g.Name == "ReportesGrid").Rows.Count > 0)), "la configuración de reportes");
-                    Assert.Equal(reports, OnUi(screen, () => Descendants(screen).OfType<DataGridView>().First(g => g.Name == "ReportesGrid").Rows.Count));
+                    Shows(screen, reports, () => Descendants(screen).OfType<DataGridView>().First(g => g.Name == "ReportesGrid").Rows.Count);
 
                     Press(screen, "NuevoButton");
                     OnUi(screen, () => Descendants(screen).OfType<TextBox>().First(t => t.Name == "NombreTextBox").Text = "Ventas por zona");
@@ -402,9 +401,9 @@ namespace TellMe.Tests
                     Screenshot("xEBR140011");
                     Press(screen, "GuardarButton");
                     Assert.Equal("Reporte guardado correctamente.", CloseMessage());
-                    Assert.Equal(reports + 1, OnUi(screen, () => Descendants(screen).OfType<DataGridView>().First(g => g.Name == "ReportesGrid").Rows.Count));
+                    Shows(screen, reports + 1, () => Descendants(screen).OfType<DataGridView>().First(g => g.Name == "ReportesGrid").Rows.Count);
                     // The saved report stays chosen, with the procedure it is kept as.
-                    Assert.Equal("Ventas por zona", OnUi(screen, () => Descendants(screen).OfType<TextBox>().First(t => t.Name == "NombreTextBox").Text));
+                    Shows(screen, "Ventas por zona", () => Descendants(screen).OfType<TextBox>().First(t => t.Name == "NombreTextBox").Text);
                     Assert.StartsWith("RPT_", OnUi(screen, () => Descendants(screen).OfType<TextBox>().First(t => t.Name == "ProcedimientoTextBox").Text));
                 });
 

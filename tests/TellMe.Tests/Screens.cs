@@ -3,12 +3,16 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using LORVAVEX.EVRERA.BackgroundTask;
+using LORVAVEX.MINETRA.WinForms;
+using Xunit;
 
 namespace TellMe.Tests
 {
     /// <summary>
     /// The waits of the screen tests. A screen whose Load starts its load on a worker thread gives bEnableEvents back
-    /// at once, and shows its rows and fields later: a test waits for what it reads, for 30 seconds at most.
+    /// at once, and shows its rows and fields later (a reload may turn bEnableEvents off until it ends, and the screen's
+    /// handlers ignore clicks meanwhile): a test waits for what it reads, for 30 seconds at most.
     /// </summary>
     internal static class Screens
     {
@@ -40,22 +44,45 @@ namespace TellMe.Tests
         }
 
         /// <summary>
-        /// The rows the screen's grid view shows, once its load has shown some.
+        /// Whether the screen is through its load: its Load has ended (until then Mono's Invoke runs on the calling
+        /// thread, InvokeRequired being false), bEnableEvents is on and the worker of its CallBack, if any, has ended (each
+        /// step it reported has been handled on the screen's thread).
+        /// </summary>
+        internal static bool Loaded(Form Screen)
+        {
+            return Screen.InvokeRequired && (bool)Screen.Invoke(new Func<bool>(() => !(Screen is eBookGeneralRibbonForm ribbon && !ribbon.bEnableEvents)
+                && !((Screen.GetType().GetField("CallBack", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(Screen) as CLS_BackgroundCallBack)?.IsBusy ?? false)));
+        }
+
+        /// <summary>
+        /// The rows the screen's grid view shows, once its load has ended showing some.
         /// </summary>
         internal static int Rows(Form Screen, string View)
         {
             var view = (DevExpress.XtraGrid.Views.Base.ColumnView)Screen.GetType().GetField(View, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Screen);
             Func<int> count = () => (int)Screen.Invoke(new Func<int>(() => view.RowCount));
-            WaitUntil(() => count() > 0, "renglones en " + View);
+            WaitUntil(() => Loaded(Screen) && count() > 0, "renglones en " + View);
             return count();
         }
 
         /// <summary>
-        /// Runs a click on the screen's thread and waits until that thread has begun it (Mono may run a later Invoke
-        /// before an earlier BeginInvoke): what the test does next comes after the click, or meets the dialog it opens.
+        /// Checks what the screen shows, once it shows what is expected or the wait is over.
         /// </summary>
-        internal static void Click(Control Screen, Action Click)
+        internal static void Shows<T>(Control Screen, T Expected, Func<T> Read)
         {
+            T shown = default(T);
+            try { WaitUntil(() => Equals(shown = (T)Screen.Invoke(Read), Expected), "lo esperado"); } catch (Exception) { }
+            Assert.Equal(Expected, shown);
+        }
+
+        /// <summary>
+        /// Runs a click on the screen's thread, once the screen is through any load, and waits until that thread has begun
+        /// it (Mono may run a later Invoke before an earlier BeginInvoke): what the test does next comes after the click,
+        /// or meets the dialog it opens.
+        /// </summary>
+        internal static void Click(Form Screen, Action Click)
+        {
+            WaitUntil(() => Loaded(Screen), "la carga de " + Screen.Name);
             var begun = new ManualResetEventSlim();
             Screen.BeginInvoke(new Action(() => { begun.Set(); Click(); }));
             if (!begun.Wait(30000))

@@ -121,7 +121,7 @@ namespace TellMe.Tests
 
         private static T Screen<T>() where T : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
         {
-            return WaitFor(() => OpenForms().OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && form.bEnableEvents), "la pantalla " + typeof(T).Name);
+            return WaitFor(() => OpenForms().OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && Loaded(form)), "la pantalla " + typeof(T).Name);
         }
 
         private static R OnUi<R>(Control Control, Func<R> Work)
@@ -338,8 +338,8 @@ namespace TellMe.Tests
                     Assert.Equal(CLS_AlertaInfo.Estatus.Rojo, Cell(screen, "AlarmasgridView", 0, "Prioridad"));
                     Assert.Equal(true, Cell(screen, "AlarmasgridView", 0, "Email"));
                     var phone = Field<DevExpress.XtraEditors.TextEdit>(screen, "TelfNumberTextEdit");
-                    Assert.Equal("5512345678", OnUi(screen, () => phone.Text));
-                    Assert.Equal("admin@local.test", OnUi(screen, () => Field<DevExpress.XtraEditors.TextEdit>(screen, "EmailTextEdit").Text));
+                    Shows(screen, "5512345678", () => phone.Text);
+                    Shows(screen, "admin@local.test", () => Field<DevExpress.XtraEditors.TextEdit>(screen, "EmailTextEdit").Text);
 
                     screen.Invoke(new Action(() => phone.Text = "5587654321"));
                     Press(screen, "BtGuardar");
@@ -390,7 +390,7 @@ namespace TellMe.Tests
                         Field<DevExpress.XtraEditors.RadioGroup>(screen, "OpcionesradioGroup").SelectedIndex = 1;
                         Field<DevExpress.XtraEditors.DateEdit>(screen, "FechadateEdit").DateTime = DateTime.Today;
                     }));
-                    screen.BeginInvoke(new Action(Field<DevExpress.XtraEditors.SimpleButton>(screen, "SearchsimpleButton").PerformClick));
+                    Click(screen, Field<DevExpress.XtraEditors.SimpleButton>(screen, "SearchsimpleButton").PerformClick);
                     Assert.Equal(1, Rows(screen, "NotificacionesgridView"));
 
                     DateTime before = DateTime.Now.AddSeconds(-1);
@@ -442,6 +442,9 @@ namespace TellMe.Tests
                     Assert.Equal("¿Desea marcar las notificaciones seleccionadas como leidas?", Answer(DialogResult.Yes));
                     Assert.Equal("Notificaciones marcadas como leidas satisfactoriamente.", Answer());
                     Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT Leido FROM TMNotificaciones")));
+                    // Marking them read reloads the list, which drops the marks.
+                    WaitUntil(() => Loaded(screen), "la lista recargada");
+                    CheckFirstRow(screen);
 
                     Press(screen, "DescartarBarButtonItem");
                     Assert.Equal("¿Desea marcar las notificaciones seleccionadas como Descartadas?", Answer(DialogResult.Yes));
@@ -551,10 +554,10 @@ namespace TellMe.Tests
                     var search = Field<DevExpress.XtraEditors.SimpleButton>(screen, "BuscarSimpleButton");
                     GridView view = Field<GridView>(screen, "EscalationGridView");
                     screen.Invoke(new Action(() => { option.SelectedIndex = 1; date.DateTime = DateTime.Today.AddDays(-1); }));
-                    screen.BeginInvoke(new Action(search.PerformClick));
+                    Click(screen, search.PerformClick);
                     WaitUntil(() => OnUi(screen, () => view.RowCount) == 0, "ninguna escalacion el dia anterior");
                     screen.Invoke(new Action(() => date.DateTime = DateTime.Today));
-                    screen.BeginInvoke(new Action(search.PerformClick));
+                    Click(screen, search.PerformClick);
                     Assert.Equal(1, Rows(screen, "EscalationGridView"));
                 }
                 finally
@@ -590,7 +593,7 @@ namespace TellMe.Tests
                 ui.Start();
                 try
                 {
-                    xTMM100010 main = WaitFor(() => OpenForms().OfType<xTMM100010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible), "el menu principal");
+                    xTMM100010 main = WaitFor(() => OpenForms().OfType<xTMM100010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && Loaded(form)), "el menu principal");
                     main.BeginInvoke(new Action(Field<BarItem>(main, "MonitorbarButtonItem").PerformClick));
                     xTMP100010 monitor = WaitFor(() => OnUi(main, () => main.MdiChildren.OfType<xTMP100010>().FirstOrDefault(form => form.Visible)), "el monitor en el menu");
                     Assert.Equal(1, Rows(monitor, "VariablesgridView"));
@@ -778,8 +781,8 @@ namespace TellMe.Tests
                     Assert.Equal(1, Rows(screen, "AlarmasgridView"));
                     Press(screen, "EditarButtonItem");
                     xTMP320010 alarm = Screen<xTMP320010>();
-                    Assert.True(OnUi(alarm, () => Field<DevExpress.XtraEditors.CheckEdit>(alarm, "EmailCheckEdit").Checked));
-                    Assert.Equal(10m, OnUi(alarm, () => Convert.ToDecimal(Field<DevExpress.XtraEditors.SpinEdit>(alarm, "TiempoEsperaEmailSpinEdit").Value)));
+                    Shows(alarm, true, () => Field<DevExpress.XtraEditors.CheckEdit>(alarm, "EmailCheckEdit").Checked);
+                    Shows(alarm, 10m, () => Convert.ToDecimal(Field<DevExpress.XtraEditors.SpinEdit>(alarm, "TiempoEsperaEmailSpinEdit").Value));
                     Shot("TME-xTMP320010");
                 }
                 finally

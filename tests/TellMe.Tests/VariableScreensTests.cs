@@ -100,11 +100,11 @@ namespace TellMe.Tests
         }
 
         /// <summary>
-        /// The open form of type T, once shown.
+        /// The open form of type T, once shown and through its load.
         /// </summary>
         internal static T Shown<T>(string What) where T : Form
         {
-            return WaitFor(() => Application.OpenForms.OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible), What);
+            return WaitFor(() => Application.OpenForms.OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && Loaded(form)), What);
         }
 
         internal static IEnumerable<Control> Descendants(Control Parent)
@@ -181,7 +181,7 @@ namespace TellMe.Tests
                 Install();
                 WithVariablesScreen(screen =>
                 {
-                    Assert.Equal(1, OnUi(screen, () => Grid(screen, "VariablesGridView")));
+                    Shows(screen, 1, () => Grid(screen, "VariablesGridView"));
                     Press(screen, "newBarButtonItem");
 
                     var tipo = Shown<xTMP280010>("la eleccion del tipo de variable");
@@ -202,7 +202,7 @@ namespace TellMe.Tests
                     Press(wizard, "NextButton");
                     OnUi(wizard, () => Find<Control>(wizard, "sqlQueryMemoEdit").Text = "SELECT Folio, Monto, Zona FROM Ventas");
                     Press(wizard, "NextButton");
-                    Assert.Equal(2, OnUi(wizard, () => Grid(wizard, "PreviewGridView")));
+                    Shows(wizard, 2, () => Grid(wizard, "PreviewGridView"));
                     Screenshot("xTMP250010-vista");
                     Press(wizard, "NextButton");
                     OnUi(wizard, () => Find<Control>(wizard, "cbxCampoIdentificador").Text = "Folio");
@@ -244,8 +244,8 @@ namespace TellMe.Tests
                 {
                     Press(screen, "PermisosbarButtonItem");
                     var acceso = WaitFor(() => Application.OpenForms.OfType<xTMP180010>().FirstOrDefault(form => form.Visible && OnUi(form, () => form.bEnableEvents && Grid(form, "permisosGridView") > 0)), "el control de acceso");
-                    Assert.Equal(1, OnUi(acceso, () => Grid(acceso, "permisosGridView")));
-                    Assert.Equal("ADMIN", OnUi(acceso, () => Convert.ToString(((DevExpress.XtraGrid.Views.Base.ColumnView)typeof(xTMP180010).GetField("permisosGridView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(acceso)).GetRowCellValue(0, "Nombre"))));
+                    Shows(acceso, 1, () => Grid(acceso, "permisosGridView"));
+                    Shows(acceso, "ADMIN", () => Convert.ToString(((DevExpress.XtraGrid.Views.Base.ColumnView)typeof(xTMP180010).GetField("permisosGridView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(acceso)).GetRowCellValue(0, "Nombre")));
                     Screenshot("xTMP180010");
 
                     // "Público" is the type chosen at the start.
@@ -283,7 +283,7 @@ namespace TellMe.Tests
                         ((DevExpress.XtraEditors.TimeEdit)Find<Control>(consulta, "horaTimeEdit")).Time = DateTime.Today.AddHours(8).AddMinutes(5);
                     });
                     Press(consulta, "probarBarButtonItem");
-                    Assert.Equal(2, OnUi(consulta, () => Grid(consulta, "camposGridView")));
+                    Shows(consulta, 2, () => Grid(consulta, "camposGridView"));
                     OnUi(consulta, () => Find<Control>(consulta, "campoIdentificadorComboBoxEdit").Text = "Folio");
                     Screenshot("xTMP140010");
                     Press(consulta, "guardarBarButtonItem");
@@ -330,10 +330,10 @@ namespace TellMe.Tests
                     Press(screen, "editarBarButtonItem");
 
                     var logica = Shown<xTMP290010>("el editor de la variable por logica");
-                    Assert.Equal(1, OnUi(logica, () => Grid(logica, "camposGridView")));
-                    Assert.Equal("Pedidos", OnUi(logica, () => Find<Control>(logica, "nombreTextEdit").Text));
+                    Shows(logica, 1, () => Grid(logica, "camposGridView"));
+                    Shows(logica, "Pedidos", () => Find<Control>(logica, "nombreTextEdit").Text);
                     Press(logica, "agregarCampoBarButtonItem");
-                    Assert.Equal(2, OnUi(logica, () => Grid(logica, "camposGridView")));
+                    Shows(logica, 2, () => Grid(logica, "camposGridView"));
                     var campos = (DevExpress.XtraGrid.Views.Base.ColumnView)typeof(xTMP290010).GetField("camposGridView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(logica);
                     OnUi(logica, () => { campos.SetRowCellValue(1, "Nombre", "Importe"); campos.SetRowCellValue(1, "Tipo", "MONEDA"); });
                     Screenshot("xTMP290010");
