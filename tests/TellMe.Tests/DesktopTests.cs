@@ -8,6 +8,7 @@ using LORVAVEX.EVRERA;
 using TellMe.Forms;
 using TellMeCore.BusinessLayer;
 using Xunit;
+using static TellMe.Tests.Screens;
 
 namespace TellMe.Tests
 {
@@ -24,18 +25,6 @@ namespace TellMe.Tests
             return (T)Control.Invoke(Work);
         }
 
-        private static T WaitFor<T>(Func<T> Find, string What) where T : class
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                T found = Find();
-                if (found != null)
-                    return found;
-                Thread.Sleep(100);
-            }
-            throw new Exception("No se vio " + What);
-        }
-
         [Fact]
         public void ElMenuPrincipalAbreYUnBotonDeLaCintaAbreSuPantalla()
         {
@@ -50,7 +39,7 @@ namespace TellMe.Tests
             ui.Start();
             try
             {
-                var main = WaitFor(() => Application.OpenForms.OfType<xTMM100010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible), "el menu principal");
+                var main = WaitFor(() => Application.OpenForms.OfType<xTMM100010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && Loaded(form)), "el menu principal");
                 Assert.Equal("Tell Me", OnUi(main, () => main.Text));
                 Assert.Equal("ADMIN", GLOBAL.gUsuario.Login);
 

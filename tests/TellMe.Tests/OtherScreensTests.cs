@@ -12,6 +12,7 @@ using TellMe.Forms;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 using Xunit;
+using static TellMe.Tests.Screens;
 
 namespace TellMe.Tests
 {
@@ -78,26 +79,12 @@ namespace TellMe.Tests
             return (T)Control.Invoke(Work);
         }
 
-        private static T WaitFor<T>(Func<T> Find, string What) where T : class
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                T found = null;
-                try { found = Find(); } catch (InvalidOperationException) { }
-                if (found != null)
-                    return found;
-                Thread.Sleep(100);
-            }
-            Screenshot("fallo-otras");
-            throw new Exception("No se vio " + What + "; ventanas: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
-        }
-
         /// <summary>
-        /// The open screen of type T, once shown and done loading (bEnableEvents back on).
+        /// The open screen of type T, once shown and through its load.
         /// </summary>
         private static T Ready<T>(string What) where T : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
         {
-            return WaitFor(() => Application.OpenForms.OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && OnUi(form, () => form.bEnableEvents)), What);
+            return WaitFor(() => Application.OpenForms.OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && Loaded(form)), What);
         }
 
         private static IEnumerable<Control> Descendants(Control Parent)
@@ -116,8 +103,7 @@ namespace TellMe.Tests
         private static void Press(Form Form, string Name)
         {
             Button button = OnUi(Form, () => Descendants(Form).OfType<Button>().First(control => control.Name == Name));
-            Form.BeginInvoke(new Action(button.PerformClick));
-            Thread.Sleep(300);
+            Click(Form, button.PerformClick);
         }
 
         /// <summary>
@@ -128,11 +114,6 @@ namespace TellMe.Tests
             return (T)Form.GetType().GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
         }
 
-        private static int Rows(Form Form, string ViewName)
-        {
-            return OnUi(Form, () => Field<DevExpress.XtraGrid.Views.Base.ColumnView>(Form, ViewName).RowCount);
-        }
-
         /// <summary>
         /// Waits for a message box, closes it and gives its text.
         /// </summary>
@@ -141,7 +122,7 @@ namespace TellMe.Tests
             Form box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name.Contains("MessageBox") && form.Visible), "un mensaje");
             string text = OnUi(box, () => Convert.ToString(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box)));
             box.BeginInvoke(new Action(box.Close));
-            Thread.Sleep(300);
+            Closed(box);
             return text;
         }
 
@@ -154,7 +135,7 @@ namespace TellMe.Tests
             string text = OnUi(box, () => Convert.ToString(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box)));
             Button button = OnUi(box, () => Descendants(box).OfType<Button>().First(b => b.Text.Replace("&", "") == ButtonText));
             box.BeginInvoke(new Action(button.PerformClick));
-            Thread.Sleep(300);
+            Closed(box);
             return text;
         }
 
@@ -188,10 +169,10 @@ namespace TellMe.Tests
                     Press(list, "editarBarButtonItem");
 
                     var editor = Ready<xTMP260010>("el editor de plantillas");
-                    Assert.Equal(idVariable.ToString(), OnUi(editor, () => Field<Control>(editor, "IdVariableButtonEdit").Text));
-                    Assert.Equal("Ventas", OnUi(editor, () => Field<Control>(editor, "NombreVariableTextEdit").Text));
-                    Assert.Equal("Ventas altas", OnUi(editor, () => Field<Control>(editor, "TituloTextEdit").Text));
-                    Assert.Equal("jefe@local.test", OnUi(editor, () => Field<Control>(editor, "EmailsTextEdit").Text));
+                    Shows(editor, idVariable.ToString(), () => Field<Control>(editor, "IdVariableButtonEdit").Text);
+                    Shows(editor, "Ventas", () => Field<Control>(editor, "NombreVariableTextEdit").Text);
+                    Shows(editor, "Ventas altas", () => Field<Control>(editor, "TituloTextEdit").Text);
+                    Shows(editor, "jefe@local.test", () => Field<Control>(editor, "EmailsTextEdit").Text);
                     Screenshot("xTMP260010");
 
                     OnUi(editor, () => Field<Control>(editor, "TituloTextEdit").Text = "Ventas muy altas");
@@ -233,10 +214,10 @@ namespace TellMe.Tests
                     Press(escalation, "EditUserbarButtonItem");
 
                     var user = Ready<xTMP220010>("el usuario de escalación");
-                    Assert.Equal("ADMIN", OnUi(user, () => Field<Control>(user, "UsuarioButtonEdit").Text));
-                    Assert.Equal("5", OnUi(user, () => Field<DevExpress.XtraEditors.SpinEdit>(user, "RetrasoSpinEdit").Value.ToString()));
+                    Shows(user, "ADMIN", () => Field<Control>(user, "UsuarioButtonEdit").Text);
+                    Shows(user, "5", () => Field<DevExpress.XtraEditors.SpinEdit>(user, "RetrasoSpinEdit").Value.ToString());
                     // Without tracking of the finish, a user can only be escalated as "not read".
-                    Assert.Equal(1, OnUi(user, () => Field<DevExpress.XtraEditors.ComboBoxEdit>(user, "CriterioComboBoxEdit").Properties.Items.Count));
+                    Shows(user, 1, () => Field<DevExpress.XtraEditors.ComboBoxEdit>(user, "CriterioComboBoxEdit").Properties.Items.Count);
                     Screenshot("xTMP220010");
                     OnUi(user, () => Field<DevExpress.XtraEditors.SpinEdit>(user, "RetrasoSpinEdit").Value = 15);
                     Press(user, "aceptarBarButtonItem");
@@ -270,9 +251,9 @@ namespace TellMe.Tests
                 {
                     var screen = WaitFor(() => Application.OpenForms.OfType<xTMC100010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
                         && OnUi(form, () => form.bEnableEvents && Field<Control>(form, "URLwsTextEdit").Text != "")), "la configuración general");
-                    Assert.Equal(config.URLws, OnUi(screen, () => Field<Control>(screen, "URLwsTextEdit").Text));
-                    Assert.Equal("127.0.0.1", OnUi(screen, () => Field<Control>(screen, "IPTextEdit").Text));
-                    Assert.Equal(9000m, OnUi(screen, () => Field<DevExpress.XtraEditors.SpinEdit>(screen, "PortSpinEdit").Value));
+                    Shows(screen, config.URLws, () => Field<Control>(screen, "URLwsTextEdit").Text);
+                    Shows(screen, "127.0.0.1", () => Field<Control>(screen, "IPTextEdit").Text);
+                    Shows(screen, 9000m, () => Field<DevExpress.XtraEditors.SpinEdit>(screen, "PortSpinEdit").Value);
                     Screenshot("xTMC100010");
 
                     OnUi(screen, () => Field<Control>(screen, "URLwsTextEdit").Text = "http://servidor.local/ReportsService/ReportsService.asmx");
@@ -286,29 +267,6 @@ namespace TellMe.Tests
         }
 
         [Fact]
-        public void ReglasCompartidas_SonLasCompartidasDeOtrosYSeCopianComoPropias()
-        {
-            var reglas = new List<CLS_AlertaInfo>
-            {
-                new CLS_AlertaInfo { Id = 1, User = "ADMIN", Shared = true },
-                new CLS_AlertaInfo { Id = 2, User = "JUAN", Shared = true, IdGroup = 3, IdPuesto = 4,
-                    Condiciones = new List<CLS_AlertaDETInfo> { new CLS_AlertaDETInfo { Orden = 1, Campo = "Monto", Valor = "5" } } },
-                new CLS_AlertaInfo { Id = 3, User = "PEDRO", Shared = false }
-            };
-            Assert.Equal(new[] { 2 }, TellMe.Forms.xTMP190010.GetSharedRules(reglas, "admin").Select(r => r.Id).ToArray());
-
-            CLS_AlertaInfo copia = TellMe.Forms.xTMP190010.CopyRule(reglas[1], "ADMIN");
-            Assert.Equal(0, copia.Id);
-            Assert.Equal("ADMIN", copia.User);
-            Assert.False(copia.Shared);
-            Assert.Equal(0, copia.IdGroup);
-            Assert.Equal(0, copia.IdPuesto);
-            Assert.NotSame(reglas[1].Condiciones, copia.Condiciones);
-            Assert.Equal("Monto", copia.Condiciones.Single().Campo);
-            Assert.Equal("JUAN", reglas[1].User);
-        }
-
-        [Fact]
         public void ReglasCompartidas_SeAbrenDesdeReglasYLaCopiaSeGuarda()
         {
             using (new TestDatabase())
@@ -317,21 +275,25 @@ namespace TellMe.Tests
                 SqlHelper.ExecuteNonQuery("INSERT INTO dbTABPASS (LOGIN, NOMBREPW, INICPW, EMAIL) VALUES ('JUAN', 'Juan', 'JUAN', 'juan@local.test')", GLOBAL.CONFIG.PassConnectionString);
                 new CLS_Alerta_BAL().Save(new CLS_AlertaInfo
                 {
-                    Name = "Ventas bajas", Description = "Compartida por Juan", User = "JUAN", IdVariable = idVariable, Shared = true,
+                    Name = "Ventas bajas", Description = "Compartida por Juan", User = "JUAN", IdVariable = idVariable, Shared = true, IdGroup = 3,
                     Status = CLS_AlertaInfo.Estatus.Amarillo, Nivel = CLS_AlertaInfo.Niveles.Medio, Active = true,
                     Condiciones = new List<CLS_AlertaDETInfo> { new CLS_AlertaDETInfo { Orden = 1, Campo = "Monto", Operador = CLS_AlertaDETInfo.Operadores.MenorQue, Valor = "3" } }
                 });
+                // Neither a shared rule of one's own nor another's rule that is not shared is listed.
+                new CLS_Alerta_BAL().Save(new CLS_AlertaInfo { Name = "Propia", User = "ADMIN", IdVariable = idVariable, Shared = true,
+                    Status = CLS_AlertaInfo.Estatus.Rojo, Nivel = CLS_AlertaInfo.Niveles.Alto, Condiciones = new List<CLS_AlertaDETInfo>() });
+                new CLS_Alerta_BAL().Save(new CLS_AlertaInfo { Name = "Privada", User = "JUAN", IdVariable = idVariable,
+                    Status = CLS_AlertaInfo.Estatus.Rojo, Nivel = CLS_AlertaInfo.Niveles.Alto, Condiciones = new List<CLS_AlertaDETInfo>() });
 
                 WithOption("TMC", () =>
                 {
-                    var rules = WaitFor(() => Application.OpenForms.OfType<xTMP110010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
-                        && OnUi(form, () => form.bEnableEvents) && Rows(form, "AlertasGridView") > 0), "la lista de reglas");
+                    var rules = Ready<xTMP110010>("la lista de reglas");
+                    Rows(rules, "AlertasGridView");
                     Press(rules, "rulesForUseBarButtonItem");
 
-                    var shared = WaitFor(() => Application.OpenForms.OfType<xTMP190010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
-                        && OnUi(form, () => form.bEnableEvents) && Rows(form, "ReglasGridView") > 0), "las reglas compartidas");
+                    var shared = Ready<xTMP190010>("las reglas compartidas");
                     Assert.Equal(1, Rows(shared, "ReglasGridView"));
-                    Assert.Equal("Ventas bajas", OnUi(shared, () => Field<DevExpress.XtraGrid.Views.Base.ColumnView>(shared, "ReglasGridView").GetFocusedRowCellValue("Name")));
+                    Shows(shared, "Ventas bajas", () => Field<DevExpress.XtraGrid.Views.Base.ColumnView>(shared, "ReglasGridView").GetFocusedRowCellValue("Name"));
                     Screenshot("xTMP190010");
                     Press(shared, "copiarBarButtonItem");
                     Assert.Contains("Ventas bajas", Answer("Yes"));
@@ -341,6 +303,7 @@ namespace TellMe.Tests
 
                 CLS_AlertaInfo copia = new CLS_Alerta_BAL().GetEntityObjectsByUserName("ADMIN").Single(r => r.Name == "Ventas bajas");
                 Assert.False(copia.Shared);
+                Assert.Equal(0, copia.IdGroup);
                 Assert.Equal(idVariable, copia.IdVariable);
                 Assert.Equal("3", copia.Condiciones.Single().Valor);
                 Assert.Equal(2, new CLS_Alerta_BAL().GetEntityObjects().Count(r => r.Name == "Ventas bajas"));
@@ -358,10 +321,10 @@ namespace TellMe.Tests
                     var wizard = WaitFor(() => Application.OpenForms.OfType<xTMC130010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
                         && OnUi(form, () => form.bEnableEvents && Field<CLS_ConfiguracionInfo>(form, "ConfiguracionInfo") != null)), "el asistente de configuración inicial");
                     Press(wizard, "NextButton");
-                    Assert.Equal("Servicio web", OnUi(wizard, () => Field<DevExpress.XtraWizard.WizardControl>(wizard, "configWizardControl").SelectedPage.Text));
+                    Shows(wizard, "Servicio web", () => Field<DevExpress.XtraWizard.WizardControl>(wizard, "configWizardControl").SelectedPage.Text);
                     Press(wizard, "NextButton");
                     Assert.Equal("La URL del servicio web es requerida.", CloseMessage());
-                    Assert.Equal("Servicio web", OnUi(wizard, () => Field<DevExpress.XtraWizard.WizardControl>(wizard, "configWizardControl").SelectedPage.Text));
+                    Shows(wizard, "Servicio web", () => Field<DevExpress.XtraWizard.WizardControl>(wizard, "configWizardControl").SelectedPage.Text);
 
                     OnUi(wizard, () => Field<Control>(wizard, "URLwsTextEdit").Text = "http://127.0.0.1:8088/ReportsService/ReportsService.asmx");
                     Press(wizard, "NextButton");
@@ -398,10 +361,10 @@ namespace TellMe.Tests
                     var screen = WaitFor(() => Application.OpenForms.OfType<xTMC140010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible
                         && OnUi(form, () => form.bEnableEvents && Field<Control>(form, "SMSRestantesTextEdit").Text != "")), "los mensajes consumidos");
                     Assert.Equal(1, Rows(screen, "ComprasGridView"));
-                    Assert.Equal(3, OnUi(screen, () => Convert.ToInt32(Field<DevExpress.XtraGrid.Views.Base.ColumnView>(screen, "ComprasGridView").GetFocusedRowCellValue("SMSConsumidos"))));
-                    Assert.Equal("7", OnUi(screen, () => Field<Control>(screen, "SMSRestantesTextEdit").Text));
-                    Assert.Equal("5", OnUi(screen, () => Field<Control>(screen, "WARestantesTextEdit").Text));
-                    Assert.Equal("2", OnUi(screen, () => Field<Control>(screen, "LlamadasRestantesTextEdit").Text));
+                    Shows(screen, 3, () => Convert.ToInt32(Field<DevExpress.XtraGrid.Views.Base.ColumnView>(screen, "ComprasGridView").GetFocusedRowCellValue("SMSConsumidos")));
+                    Shows(screen, "7", () => Field<Control>(screen, "SMSRestantesTextEdit").Text);
+                    Shows(screen, "5", () => Field<Control>(screen, "WARestantesTextEdit").Text);
+                    Shows(screen, "2", () => Field<Control>(screen, "LlamadasRestantesTextEdit").Text);
                     Screenshot("xTMC140010");
 
                     // A second purchase, one WhatsApp and one call sent: what remains is all that was bought less all that was used.
@@ -433,9 +396,9 @@ namespace TellMe.Tests
                 int reports = bal.GetReports().Rows.Count;
                 WithOption("CR", () =>
                 {
-                    Form screen = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Name == "xEBR140011" && form.IsHandleCreated && form.Visible
+                    Form screen = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Name == "xEBR140011" && form.IsHandleCreated && form.Visible && Loaded(form)
                         && OnUi(form, () => Descendants(form).OfType<DataGridView>().First(g => g.Name == "ReportesGrid").Rows.Count > 0)), "la configuración de reportes");
-                    Assert.Equal(reports, OnUi(screen, () => Descendants(screen).OfType<DataGridView>().First(g => g.Name == "ReportesGrid").Rows.Count));
+                    Shows(screen, reports, () => Descendants(screen).OfType<DataGridView>().First(g => g.Name == "ReportesGrid").Rows.Count);
 
                     Press(screen, "NuevoButton");
                     OnUi(screen, () => Descendants(screen).OfType<TextBox>().First(t => t.Name == "NombreTextBox").Text = "Ventas por zona");
@@ -443,9 +406,9 @@ namespace TellMe.Tests
                     Screenshot("xEBR140011");
                     Press(screen, "GuardarButton");
                     Assert.Equal("Reporte guardado correctamente.", CloseMessage());
-                    Assert.Equal(reports + 1, OnUi(screen, () => Descendants(screen).OfType<DataGridView>().First(g => g.Name == "ReportesGrid").Rows.Count));
+                    Shows(screen, reports + 1, () => Descendants(screen).OfType<DataGridView>().First(g => g.Name == "ReportesGrid").Rows.Count);
                     // The saved report stays chosen, with the procedure it is kept as.
-                    Assert.Equal("Ventas por zona", OnUi(screen, () => Descendants(screen).OfType<TextBox>().First(t => t.Name == "NombreTextBox").Text));
+                    Shows(screen, "Ventas por zona", () => Descendants(screen).OfType<TextBox>().First(t => t.Name == "NombreTextBox").Text);
                     Assert.StartsWith("RPT_", OnUi(screen, () => Descendants(screen).OfType<TextBox>().First(t => t.Name == "ProcedimientoTextBox").Text));
                 });
 

@@ -18,6 +18,7 @@ using TellMe.Forms;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 using Xunit;
+using static TellMe.Tests.Screens;
 
 namespace TellMe.Tests
 {
@@ -118,27 +119,9 @@ namespace TellMe.Tests
                 catch (InvalidOperationException) when (i < 20) { Thread.Sleep(20); }
         }
 
-        private static T WaitFor<T>(Func<T> Find, string What) where T : class
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                T found = null;
-                try { found = Find(); } catch (Exception) { }
-                if (found != null)
-                    return found;
-                Thread.Sleep(100);
-            }
-            throw new Exception("No se vio " + What);
-        }
-
-        private static void WaitUntil(Func<bool> Condition, string What)
-        {
-            WaitFor(() => Condition() ? "" : null, What);
-        }
-
         private static T Screen<T>() where T : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
         {
-            return WaitFor(() => OpenForms().OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && form.bEnableEvents), "la pantalla " + typeof(T).Name);
+            return WaitFor(() => OpenForms().OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && Loaded(form)), "la pantalla " + typeof(T).Name);
         }
 
         private static R OnUi<R>(Control Control, Func<R> Work)
@@ -149,16 +132,6 @@ namespace TellMe.Tests
         private static T Field<T>(object Owner, string Name)
         {
             return (T)Owner.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Owner);
-        }
-
-        /// <summary>
-        /// The rows the screen's grid shows, once its load has shown some.
-        /// </summary>
-        private static int Rows(Form Screen, string View)
-        {
-            GridView view = Field<GridView>(Screen, View);
-            WaitUntil(() => OnUi(Screen, () => view.RowCount) > 0, "renglones en " + View);
-            return OnUi(Screen, () => view.RowCount);
         }
 
         private static object Cell(Form Screen, string View, int Row, string FieldName)
@@ -174,7 +147,7 @@ namespace TellMe.Tests
         private static void Press(Form Screen, string Item)
         {
             BarItem item = Field<BarItem>(Screen, Item);
-            Screen.BeginInvoke(new Action(item.PerformClick));
+            Click(Screen, item.PerformClick);
         }
 
         /// <summary>
@@ -407,8 +380,8 @@ namespace TellMe.Tests
                     Assert.Equal(CLS_AlertaInfo.Estatus.Rojo, Cell(screen, "AlarmasgridView", 0, "Prioridad"));
                     Assert.Equal(true, Cell(screen, "AlarmasgridView", 0, "Email"));
                     var phone = Field<DevExpress.XtraEditors.TextEdit>(screen, "TelfNumberTextEdit");
-                    Assert.Equal("5512345678", OnUi(screen, () => phone.Text));
-                    Assert.Equal("admin@local.test", OnUi(screen, () => Field<DevExpress.XtraEditors.TextEdit>(screen, "EmailTextEdit").Text));
+                    Shows(screen, "5512345678", () => phone.Text);
+                    Shows(screen, "admin@local.test", () => Field<DevExpress.XtraEditors.TextEdit>(screen, "EmailTextEdit").Text);
 
                     screen.Invoke(new Action(() => phone.Text = "5587654321"));
                     Press(screen, "BtGuardar");
@@ -444,7 +417,7 @@ namespace TellMe.Tests
 
                     // Nothing checked: nothing is archived.
                     Press(screen, "ArchivarBarButtonItem");
-                    Thread.Sleep(500);
+                    OnUi(screen, () => screen.bEnableEvents); // the screen's thread has handled the click
                     Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT Archivado FROM TMNotificaciones")));
 
                     CheckRow(screen);
@@ -459,7 +432,7 @@ namespace TellMe.Tests
                         Field<DevExpress.XtraEditors.RadioGroup>(screen, "OpcionesradioGroup").SelectedIndex = 1;
                         Field<DevExpress.XtraEditors.DateEdit>(screen, "FechadateEdit").DateTime = DateTime.Today;
                     }));
-                    screen.BeginInvoke(new Action(Field<DevExpress.XtraEditors.SimpleButton>(screen, "SearchsimpleButton").PerformClick));
+                    Click(screen, Field<DevExpress.XtraEditors.SimpleButton>(screen, "SearchsimpleButton").PerformClick);
                     Assert.Equal(1, Rows(screen, "NotificacionesgridView"));
 
                     DateTime before = DateTime.Now.AddSeconds(-1);
@@ -511,9 +484,8 @@ namespace TellMe.Tests
                     Assert.Equal("¿Desea marcar las notificaciones seleccionadas como leidas?", Answer(DialogResult.Yes));
                     Assert.Equal("Notificaciones marcadas como leidas satisfactoriamente.", Answer());
                     Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT Leido FROM TMNotificaciones")));
-
-                    // The reload shows it read, with no row checked: it is checked again.
-                    WaitUntil(() => OnUi(screen, () => screen.bEnableEvents && Convert.ToInt32(Field<GridView>(screen, "NotificacionesgridView").GetRowCellValue(0, "Leido")) == 1), "la notificacion leida");
+                    // Marking them read reloads the list, which drops the marks: it shows it read, and it is checked again.
+                    WaitUntil(() => Loaded(screen) && OnUi(screen, () => Convert.ToInt32(Field<GridView>(screen, "NotificacionesgridView").GetRowCellValue(0, "Leido")) == 1), "la notificacion leida");
                     CheckRow(screen);
                     Press(screen, "DescartarBarButtonItem");
                     Assert.Equal("¿Desea marcar las notificaciones seleccionadas como Descartadas?", Answer(DialogResult.Yes));
@@ -687,10 +659,10 @@ namespace TellMe.Tests
                     var search = Field<DevExpress.XtraEditors.SimpleButton>(screen, "BuscarSimpleButton");
                     GridView view = Field<GridView>(screen, "EscalationGridView");
                     screen.Invoke(new Action(() => { option.SelectedIndex = 1; date.DateTime = DateTime.Today.AddDays(-1); }));
-                    screen.BeginInvoke(new Action(search.PerformClick));
+                    Click(screen, search.PerformClick);
                     WaitUntil(() => OnUi(screen, () => view.RowCount) == 0, "ninguna escalacion el dia anterior");
                     screen.Invoke(new Action(() => date.DateTime = DateTime.Today));
-                    screen.BeginInvoke(new Action(search.PerformClick));
+                    Click(screen, search.PerformClick);
                     Assert.Equal(1, Rows(screen, "EscalationGridView"));
                 }
                 finally
@@ -726,7 +698,7 @@ namespace TellMe.Tests
                 ui.Start();
                 try
                 {
-                    xTMM100010 main = WaitFor(() => OpenForms().OfType<xTMM100010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible), "el menu principal");
+                    xTMM100010 main = WaitFor(() => OpenForms().OfType<xTMM100010>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && Loaded(form)), "el menu principal");
                     main.BeginInvoke(new Action(Field<BarItem>(main, "MonitorbarButtonItem").PerformClick));
                     xTMP100010 monitor = WaitFor(() => OnUi(main, () => main.MdiChildren.OfType<xTMP100010>().FirstOrDefault(form => form.Visible)), "el monitor en el menu");
                     Assert.Equal(1, Rows(monitor, "VariablesgridView"));
@@ -997,8 +969,8 @@ namespace TellMe.Tests
                     Assert.Equal(1, Rows(screen, "AlarmasgridView"));
                     Press(screen, "EditarButtonItem");
                     xTMP320010 alarm = Screen<xTMP320010>();
-                    Assert.True(OnUi(alarm, () => Field<DevExpress.XtraEditors.CheckEdit>(alarm, "EmailCheckEdit").Checked));
-                    Assert.Equal(10m, OnUi(alarm, () => Convert.ToDecimal(Field<DevExpress.XtraEditors.SpinEdit>(alarm, "TiempoEsperaEmailSpinEdit").Value)));
+                    Shows(alarm, true, () => Field<DevExpress.XtraEditors.CheckEdit>(alarm, "EmailCheckEdit").Checked);
+                    Shows(alarm, 10m, () => Convert.ToDecimal(Field<DevExpress.XtraEditors.SpinEdit>(alarm, "TiempoEsperaEmailSpinEdit").Value));
                     Shot("TME-xTMP320010");
                 }
                 finally
