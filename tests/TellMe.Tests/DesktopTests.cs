@@ -20,11 +20,6 @@ namespace TellMe.Tests
     {
         private static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
 
-        private static T OnUi<T>(Control Control, Func<T> Work)
-        {
-            return (T)Control.Invoke(Work);
-        }
-
         [Fact]
         public void ElMenuPrincipalAbreYUnBotonDeLaCintaAbreSuPantalla()
         {

@@ -74,11 +74,6 @@ namespace TellMe.Tests
             }
         }
 
-        private static T OnUi<T>(Control Control, Func<T> Work)
-        {
-            return (T)Control.Invoke(Work);
-        }
-
         /// <summary>
         /// The open screen of type T, once shown and through its load.
         /// </summary>

@@ -44,6 +44,19 @@ namespace TellMe.Tests
         }
 
         /// <summary>
+        /// What Work gives, run on the thread of the control's screen.
+        /// </summary>
+        internal static T OnUi<T>(Control Control, Func<T> Work)
+        {
+            return (T)Control.Invoke(Work);
+        }
+
+        internal static void OnUi(Control Control, Action Work)
+        {
+            Control.Invoke(Work);
+        }
+
+        /// <summary>
         /// Whether the screen is through its load: its Load has ended (until then Mono's Invoke runs on the calling
         /// thread, InvokeRequired being false), bEnableEvents is on and the worker of its CallBack, if any, has ended (each
         /// step it reported has been handled on the screen's thread).
@@ -60,7 +73,7 @@ namespace TellMe.Tests
         internal static int Rows(Form Screen, string View)
         {
             var view = (DevExpress.XtraGrid.Views.Base.ColumnView)Screen.GetType().GetField(View, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Screen);
-            Func<int> count = () => (int)Screen.Invoke(new Func<int>(() => view.RowCount));
+            Func<int> count = () => OnUi(Screen, () => view.RowCount);
             WaitUntil(() => Loaded(Screen) && count() > 0, "renglones en " + View);
             return count();
         }

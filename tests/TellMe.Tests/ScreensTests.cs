@@ -124,11 +124,6 @@ namespace TellMe.Tests
             return WaitFor(() => OpenForms().OfType<T>().FirstOrDefault(form => form.IsHandleCreated && form.Visible && Loaded(form)), "la pantalla " + typeof(T).Name);
         }
 
-        private static R OnUi<R>(Control Control, Func<R> Work)
-        {
-            return (R)Control.Invoke(Work);
-        }
-
         private static T Field<T>(object Owner, string Name)
         {
             return (T)Owner.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Owner);

@@ -89,16 +89,6 @@ namespace TellMe.Tests
             }
         }
 
-        internal static T OnUi<T>(Control Control, Func<T> Work)
-        {
-            return (T)Control.Invoke(Work);
-        }
-
-        internal static void OnUi(Control Control, Action Work)
-        {
-            Control.Invoke(Work);
-        }
-
         /// <summary>
         /// The open form of type T, once shown and through its load.
         /// </summary>

@@ -22,22 +22,17 @@ namespace LORVAVEX.EVRERA.DataAccess
         #region Metodos publicos
         public static DataTable ExecuteDatatable(string Query, string ConnectionString)
         {
-            return Run(ConnectionString, batch => { batch.Run(Query); return batch.LastTable ?? new DataTable(); }, "ExecuteDatatable");
+            return ExecuteDatatable(Query, ConnectionString, (IDictionary<string, object>)null);
         }
 
         public static object ExecuteScalar(string Query, string ConnectionString)
         {
-            return Run(ConnectionString, batch =>
-            {
-                batch.Run(Query);
-                DataTable table = batch.LastTable;
-                return table != null && table.Rows.Count > 0 && table.Columns.Count > 0 ? table.Rows[0][0] : null;
-            }, "ExecuteScalar");
+            return ExecuteScalar(Query, ConnectionString, (IDictionary<string, object>)null);
         }
 
         public static int ExecuteNonQuery(string Query, string ConnectionString)
         {
-            return Run(ConnectionString, batch => { batch.Run(Query); return batch.RowCount; }, "ExecuteNonQuery");
+            return ExecuteNonQuery(Query, ConnectionString, (IDictionary<string, object>)null);
         }
 
         /// <summary>
