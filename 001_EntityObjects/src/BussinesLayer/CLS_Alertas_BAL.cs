@@ -86,6 +86,10 @@ namespace BussinesLayer
                     //Si el Id de la regla es menor a cero, la regla se esta eliminado
                     if (alertaInfo.Id < 0)
                     {
+                        if ((new CLS_Alertas_DAL()).OwnRule(alertaInfo.Id * -1, alertaInfo.User) > 0)
+                        {
+                            throw new Exception("La regla no pertenece al usuario.");
+                        }
                         return alertaBAL.DeleteLogic((alertaInfo.Id * -1));
                     }
                     else
