@@ -372,9 +372,9 @@ namespace DataLayer
         }
 
         /// <summary>
-        /// Writes a stored file to TMP/Reports as "Documento.&lt;ext&gt;" and returns its
-        /// site-relative path. Every call reuses the same name, so concurrent requests overwrite
-        /// one another.
+        /// Writes a stored file to TMP/Reports as "Documento&lt;guid&gt;.&lt;ext&gt;" and returns its
+        /// site-relative path. Every call uses a new unique name, so concurrent requests do not
+        /// overwrite one another.
         /// </summary>
         public static string getFileById(int idFile)
         {
@@ -395,7 +395,7 @@ namespace DataLayer
                     // Takes the text after the last dot, lowercased. If there is no dot, the whole
                     // name becomes the extension.
                     fileName = fileName.Substring(fileName.LastIndexOf(".") + 1).ToLower();
-                    var docName = $"Documento.{fileName}";
+                    var docName = $"Documento{Guid.NewGuid():N}.{fileName}";
                     var docPath = Path.Combine(savePath, docName);
                     byte[] input = (byte[])dt.Rows[0]["File01"];
                     if (File.Exists(docPath))
@@ -515,9 +515,9 @@ namespace DataLayer
                     Size = new System.Drawing.Size(754, 397),
                     TabIndex = 4
                 };
-                // Connection errors are marked handled, so a failed connection does not stop the
-                // export at this point. The missing PDF is then caught by the check after the
-                // export.
+                // A connection error is thrown as an exception, so a failed connection stops the
+                // export here (the PDF is created empty first, so the check after the export would
+                // not catch it).
                 dashBoard.ConnectionError += StandartDashboardViewer_ConnectionError1;
                 dashBoard.ConfigureDataConnection += StandartDashboardViewer_ConfigureDataConnection1;
                 using (MemoryStream stream = new MemoryStream())
@@ -577,6 +577,7 @@ namespace DataLayer
         private static void StandartDashboardViewer_ConnectionError1(object sender, DashboardConnectionErrorEventArgs e)
         {
             e.Handled = true;
+            throw new Exception(e.Exception != null ? e.Exception.Message : "Error de conexión del Dashboard");
         }
 
     }
