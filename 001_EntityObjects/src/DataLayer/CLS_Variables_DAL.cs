@@ -43,13 +43,12 @@ namespace DataLayer
 
                 //RECUPERAR usuario y grupos
                 CLS_USUARIO Usuario = CLS_USUARIO.GetUsuaurioByLogin_(user);
-                // Groups come from the global session user, not from the login passed in, so they
-                // belong to whoever is signed in on this request.
-                var GroupIds = GLOBAL.gUsuario.GroupsIds;
+                // Groups come from the user of the login passed in.
+                var GroupIds = Usuario.GroupsIds;
 
                 // A single group or a null list falls back to GroupId; only two or more ids are
                 // joined, for example "3,7,12".
-                string strGroupId = (GroupIds != null && GroupIds.Count>1 ) ? string.Join(",", GroupIds) :  GLOBAL.gUsuario.GroupId.ToString();
+                string strGroupId = (GroupIds != null && GroupIds.Count>1 ) ? string.Join(",", GroupIds) :  Usuario.GroupId.ToString();
                 var Variable = Dal.GetAllowedEntityObjects(false, Usuario.ID, strGroupId, Usuario.Puesto);
                 // Stays null when nothing is allowed, so callers get null rather than an empty
                 // list.
