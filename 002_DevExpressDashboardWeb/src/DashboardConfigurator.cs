@@ -263,16 +263,16 @@ namespace DevExpress.DashboardWeb
             if(provider != null) {
                 // The storage's decision is passed to the event arguments as their starting
                 // AllowLoading value, so handlers can see it and override it.
-                allowLoading = provider.RaiseCustomAssemblyLoading(dashboardId, dataSourceComponentName, dataSourceName, eventArgs);
+                allowLoading = provider.RaiseCustomAssemblyLoading(dashboardId, dataSourceName, dataSourceComponentName, eventArgs);
             }
             if(CustomAssemblyLoading != null) {
                 CustomAssemblyLoadingWebEventArgs args = new CustomAssemblyLoadingWebEventArgs(dashboardId, dataSourceName, dataSourceComponentName, eventArgs.ContextName, eventArgs.AssemblyPath, allowLoading);
                 CustomAssemblyLoading(this, args);
                 return args.AllowLoading;
             }
-            // With no handler attached, the original eventArgs.AllowLoading is returned, not the
-            // storage's allowLoading result.
-            return eventArgs.AllowLoading;
+            // With no handler attached, the storage's allowLoading result is returned, or the
+            // original eventArgs.AllowLoading when there is no storage provider.
+            return allowLoading;
         }
         
         object IServiceDataConnectionParametersProvider.RaiseDataLoading(string dashboardId, string dataSourceComponentName, string dataSourceName, IEnumerable<IParameter> parameters) {
@@ -328,11 +328,11 @@ namespace DevExpress.DashboardWeb
                 args.Handled = eventArgs.Handled;
                 args.Cancel = eventArgs.Cancel;
                 args.ConnectionParameters = eventArgs.ConnectionParameters;
+                parameters = eventArgs.ConnectionParameters;
             }
-            // The result is read from the original arguments. If no handler is attached, the value
-            // the storage returned in the local variable is not copied onto them, so the incoming
-            // or storage-modified args.ConnectionParameters is what comes back.
-            return args.ConnectionParameters;
+            // The result is the handler's parameters when a handler is attached. Otherwise the
+            // value the storage returned, or the incoming parameters, is what comes back.
+            return parameters;
         }
         CriteriaOperator IServiceDataConnectionParametersProvider.RaiseCustomFilterExpression(string dashboardId, DataAccess.CustomFilterExpressionEventArgs eventArgs) {
             IServiceDataConnectionParametersProvider provider = dashboardStorageContainer.CustomerStorage as IServiceDataConnectionParametersProvider;
