@@ -34,7 +34,7 @@ namespace DevExpress.DashboardWeb.Native {
             // including when it is empty.
             base.UnPatch(itemsElement);
             XElement userDataElement = itemsElement.Element("UserData");
-            if (userDataElement != null) {
+            if (userDataElement != null && !string.IsNullOrEmpty(userDataElement.Value)) {
                 XElement userDataContent = XElement.Parse(userDataElement.Value);
                 userDataElement.RemoveAll();
                 userDataElement.Add(userDataContent);
