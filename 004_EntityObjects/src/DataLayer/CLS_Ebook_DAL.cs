@@ -144,7 +144,8 @@ namespace DataLayer
                     var dt = SqlHelper.ExecuteDatatable(strSql.ToString(), CONFIG.SystemConnectionString);
                     foreach (string Item in Values)
                     {
-                        var Value = Item.Split('=');
+                        if (string.IsNullOrEmpty(Item)) { continue; }
+                        var Value = Item.Split(new[] { '=' }, 2);
                         Fields.Add(new CLS_FieldValues(Value[0],Value[1] , GetFieldType(dt, Value[0])));
                     }
                     // The user is looked up here by initials, not by login, and is stored in the
@@ -194,6 +195,11 @@ namespace DataLayer
                         if (Fields.Exists(x => x.Name == Column.ColumnName))
                         {
                             var Field = Fields.Find(x => x.Name == Column.ColumnName);
+                            if (Row[Field.Name] == DBNull.Value && (Field.Type == "LINK" || Field.Type == "NUMERICO" || Field.Type == "FECHA" || Field.Type == "SINO"))
+                            {
+                                Document.Add(Field.Name, JValue.CreateNull());
+                                continue;
+                            }
                             switch (Field.Type)
                             {
                                 case "LINK":
