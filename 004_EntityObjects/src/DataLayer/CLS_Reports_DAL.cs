@@ -123,7 +123,7 @@ namespace DataLayer
 
                 // LoadDashboard reads this file, so the edited XML must be saved here before the
                 // viewer loads it.
-                string dashboardPath = Path.Combine(tempXMLFolderPath, objeInfo.XMLName);
+                string dashboardPath = Path.Combine(tempXMLFolderPath, $"{Guid.NewGuid():N}_{objeInfo.XMLName}");
                 xdoc.Save(dashboardPath);
 
                 // The Windows Forms viewer is never shown. It is only used to export items, so its
@@ -181,6 +181,9 @@ namespace DataLayer
                 {
                     if (s != null)
                         s.Dispose();
+
+                    if (File.Exists(dashboardPath))
+                        File.Delete(dashboardPath);
                 }
 
                 // The file on disk is the only check that the PDF was produced.
