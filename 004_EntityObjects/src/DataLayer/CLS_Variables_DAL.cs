@@ -100,10 +100,10 @@ namespace DataLayer
                 }
                 else
                 {
-                    // For any filter other than 0, at most 1000 rows are read. Within those, only
-                    // the earliest row of each distinct value is kept (rn = 1), so repeated values
-                    // collapse to a single entry.
-                    strSql = string.Format("WITH variables AS (SELECT TOP 1000 [Value], DateUpdate, ROW_NUMBER() OVER(PARTITION BY[Value] ORDER BY DateUpdate ASC) AS rn     FROM {0} WHERE IdVariable = {1} ) SELECT TOP 50[Value], DateUpdate FROM variables WHERE rn = 1 order by DateUpdate DESC", HeaderTable.Trim(), id);
+                    // For any filter other than 0, only the newest 1000 rows are read. Within
+                    // those, only the earliest row of each distinct value is kept (rn = 1), so
+                    // repeated values collapse to a single entry.
+                    strSql = string.Format("WITH variables AS (SELECT [Value], DateUpdate, ROW_NUMBER() OVER(PARTITION BY[Value] ORDER BY DateUpdate ASC) AS rn     FROM (SELECT TOP 1000 [Value], DateUpdate FROM {0} WHERE IdVariable = {1} ORDER BY DateUpdate DESC) AS ultimos ) SELECT TOP 50[Value], DateUpdate FROM variables WHERE rn = 1 order by DateUpdate DESC", HeaderTable.Trim(), id);
                 }
 
                 var dt = SqlHelper.ExecuteDatatable(strSql, CONFIG.SystemConnectionString);
