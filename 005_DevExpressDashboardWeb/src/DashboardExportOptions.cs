@@ -522,10 +522,10 @@ namespace DevExpress.DashboardWeb {
             set {
                 gdiCharSet = value;
                 if(PdfExportOptions != null) {
-                	PdfExportOptions.FontInfo.GdiCharSet = value.Value;
+                	PdfExportOptions.FontInfo.GdiCharSet = value;
                 }
                 if(ImageExportOptions != null) {
-                	ImageExportOptions.FontInfo.GdiCharSet = value.Value;
+                	ImageExportOptions.FontInfo.GdiCharSet = value;
                 }
             }
         }

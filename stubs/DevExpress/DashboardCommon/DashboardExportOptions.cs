@@ -33,7 +33,7 @@ namespace DevExpress.DashboardCommon
     public class ExportFontInfo
     {
         public string Name { get; set; }
-        public byte GdiCharSet { get; set; } = 1;
+        public byte? GdiCharSet { get; set; } = 1;
         public bool UseCustomFontInfo { get; set; }
     }
 
