@@ -1149,7 +1149,7 @@ namespace TellMeCore.BusinessLayer
 
                     if (PreferenciasAlarmas.Call)
                     {
-                        if (CalledUsers == null || CalledUsers.Count == 0 && !CalledUsers.Any(x => x.ToUpper().Trim() == Regla.User.ToUpper().Trim()))
+                        if (CalledUsers == null || CalledUsers.Count == 0 || !CalledUsers.Any(x => x.ToUpper().Trim() == Regla.User.ToUpper().Trim()))
                         {
                             // An already-called user is called again only after the resend
                             // interval from FechaLlamada. A never-called user is called after the
