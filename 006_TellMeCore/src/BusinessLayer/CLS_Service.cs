@@ -21,9 +21,8 @@ namespace TellMeCore.BusinessLayer
         {
             // With project code "ABC", the service name is "TellMe$ABC".
             Name = "TellMe$" + CONFIG.ProjectCode;
-            // Environment.CurrentDirectory is the process working directory, which is not
-            // necessarily the application folder.
-            ExecutablePath = Environment.CurrentDirectory + "\\TellMeService.exe";
+            // The executable is looked up in the application folder, not the working directory.
+            ExecutablePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TellMeService.exe");
 
             // The controller exists only if the service was installed when this object was built.
             // After Install through this same instance it stays null, and IsRunning throws.
@@ -36,7 +35,7 @@ namespace TellMeCore.BusinessLayer
         public CLS_Service(string ServiceName)
         {
             Name = ServiceName;
-            ExecutablePath = Environment.CurrentDirectory + "\\TellMeService.exe";
+            ExecutablePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TellMeService.exe");
 
             if (IsInstalled())
             {
@@ -76,7 +75,7 @@ namespace TellMeCore.BusinessLayer
 
                 // The executable path is quoted so that spaces are allowed. The display name is
                 // "Tell Me (<ProjectName>)".
-                string Args = "create " + Name + " start=auto binpath=\"" + ExecutablePath + "\" displayname=\"Tell Me (" + CONFIG.ProjectName + ")\"";
+                string Args = "create " + Name + " start= auto binpath= \"\\\"" + ExecutablePath + "\\\"\" displayname= \"Tell Me (" + CONFIG.ProjectName + ")\"";
 
                 RunProcess(Args);
 
@@ -152,9 +151,11 @@ namespace TellMeCore.BusinessLayer
                 cmd.StartInfo.Verb = "runas";
 
                 cmd.Start();
-                // The exit code of sc.exe is not read, so only a failure to launch the process
+                // A failure to launch the process or a non-zero exit code of sc.exe
                 // raises an exception.
                 cmd.WaitForExit();
+                if (cmd.ExitCode != 0)
+                    throw new Exception("sc.exe " + cmd.ExitCode);
             }
             catch (Exception ex)
             {
