@@ -397,9 +397,9 @@ namespace TellMeCore.BusinessLayer.Notification
 
                 // Agregamos los demas parametros a la plantilla
                 Body = Body.Replace("@TITULO", NotificacionInfo.Titulo);
-                // Uses the current culture's month name and a 12-hour clock with no AM/PM marker,
-                // so 14:05:09 prints as 02:05:09.
-                Body = Body.Replace("@FECHA_NOTIFICACION", NotificacionInfo.FechaAlta.ToString("dd MMMM yyyy hh:mm:ss"));
+                // Uses the current culture's month name and a 24-hour clock,
+                // so 14:05:09 prints as 14:05:09.
+                Body = Body.Replace("@FECHA_NOTIFICACION", NotificacionInfo.FechaAlta.ToString("dd MMMM yyyy HH:mm:ss"));
                 // Inserts the enum member name, for example "Rojo". A value outside the enum
                 // yields null, and Replace then removes the token.
                 Body = Body.Replace("@ESTATUS", Enum.GetName(AlertaInfo.Status.GetType(), AlertaInfo.Status));
