@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
@@ -507,7 +508,7 @@ namespace TellMeCore.DataLayer
                     query.Append("DECLARE @Ids nvarchar(max)=''; ");
                     query.Append("CREATE TABLE #AllIds (ID NVARCHAR(100)); ");
                     query.Append("CREATE TABLE #NewIds (ID NVARCHAR(100)); ");
-                    query.AppendFormat("SELECT @Ids=IdsBitacora+','+@Ids from {0} where NUM_DOC>0 AND IdAlerta={1}; ", this.HeaderTableName, idRegla);
+                    query.AppendFormat("SELECT @Ids=ISNULL(IdsBitacora,'')+','+@Ids from {0} where NUM_DOC>0 AND IdAlerta={1}; ", this.HeaderTableName, idRegla);
                     query.Append("insert into #AllIds select distinct ID=value from STRING_SPLIT(@Ids,',') where value<>''; ");
                     query.AppendFormat("insert into #NewIds select value from STRING_SPLIT('{0}',','); ", idsBitacora?.Replace("'", "''"));
                     query.Append("select #NewIds.ID from #NewIds left join #AllIds on #NewIds.ID=#AllIds.ID where #AllIds.ID is null; ");
@@ -545,7 +546,10 @@ namespace TellMeCore.DataLayer
                 {
                     bitacoraInfo?.Parametros?.ForEach(x =>
                     {
-                        Criterio = Criterio.ToUpper().Replace($"@{x.Nombre.ToUpper()}", x.Valor);
+                        // The placeholder stands bare in the query (WHERE Campo = @Campo): a number
+                        // goes in as it is, any other value as a quoted text literal.
+                        string Valor = decimal.TryParse(x.Valor, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out decimal _) ? x.Valor : $"'{x.Valor?.Replace("'", "''")}'";
+                        Criterio = Criterio.ToUpper().Replace($"@{x.Nombre.ToUpper()}", Valor);
                     });
 
                     DataTable ResponseDT = SqlHelper.ExecuteDatatable(Criterio, GLOBAL.CONFIG.SystemConnectionString);
