@@ -144,8 +144,9 @@ namespace TellMe.Forms
                 // this same list instance.
                 EscalacionInfo.Escalaciones = UsuariosGridControl.DataSource as List<CLS_RuleEscalationDETInfo>;
 
-                // The status query is set only when tracking is on. Unchecking the box keeps any
-                // SQLEstatus that is already on the object.
+                // The status query is set only when tracking is on. Unchecking the box clears any
+                // SQLEstatus that is already on the object: with an empty text, since Save keeps
+                // the stored query when SQLEstatus is null.
                 if (TrackFinishcheckEdit.Checked)
                 {
                     var items = IndicadorcomboBoxEdit.Text + "," + UserResolvecomboBoxEdit.Text;
@@ -153,6 +154,10 @@ namespace TellMe.Forms
                     // BookName. AttachData parses this same layout back, so both places have to
                     // stay in step.
                     EscalacionInfo.SQLEstatus = $"SELECT {items} FROM {BookName} WHERE {Comparer1comboBoxEdit.Text} = @{Comparer2comboBoxEdit.Text}";
+                }
+                else
+                {
+                    EscalacionInfo.SQLEstatus = "";
                 }
             }
             catch (Exception ex)
@@ -446,6 +451,7 @@ namespace TellMe.Forms
                         var row = Funciones.ayudaF4x_(dtReglas, id, "Reglas", "NUM_DOC", "ID", "Name", "Nombre");
                         if (row != null)
                         {
+                            var prevIdRegla = IdRegla;
                             ReglaButtonEdit.Text = row["Name"].ToString();
                             // The identifier is parsed as a short, so an id above 32767 throws
                             // here and is reported by the catch below.
@@ -478,8 +484,13 @@ namespace TellMe.Forms
                                     IdRegla = AlertaBAL.Save(regla);
                                 }
 
-                                // On Cancel, the name and IdRegla set above are still kept; only
-                                // the variable field list is not reloaded.
+                                // On Cancel, the previous name and IdRegla are restored and the
+                                // variable field list is not reloaded.
+                                if (response == DialogResult.Cancel)
+                                {
+                                    ReglaButtonEdit.Text = id;
+                                    IdRegla = prevIdRegla;
+                                }
                                 if ((response == DialogResult.Yes || response == DialogResult.No))
                                 {
                                     Comparer2comboBoxEdit.Properties.Items.Clear();
