@@ -48,6 +48,7 @@ namespace TellMe.Forms
                 // With no stored preferences, the phone starts empty and the grid starts with the
                 // default rows.
                 TelfNumberTextEdit.Text = UserPreferenceINFO?.TelfNumber ?? "";
+                AdicionalNumbertextEdit.Text = UserPreferenceINFO?.SecondNumber ?? "";
                 AlarmasgridControl.DataSource = UserPreferenceINFO?.Alarmas ?? DefaultAlarms();
                 if (UserPermissions)
                 {
