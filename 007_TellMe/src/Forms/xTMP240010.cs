@@ -250,7 +250,7 @@ namespace TellMe.Forms
 
         /// <summary>
         /// Returns the first id &gt;= ProposedId that no BuildFilterXtraUserControl directly inside
-        /// buildFiltersXtraUserControl1 uses. For example, with ids 1 and 2 taken, a proposal of 1
+        /// the filter container of buildFiltersXtraUserControl1 uses. For example, with ids 1 and 2 taken, a proposal of 1
         /// returns 3. On an exception it shows a message and returns the id reached so far.
         /// </summary>
         int GetNextFreeId(int ProposedId)
@@ -259,7 +259,7 @@ namespace TellMe.Forms
 
             try
             {
-                foreach (Control ctlFilter in this.buildFiltersXtraUserControl1.Controls)
+                foreach (Control ctlFilter in this.buildFiltersXtraUserControl1.FilterContainerXtraScrollableControl.Controls)
                 {
                     // Exact type comparison, so controls of a derived type are not counted as
                     // taken ids.
@@ -434,6 +434,7 @@ namespace TellMe.Forms
                         FilterControl.FilterUnionComboBoxEdit.Text = detailItem.OperadorUnion == CLS_AlertaDETInfo.Uniones.And ? "Y" : "O";
 
                         FilterControl.AddControl(this.buildFiltersXtraUserControl1.FilterContainerXtraScrollableControl);
+                        FilterId += 1;
                     }
                 }
                 else
@@ -1033,7 +1034,11 @@ namespace TellMe.Forms
                         _Form.variableInfo = VariableBAL.GetEntityObject(VariableId);
                         // The new template id is taken only when the dialog returns OK.
                         if (_Form.ShowDialog() == DialogResult.OK)
-                        { AyudaPlantillaButtonEdit.Text = _Form.idTemplateNotification.ToString(); }
+                        {
+                            AlertaInfo.IdTemplate = Convert.ToInt32(_Form.idTemplateNotification);
+                            AlertaInfo.IdVariable = VariableId;
+                            AyudaPlantillaButtonEdit.Text = _Form.idTemplateNotification.ToString();
+                        }
                     }
                 }
             }
