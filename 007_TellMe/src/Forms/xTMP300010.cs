@@ -97,6 +97,9 @@ namespace TellMe.Forms
             }
             catch (Exception ex)
             {
+                // No load was started, so no FINISHED step gives the guard back.
+                bEnableEvents = true;
+                this.Cursor = Cursors.Default;
                 MessageBox.Show("xTMP300010_Load: " + ex.Message, "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -157,11 +160,13 @@ namespace TellMe.Forms
         }
         private void nuevoBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            bool guardTaken = false;
             try
             {
                 if (bEnableEvents)
                 {
                     bEnableEvents = false;
+                    guardTaken = true;
                     this.Cursor = Cursors.WaitCursor;
 
                     // The dialog is modal, so the reload below runs only once it closes, whatever
@@ -180,31 +185,36 @@ namespace TellMe.Forms
             }
             catch (Exception ex)
             {
-                throw new Exception("nuevoBarButtonItem_ItemClick: " + ex.Message);
+                MessageBox.Show("nuevoBarButtonItem_ItemClick: " + ex.Message, "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             finally
             {
-                // bEnableEvents is reset even when the guard failed and nothing ran, so the flag
-                // never stays false after a click.
+                // bEnableEvents is reset only when this click took the guard, so a running load
+                // keeps it false.
                 SetProgramMessage("");
-                bEnableEvents = true;
-                this.Cursor = Cursors.Default;
+                if (guardTaken)
+                {
+                    bEnableEvents = true;
+                    this.Cursor = Cursors.Default;
+                }
             }
         }
 
         private void editarBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            bool guardTaken = false;
             try
             {
                 if (bEnableEvents)
                 {
                     bEnableEvents = false;
+                    guardTaken = true;
                     this.Cursor = Cursors.WaitCursor;
 
                     using (xTMP260010 form = new xTMP260010())
                     {
                         // The Id column value is parsed as the key; with no focused row the value
-                        // is null and the call throws, so the exception is rethrown with the
+                        // is null and the call throws, so the exception is shown with the
                         // handler name added.
                         int id = Int32.Parse(templatesGridView.GetFocusedRowCellValue("Id").ToString());
 
@@ -222,23 +232,28 @@ namespace TellMe.Forms
             }
             catch (Exception ex)
             {
-                throw new Exception("editarBarButtonItem_ItemClick: " + ex.Message);
+                MessageBox.Show("editarBarButtonItem_ItemClick: " + ex.Message, "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             finally
             {
                 SetProgramMessage("");
-                bEnableEvents = true;
-                this.Cursor = Cursors.Default;
+                if (guardTaken)
+                {
+                    bEnableEvents = true;
+                    this.Cursor = Cursors.Default;
+                }
             }
         }
 
         private void eliminarBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            bool guardTaken = false;
             try
             {
                 if (bEnableEvents)
                 {
                     bEnableEvents = false;
+                    guardTaken = true;
                     this.Cursor = Cursors.WaitCursor;
 
                     if (MessageBox.Show("¿Eliminar plantilla de notificación?", "Eliminar", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK)
@@ -261,13 +276,16 @@ namespace TellMe.Forms
             }
             catch (Exception ex)
             {
-                throw new Exception("eliminarBarButtonItem_ItemClick: " + ex.Message);
+                MessageBox.Show("eliminarBarButtonItem_ItemClick: " + ex.Message, "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             finally
             {
                 SetProgramMessage("");
-                bEnableEvents = true;
-                this.Cursor = Cursors.Default;
+                if (guardTaken)
+                {
+                    bEnableEvents = true;
+                    this.Cursor = Cursors.Default;
+                }
             }
         }
     }
