@@ -725,11 +725,9 @@ namespace TellMeCore.BusinessLayer
                         if (datos.Columns.Count > 1)
                         {
                             Parametros = new List<CLS_BitacoraParametroInfo>();
-                            // This always reads exactly ten parameter positions, from column 0 to
-                            // column 9 of the row, so the table must have at least ten columns
-                            // whenever it has more than one. Fewer columns throw, and the
-                            // exception is rethrown from the catch.
-                            for (int i = 1; i <= 10; i++)
+                            // This reads up to ten parameter positions, from column 0 to the last
+                            // column of the row (at most column 9).
+                            for (int i = 1; i <= 10 && i <= datos.Columns.Count; i++)
                             {
                                 CLS_BitacoraParametroInfo Parametro = new CLS_BitacoraParametroInfo();
 
@@ -816,7 +814,7 @@ namespace TellMeCore.BusinessLayer
                         CLS_BitacoraInfo BitacoraInfo = BitacoraBAL.GetEntityObject(_Notification.IdBitacora);
 
                         //******Recupera datos relacionados con las preferencias de usuario sobre las notificaciones
-                        CLS_UserPreferencesInfo UserPreferences = UserPreferencesList.Find(x => x.Usuario.Equals(AlertaInfo.User));
+                        CLS_UserPreferencesInfo UserPreferences = AlertaInfo != null ? UserPreferencesList.Find(x => x.Usuario.Equals(AlertaInfo.User)) : null;
                         CLS_UserPreferencesDETInfo PreferenciasSegunAlerta = null;
                         if (UserPreferences != null && UserPreferences.Alarmas != null && UserPreferences.Alarmas.Count > 0)
                             PreferenciasSegunAlerta = UserPreferences.Alarmas.Find(x => x.Nivel == AlertaInfo.Nivel && x.Prioridad == AlertaInfo.Status);
