@@ -112,7 +112,18 @@ namespace TellMeCore.BusinessLayer
 
                         //3. Export the Crystal report to PDF
                         var crystalReport = LoadRPT(RPTFilePath, AnswersHT, CONFIG.SystemConnectionString);
-                        crystalReport.ExportToDisk(ExportFormatType.PortableDocFormat, FinalFilePath);
+                        try
+                        {
+                            crystalReport.ExportToDisk(ExportFormatType.PortableDocFormat, FinalFilePath);
+                        }
+                        finally
+                        {
+                            if (crystalReport != null)
+                            {
+                                crystalReport.Close();
+                                crystalReport.Dispose();
+                            }
+                        }
                     }
                 }
                 else if (reportBAL.IsDxReport(idReport))
