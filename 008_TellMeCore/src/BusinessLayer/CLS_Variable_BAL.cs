@@ -730,9 +730,9 @@ namespace TellMeCore.BusinessLayer
                     timeMin = int.Parse(timeString);
                 }
                 DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, (int)Hora, timeMin, 0);
-                // Moves the start to tomorrow only when the current whole hour is past Hora. The
-                // minutes are not compared here.
-                if (DateTime.Now.Hour > Hora)
+                // Moves the start to tomorrow when today's time at Hora, minutes included, is not
+                // later than now.
+                if ((dt - DateTime.Now).TotalMinutes <= 0)
                 {
                     dt = dt.AddDays(1);
                 }
