@@ -581,11 +581,11 @@ namespace TellMeCore.DataLayer
                     strTSql.Append("CREATE TABLE #AllIds (ID NVARCHAR(100)); ");
                     strTSql.Append("CREATE TABLE #NewIds (ID NVARCHAR(100)); ");
                     // Variable concatenation across rows: each row prepends its IdsBitacora to
-                    // what is gathered so far. A row whose IdsBitacora is NULL makes the whole
-                    // string NULL at that point, which drops the ids of the rows already read.
+                    // what is gathered so far. A row whose IdsBitacora is NULL adds an empty
+                    // entry, keeping the ids of the rows already read.
                     // Soft-deleted rows (negative NUM_DOC) are not excluded, so their ids still
                     // count as reported.
-                    strTSql.AppendFormat("SELECT @Ids=IdsBitacora+','+@Ids from {0} where IdAlerta={1}; ", HeaderTableName,idRegla);
+                    strTSql.AppendFormat("SELECT @Ids=ISNULL(IdsBitacora,'')+','+@Ids from {0} where IdAlerta={1}; ", HeaderTableName,idRegla);
                     // @Ids is built as "a,b,,c," style text from every stored IdsBitacora of the
                     // rule; empty entries from the trailing commas or empty columns are dropped
                     // here, and DISTINCT keeps a log id seen in several notifications from
