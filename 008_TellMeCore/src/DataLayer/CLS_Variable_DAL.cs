@@ -126,7 +126,7 @@ namespace TellMeCore.DataLayer
                     _Encabezado.Add(new CLS_FieldValues("Hour", VariableInfo.Hour.ToString(), ModEnums.FieldType.AlfaNumerico));
                     _Encabezado.Add(new CLS_FieldValues("Resource", ((int)VariableInfo.Resource).ToString(), ModEnums.FieldType.Logico));
                     _Encabezado.Add(new CLS_FieldValues("IdResource", VariableInfo.IdResource.ToString(), ModEnums.FieldType.Logico));
-                    _Encabezado.Add(new CLS_FieldValues("RelatedBook", VariableInfo.RelatedBook.ToString(), ModEnums.FieldType.AlfaNumerico));
+                    _Encabezado.Add(new CLS_FieldValues("RelatedBook", VariableInfo.RelatedBook, ModEnums.FieldType.AlfaNumerico));
                     _Encabezado.Add(new CLS_FieldValues("EventoInsert", (VariableInfo.EventoInsert == true ? 1 : 0).ToString(), ModEnums.FieldType.Logico));
                     _Encabezado.Add(new CLS_FieldValues("EventoUpdate", (VariableInfo.EventoUpdate == true ? 1 : 0).ToString(), ModEnums.FieldType.Logico));
                     _Encabezado.Add(new CLS_FieldValues("EventoDelete", (VariableInfo.EventoDelete == true ? 1 : 0).ToString(), ModEnums.FieldType.Logico));
@@ -410,7 +410,8 @@ namespace TellMeCore.DataLayer
         /// </summary>
         private static string ToIdList(string ids)
         {
-            return string.Join(",", (ids ?? string.Empty).Split(',').Select(s => int.Parse(s.Trim())));
+            List<int> lista = (ids ?? string.Empty).Split(',').Where(s => s.Trim().Length > 0).Select(s => int.Parse(s.Trim())).ToList();
+            return lista.Count > 0 ? string.Join(",", lista) : "NULL";
         }
 
         /// <summary>
