@@ -1005,7 +1005,7 @@ namespace TellMeCore.BusinessLayer
                             // Calls are limited to one per user per pass. CalledUsers is shared
                             // across every page of one RunCheckNotifications run, and a user is
                             // added to it after a successful call.
-                            if (CalledUsers == null || CalledUsers.Count == 0 && !CalledUsers.Any(x => x.ToUpper().Trim() == AlertaInfo.User.ToUpper().Trim()))
+                            if (CalledUsers == null || CalledUsers.Count == 0 || !CalledUsers.Any(x => x.ToUpper().Trim() == AlertaInfo.User.ToUpper().Trim()))
                             {
                                 bool resendCall = false;
                                 // The first call waits DelayCall minutes from FechaNotificacion. A
