@@ -514,6 +514,7 @@ namespace TellMeCore.DataLayer
                     if (Row[EntityObjects.CLS_NotificacionInfo.ObservacionCallColumnName] != DBNull.Value) { EGInfo.ObservacionCall = Row[EntityObjects.CLS_NotificacionInfo.ObservacionCallColumnName].ToString(); }
                     if (Row[EntityObjects.CLS_NotificacionInfo.IdsBitacoraColumnName] != DBNull.Value) { EGInfo.IdsBitacora = Row[EntityObjects.CLS_NotificacionInfo.IdsBitacoraColumnName].ToString(); }
                     if (Row[EntityObjects.CLS_NotificacionInfo.AssociadedUserColumnName] != DBNull.Value) { EGInfo.AssociadedUser = Row[EntityObjects.CLS_NotificacionInfo.AssociadedUserColumnName].ToString(); }
+                    if (Row[EntityObjects.CLS_NotificacionInfo.FinishedColumnName] != DBNull.Value) { EGInfo.Finished = Convert.ToBoolean(Row[EntityObjects.CLS_NotificacionInfo.FinishedColumnName]); }
 
 
                     return EGInfo;
@@ -643,7 +644,7 @@ namespace TellMeCore.DataLayer
                     sb.Append("CREATE TABLE #AllIds (ID NVARCHAR(100)); ");
                     sb.Append("CREATE TABLE #NewIds (ID NVARCHAR(100)); ");
                     //PASO 1: Obtenemos todos los Ids que tiene la alerta
-                    sb.AppendFormat("SELECT @Ids=IdsBitacora+','+@Ids from {0} where IdAlerta={1}; ", HeaderTableName, idRegla);
+                    sb.AppendFormat("SELECT @Ids=ISNULL(IdsBitacora,'')+','+@Ids from {0} where IdAlerta={1}; ", HeaderTableName, idRegla);
                     // Splitting the comma list leaves an empty entry after the trailing comma, and
                     // that entry is dropped here. Duplicates across rows are collapsed by
                     // DISTINCT.
