@@ -1034,7 +1034,7 @@ namespace TellMeCore.BusinessLayer
 
                     if (!Notificacion.Leido && AlarmPreferences != null && AlarmPreferences.Call)
                     {
-                        if (CalledUsers == null || CalledUsers.Count == 0 && !CalledUsers.Any(x => x.ToUpper().Trim() == Regla.User.ToUpper().Trim()))
+                        if (CalledUsers == null || CalledUsers.Count == 0 || !CalledUsers.Any(x => x.ToUpper().Trim() == Regla.User.ToUpper().Trim()))
                         {
                             bool Resend = Notificacion.CallNotification ? AlarmPreferences.ResendCall && (DateTime.Now - Notificacion.FechaLlamada).TotalMinutes >= AlarmPreferences.DelayCall : elapsed.TotalMinutes >= AlarmPreferences.DelayCall;
                             // The quota check compares against what this batch has already spent.
