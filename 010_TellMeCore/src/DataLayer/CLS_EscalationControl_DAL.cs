@@ -400,7 +400,7 @@ namespace TellMeCore.DataLayer
                     ssql.AppendFormat("WHERE e.NUM_DOC = {0} AND e.Enterada = 0 \n", idEscalation);
                     ssql.AppendLine("SELECT @USUARIO");
                     object identificadorUsuario = SqlHelper.ExecuteScalar(ssql.ToString(), ConnectionString);
-                    return (identificadorUsuario != null) ? identificadorUsuario.ToString() : null;
+                    return (identificadorUsuario != null && identificadorUsuario != DBNull.Value) ? identificadorUsuario.ToString() : null;
 
                 }
                 else
