@@ -153,10 +153,12 @@ namespace TellMeCore.DataLayer
 
                     //Encabezado.
                     List<CLS_FieldValues> FieldsEncabezado = new List<CLS_FieldValues>();
-                    // Only User and the two phone numbers go into the header here. Ordenamiento
-                    // and Favoritos are not sent by Update, unlike Insert. The phone numbers are
+                    // User, Ordenamiento, Favoritos and the two phone numbers go into the header
+                    // here, as in Insert. The phone numbers are
                     // also trimmed here but not in Insert.
                     FieldsEncabezado.Add(new CLS_FieldValues("User", Configuracion.Usuario.ToString().Trim(), ModEnums.FieldType.String));
+                    FieldsEncabezado.Add(new CLS_FieldValues("Ordenamiento", Configuracion.Ordenamiento.ToString().Trim(), ModEnums.FieldType.String));
+                    FieldsEncabezado.Add(new CLS_FieldValues("Favoritos", Configuracion.Favoritos.ToString().Trim(), ModEnums.FieldType.String));
                     FieldsEncabezado.Add(new CLS_FieldValues("TelfNumber", Configuracion.TelfNumber.ToString().Trim(), ModEnums.FieldType.String));
                     FieldsEncabezado.Add(new CLS_FieldValues("SecondNumber", Configuracion.SecondNumber.ToString().Trim(), ModEnums.FieldType.String));
 
