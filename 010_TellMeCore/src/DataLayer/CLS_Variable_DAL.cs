@@ -120,7 +120,7 @@ namespace TellMeCore.DataLayer
                     oCampos.Add(new CLS_FieldValues("Frecuency", ((int)VariableInfo.Frecuency).ToString()));
                     oCampos.Add(new CLS_FieldValues("Day", ((int)VariableInfo.Day).ToString(), EnumDataType: ModEnums.FieldType.Number));
                     oCampos.Add(new CLS_FieldValues("Hour", VariableInfo.Hour.ToString()));
-                    oCampos.Add(new CLS_FieldValues("RelatedBook", VariableInfo.RelatedBook.ToString()));
+                    oCampos.Add(new CLS_FieldValues("RelatedBook", VariableInfo.RelatedBook));
                     oCampos.Add(new CLS_FieldValues("EventoInsert", (VariableInfo.EventoInsert ? 1 : 0).ToString(), EnumDataType: ModEnums.FieldType.Number));
                     oCampos.Add(new CLS_FieldValues("EventoUpdate", (VariableInfo.EventoUpdate ? 1 : 0).ToString(), EnumDataType: ModEnums.FieldType.Number));
                     oCampos.Add(new CLS_FieldValues("EventoDelete", (VariableInfo.EventoDelete ? 1 : 0).ToString(), EnumDataType: ModEnums.FieldType.Number));
@@ -412,6 +412,7 @@ namespace TellMeCore.DataLayer
                     {
                         string safeIdsGroup = string.Join(",", (idsGroup ?? string.Empty).Split(',')
                             .Select(g => g.Trim()).Where(g => int.TryParse(g, out int n)));
+                        if (string.IsNullOrEmpty(safeIdsGroup)) safeIdsGroup = "NULL";
                         SQL = string.Format(@"select distinct V.* from {0} V inner join {1} P on P.{2} = V.NUM_DOC
                                           where V.NUM_DOC > 0 and P.NUM_DOC > 0 and (P.{3} = 1 or P.{4} = {5}  or P.{6} in ({7}) or P.{8} = {9})",
                                                         HeaderTableName, tableHeaderVariablePermissions,
@@ -677,7 +678,10 @@ namespace TellMeCore.DataLayer
             {
                 string SQL = Properties.Resources.TellMeTrigger;
 
-                string BitTable = Variable.EventoDelete ? "DELETED" : "INSERTED"; // Tabla virtual de datos modificados
+                // Tabla virtual de datos modificados: INSERTED en altas y cambios, DELETED en bajas; un disparador de bajas
+                // junto con altas o cambios lee en cada evento la que tiene registros.
+                string BitTable = !Variable.EventoDelete ? "INSERTED" : !Variable.EventoInsert && !Variable.EventoUpdate ? "DELETED" : "VT";
+                string BitSource = BitTable != "VT" ? BitTable : "(SELECT * FROM INSERTED UNION ALL SELECT * FROM DELETED WHERE NOT EXISTS (SELECT 1 FROM INSERTED)) AS VT";
 
                 if (Variable.Campos?.Count > 0)
                 {
@@ -686,7 +690,7 @@ namespace TellMeCore.DataLayer
                     {
                         string nombreLiteral = (item.Nombre ?? string.Empty).Replace("'", "''''");
                         string nombreColumna = (item.Nombre ?? string.Empty).Replace("]", "]]");
-                        INSERT_PARAMETERS.AppendLine("\tSET @SQL = N'INSERT INTO '+@TMBitacoraDet+'(NUM_DOC,Nombre,Valor) VALUES ('+CAST(@NUM_DOC AS NVARCHAR(500))+',''" + nombreLiteral + "'','''+REPLACE(CAST((SELECT TOP 1 " + BitTable + ".[" + nombreColumna + "] FROM " + BitTable + ") AS NVARCHAR(500)),'''','''''')+''');'");
+                        INSERT_PARAMETERS.AppendLine("\tSET @SQL = N'INSERT INTO '+@TMBitacoraDet+'(NUM_DOC,Nombre,Valor) VALUES ('+CAST(@NUM_DOC AS NVARCHAR(500))+',''" + nombreLiteral + "'','''+REPLACE(CAST((SELECT TOP 1 " + BitTable + ".[" + nombreColumna + "] FROM " + BitSource + ") AS NVARCHAR(500)),'''','''''')+''');'");
                         INSERT_PARAMETERS.AppendLine("\tEXEC SP_EXECUTESQL @SQL\n");
                     }
                     string namespaceName = string.Format("TGR_{0}", CLS_Variable_BAL.RemoveUnsupportedCharecters(Variable.Name));
@@ -696,7 +700,7 @@ namespace TellMeCore.DataLayer
                         Replace("[LISTADEEVENTOS]", Eventos).
                         Replace("[INSERT_PARAMETERS]", INSERT_PARAMETERS.ToString()).
                         Replace("[IDDELAVARIABLE]", Variable.Id.ToString()).
-                        Replace("[VIRTUALTABLE]", BitTable);
+                        Replace("[VIRTUALTABLE]", BitSource);
                     SqlHelper.ExecuteNonQuery(SQL, CONFIG.SystemConnectionString);
                 }
             }
