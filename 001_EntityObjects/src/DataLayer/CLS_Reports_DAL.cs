@@ -502,10 +502,9 @@ namespace DataLayer
                 if (!Directory.Exists(nameTemp))
                     Directory.CreateDirectory(nameTemp);
 
-                var tempNameDash = Path.Combine(nameTemp, dashboard.XMLName);
+                var tempNameDash = Path.Combine(nameTemp, $"{Guid.NewGuid():N}_{dashboard.XMLName}");
                 // The viewer loads from this saved file, so the parameter edits above must be
-                // saved first. The shared folder and dashboard.XMLName mean concurrent calls for
-                // the same dashboard can collide.
+                // saved first. Each call saves its own file, deleted once loaded.
                 xd.Save(tempNameDash);
                 var dashBoard = new DashboardViewer
                 {
@@ -524,7 +523,8 @@ namespace DataLayer
                 {
                     xd.Save(stream);
                     stream.Seek(0, SeekOrigin.Begin);
-                    dashBoard.LoadDashboard(tempNameDash);
+                    try { dashBoard.LoadDashboard(tempNameDash); }
+                    finally { File.Delete(tempNameDash); }
                     stream.Flush();
                     var opt = new DashboardPdfExportOptions();
                     opt.DashboardAutomaticPageLayout = false;
