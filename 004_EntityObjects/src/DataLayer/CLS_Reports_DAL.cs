@@ -213,8 +213,10 @@ namespace DataLayer
         // manejamos el error de la conexión si se llega a presentar
         private static void StandartDashboardViewer_ConnectionError1(object sender, DevExpress.DashboardCommon.DashboardConnectionErrorEventArgs e)
         {
-            // Every connection error is marked as handled. Nothing is logged or rethrown here.
+            // A connection error stops the export: the PDF is created empty first, so the check
+            // after the export would not catch it.
             e.Handled = true;
+            throw new Exception(e.Exception != null ? e.Exception.Message : "Error de conexión del Dashboard");
         }
 
         // obtenemos los parametros que si reciben a través de un string separado por cadena
