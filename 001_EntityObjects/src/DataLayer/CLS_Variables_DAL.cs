@@ -91,15 +91,15 @@ namespace DataLayer
                 if (String.IsNullOrEmpty(sTable)) return null; //no se pudo obtener la tabla maestra de bitacora
                 string strSql = string.Empty;
                 // Filter 0 returns the last 50 rows with NUM_DOC above zero. Any other value keeps
-                // the first appearance of each distinct value among up to 1000 rows, newest first,
-                // at most 50.
+                // the first appearance of each distinct value among the newest 1000 rows, newest
+                // first, at most 50.
                 if (filter == 0)
                 {
                     strSql = String.Format("SELECT Top 50 DateUpdate, [Value] FROM {0} WHERE NUM_DOC>0 AND idvariable={1} order by DateUpdate DESC", sTable.Trim(), id);
                 }
                 else
                 {
-                    strSql = String.Format("WITH variables AS (SELECT TOP 1000 [Value], DateUpdate, ROW_NUMBER() OVER(PARTITION BY[Value] ORDER BY DateUpdate ASC) AS rn     FROM {0} WHERE IdVariable = {1} ) SELECT TOP 50[Value], DateUpdate FROM variables WHERE rn = 1 order by DateUpdate DESC", sTable.Trim(), id);
+                    strSql = String.Format("WITH variables AS (SELECT [Value], DateUpdate, ROW_NUMBER() OVER(PARTITION BY[Value] ORDER BY DateUpdate ASC) AS rn     FROM (SELECT TOP 1000 [Value], DateUpdate FROM {0} WHERE IdVariable = {1} ORDER BY DateUpdate DESC) AS ultimos ) SELECT TOP 50[Value], DateUpdate FROM variables WHERE rn = 1 order by DateUpdate DESC", sTable.Trim(), id);
                 }
 
                 DataTable dtHistorial = SqlHelper.ExecuteDatatable(strSql, GLOBAL.CONFIG.SystemConnectionString);
