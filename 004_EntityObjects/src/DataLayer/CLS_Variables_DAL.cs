@@ -49,10 +49,11 @@ namespace DataLayer
             {
                 CLS_Variable_DAL variableDAL = new CLS_Variable_DAL { ConnectionString = CONFIG.SystemConnectionString };
                 var oUsuario = CLS_USUARIO.GetUsuaurioByLogin_(user);
-                var grupos = gUsuario.GroupsIds;
-                // Group ids come from gUsuario. With more than one group they are joined with
-                // commas, so groups 3 and 7 give "3,7". Otherwise only the single GroupId is sent.
-                var gruposIds = (grupos != null && grupos.Count > 1) ? string.Join(",", grupos) : gUsuario.GroupId.ToString();
+                var grupos = oUsuario.GroupsIds;
+                // Group ids come from the user of the login passed in. With more than one group they
+                // are joined with commas, so groups 3 and 7 give "3,7". Otherwise only the single
+                // GroupId is sent.
+                var gruposIds = (grupos != null && grupos.Count > 1) ? string.Join(",", grupos) : oUsuario.GroupId.ToString();
                 var result = variableDAL.GetAllowedEntityObjects(false, oUsuario.ID,gruposIds, oUsuario.Puesto);
                 List<CLS_VariablesInfo> Variables = null;
                 if (result != null && result.Count > 0)
