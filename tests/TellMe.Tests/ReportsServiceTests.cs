@@ -232,6 +232,12 @@ namespace TellMe.Tests
                 Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), DateTime.Parse(fechas[1]));
 
                 Assert.False((bool)cliente.Json("SaveDocument", "BookId", book, "Num_Doc", 0, "User", "ADMIN", "Data", "NoEsCampo=1")["OK"]);
+
+                int incompleto = (int)cliente.Data("SaveDocument", "BookId", book, "Num_Doc", 0, "User", "ADMIN", "Data", "URLws=http://tellme/ReportsService.asmx?modo=movil|IP=127.0.0.2|");
+                documento = (JObject)cliente.Data("GetBookDocument", "BookId", book, "Num_Doc", incompleto);
+                Assert.Equal("http://tellme/ReportsService.asmx?modo=movil", (string)documento["URLws"]);
+                Assert.Equal(JTokenType.Null, documento["Port"].Type);
+                Assert.Equal(JTokenType.Null, documento["LastMonitorCheck"].Type);
             }
         }
 
