@@ -344,8 +344,9 @@ namespace TellMe.Tests
                 Assert.Contains("No se retornaron todos los parametros", (string)cliente.Json("GetDocument", "type", 3, "Id", reporte, "Parameters", "")["Description"]);
 
                 string documento = (string)cliente.Data("GetDocument", "type", 7, "Id", archivo, "Parameters", "");
-                Assert.Equal("/TMP/Reports/Documento.txt", documento);
+                Assert.Matches("^/TMP/Reports/Documento[0-9a-f]{32}\\.txt$", documento);
                 Assert.Equal("Manual de Tell Me", File.ReadAllText(sitio.Ruta(documento)));
+                Assert.NotEqual(documento, (string)cliente.Data("GetDocument", "type", 7, "Id", archivo, "Parameters", ""));
 
                 string pdfTablero = (string)cliente.Data("GetDocument", "type", 28, "Id", tablero, "Parameters", "ZONA=Norte");
                 Assert.StartsWith("/TMP/Reports/DashBoard" + tablero, pdfTablero);
