@@ -527,6 +527,8 @@ namespace TellMe.Tests
                 Assert.Equal("JDOE", reglas.GetEntityObject(ajena).User);
                 Assert.Equal(0, (int)((JArray)cliente.Data("GetAlerts", "User", "ADMIN")).Single(a => (int)a["Id"] == ajena)["Active"]);
                 Assert.Contains("no es del usuario", (string)cliente.Json("ModifyAlert", "data", "{\"Id\":" + ajena + ",\"User\":\"NADIE\",\"Active\":1}")["Description"]);
+                Assert.Contains("La regla no pertenece al usuario", (string)cliente.Json("ModifyAlert", "data", "{\"Id\":-" + ajena + ",\"User\":\"ADMIN\"}")["Description"]);
+                Assert.Equal("JDOE", reglas.GetEntityObject(ajena).User);
 
                 Assert.Equal(1, (int)cliente.Data("ModifyAlert", "data", "{\"Id\":-" + nueva + ",\"User\":\"ADMIN\"}"));
                 Assert.Null(reglas.GetEntityObject(nueva));
