@@ -560,6 +560,16 @@ namespace TellMe.Tests
                 Assert.Equal("CadaHora", (string)variable["Frecuency"]);
                 Assert.Equal("Valor", (string)variable["LabelValue"]);
                 Assert.Equal(JTokenType.Null, cliente.Data("GetVariables", "User", "LORVAVEX").Type);
+                Sql("INSERT INTO dbTABPASS (LOGIN, NOMBREPW, INICPW, EMAIL, PASSPW) VALUES ('JDOE', 'Juan Doe', 'JD', 'jdoe@local.test', '')", GLOBAL.CONFIG.PassConnectionString);
+                Sql("INSERT INTO dbGROUPS (GROUP_NAME, NIVEL) VALUES ('VENTAS', 1); INSERT INTO dbREL_GROUP_USER (USER_ID, GROUP_ID) SELECT U.ID, G.ID FROM dbTABPASS U, dbGROUPS G WHERE U.LOGIN = 'JDOE'", GLOBAL.CONFIG.PassConnectionString);
+                int idGrupo = Convert.ToInt32(Scalar("SELECT ID FROM dbGROUPS WHERE GROUP_NAME = 'VENTAS'", GLOBAL.CONFIG.PassConnectionString));
+                LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.Functions.InsertinBook("TMVariablePermisos", new List<LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues>
+                {
+                    new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdVariable", idVariable.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico),
+                    new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IsPublic", "0", LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico),
+                    new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdGroup", idGrupo.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico)
+                }, null, GLOBAL.CONFIG.SystemConnectionString);
+                Assert.Equal(idVariable, (int)Assert.Single((JArray)cliente.Data("GetVariables", "User", "JDOE"))["Id"]);
 
                 JToken historial = Assert.Single((JArray)cliente.Data("GetLogsVariable", "IdVariable", idVariable));
                 Assert.Equal(registro.Id, (int)historial["Id"]);
