@@ -8,6 +8,10 @@ using System.Net;
 using System.Text;
 using System.Xml.Linq;
 using DevExpress.DashboardCommon;
+using DevExpress.DashboardCommon.Native.DashboardRestfulService;
+using DevExpress.DataAccess.ConnectionParameters;
+using DevExpress.DataAccess.EntityFramework;
+using DevExpress.DataAccess.Sql;
 using DevExpress.DashboardWeb;
 using DevExpress.DashboardWeb.Native;
 using Xunit;
@@ -288,6 +292,19 @@ namespace TellMe.Tests
             }
         }
 
+        /// <summary>
+        /// A dashboard whose own events decide: the assembly of the "Ventas" source may not load, and a
+        /// connection error moves to a spare connection.
+        /// </summary>
+        public class GuardedDashboard : SalesDashboard
+        {
+            public GuardedDashboard()
+            {
+                CustomAssemblyLoading += (sender, e) => e.AllowLoading = e.DataSourceName != "Ventas";
+                ConnectionError += (sender, e) => e.ConnectionParameters = new CustomStringConnectionParameters("Data Source=spare.db");
+            }
+        }
+
         private class StateService : IDashboardStateService
         {
             public DashboardState GetState(string DashboardId, XDocument Dashboard)
@@ -348,6 +365,34 @@ namespace TellMe.Tests
 
             string loaded = Execute(new ActionExecutor(configurator), "DashboardAction/sales");
             Assert.EndsWith(", \"initialState\": {\"Parameters\":{\"Year\":2023},\"Items\":{\"gridDashboardItem1\":{\"MasterFilterValues\":[[\"Mexico\"]]}}}}", loaded);
+        }
+
+        [Fact]
+        public void TheStorageDecidesOnAssemblyLoadingAndConnectionErrors()
+        {
+            var storage = new DashboardTypeStorage();
+            storage.RegisterDashboard(typeof(GuardedDashboard), "Sales", "sales");
+            var configurator = new DashboardConfigurator();
+            configurator.SetDashboardStorage((IEditableDashboardStorage)storage);
+            var provider = (IServiceDataConnectionParametersProvider)configurator;
+
+            var loading = new BeforeLoadCustomAssemblyEventArgs("VentasContext", "Ventas.dll") { AllowLoading = true };
+            Assert.False(provider.RaiseCustomAssemblyLoading("sales", "Ventas", "efDataSource1", loading));
+            var error = new ConnectionErrorEventArgs("Ventas", new CustomStringConnectionParameters("Data Source=main.db"), new Exception("down"));
+            var spare = Assert.IsType<CustomStringConnectionParameters>(provider.RaiseHandleConnectionError("sales", "Ventas", error));
+            Assert.Equal("Data Source=spare.db", spare.ConnectionString);
+        }
+
+        [Fact]
+        public void UserDataComesBackFromTheClientForm()
+        {
+            XDocument dashboard = Sample();
+            dashboard.Root.Add(new XElement("UserData"));
+            dashboard.Root.Element("Items").Elements().First().Add(new XElement("UserData", new XElement("Nota", "revisar")));
+            string original = dashboard.ToString();
+            DashboardClientXmlAdapter.PatchDashboardXML(dashboard.Root, null);
+            DashboardClientXmlAdapter.UnpatchDashboardXML(dashboard.Root, null);
+            Assert.Equal(original, dashboard.ToString());
         }
 
         [Fact]
