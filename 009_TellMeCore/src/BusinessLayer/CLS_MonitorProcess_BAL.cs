@@ -804,11 +804,10 @@ namespace TellMeCore.BusinessLayer
                         if (datos.Columns.Count > 1)
                         {
                             BitacoraParameters = new List<CLS_BitacoraParametroInfo>();
-                            // Always builds exactly ten parameters from columns 0 to 9. The name
-                            // comes from the variable field at that position when one exists,
-                            // otherwise from the column name. The table therefore needs at least
-                            // ten columns when it has more than one.
-                            for (int i = 1; i <= 10; i++)
+                            // Builds up to ten parameters from columns 0 to 9, or to the last
+                            // column when there are fewer. The name comes from the variable field
+                            // at that position when one exists, otherwise from the column name.
+                            for (int i = 1; i <= 10 && i <= datos.Columns.Count; i++)
                             {
                                 CLS_BitacoraParametroInfo BitaParam = new CLS_BitacoraParametroInfo();
                                 CLS_VariableDETInfo VarParam = VariableInfo.Campos.Find(x => x.Posicion == i);
