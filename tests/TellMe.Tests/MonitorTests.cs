@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using LORVAVEX.EVRERA;
 using LORVAVEX.EVRERA.DataAccess;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer;
 using TellMeCore.BusinessLayer;
 using TellMeCore.EntityObjects;
 using Xunit;
@@ -159,6 +160,63 @@ namespace TellMe.Tests
                 Monitor().ProcessVariable(idVariable, true);
 
                 Assert.Equal(new[] { "1,2", "4,5" }, Notificaciones().ConvertAll(n => n.IdsBitacora).ToArray());
+            }
+        }
+
+        [Fact]
+        public void PlantillaAgrupada_UnaNotificacionConIdsBitacoraNuloNoHaceAvisarOtraVez()
+        {
+            using (var smtp = new SmtpListener())
+            using (new TestDatabase())
+            {
+                int idVariable = Install(smtp, "CREATE PROCEDURE SP_Ventas AS SELECT 7 AS Monto UNION ALL SELECT 9", "Monto", CLS_AlertaDETInfo.Operadores.MayorQue, "5",
+                    Preferencia(Email: true, Movil: false, SMS: false));
+                CLS_VariableInfo variable = new CLS_Variable_BAL().GetEntityObject(idVariable);
+                variable.CampoIdentificador = "Monto";
+                new CLS_Variable_BAL().Save(variable);
+                CLS_AlertaInfo regla = new CLS_Alerta_BAL().GetEntityObjectsByIdVariable(idVariable)[0];
+                regla.IdTemplate = new CLS_NotificacionTemplate_BAL().Save(new CLS_NotificacionTemplateInfo { IdVariable = idVariable, GroupNotification = true });
+                new CLS_Alerta_BAL().Save(regla);
+                Monitor().ProcessVariable(idVariable, true);
+                // An older notification of the rule, stored with a NULL IdsBitacora.
+                new CLS_Notificacion_BAL().Save(new CLS_NotificacionInfo { IdAlerta = regla.Id, Titulo = "Ventas: Ventas altas", FechaAlta = DateTime.Now });
+                SqlHelper.ExecuteNonQuery(string.Format("UPDATE {0} SET IdsBitacora = NULL WHERE IdsBitacora = ''", new CLS_MAESTRA().GetHeaderTableName("TMNotificaciones")), GLOBAL.CONFIG.SystemConnectionString);
+
+                Monitor().ProcessVariable(idVariable, true);
+
+                Assert.Equal(2, Notificaciones().Count);
+                Assert.Single(smtp.Messages);
+            }
+        }
+
+        [Fact]
+        public void Llamadas_EnUnaPasadaSeLlamaACadaUsuario()
+        {
+            using (var smtp = new SmtpListener())
+            using (var host = new WebHost())
+            using (new TestDatabase("TellMeServicesUrl", host.Url + "TellMeServices/TellMeServices.asmx"))
+            {
+                CLS_UserPreferencesDETInfo llamada = Preferencia(Email: false, Movil: false, SMS: false);
+                llamada.Call = true;
+                int idVariable = Install(smtp, "CREATE PROCEDURE SP_Ventas AS SELECT 7 AS Monto", "Monto", CLS_AlertaDETInfo.Operadores.MayorQue, "5", llamada);
+                new CLS_Alerta_BAL().Save(new CLS_AlertaInfo
+                {
+                    Name = "Ventas altas", Description = "Ventas por encima de la meta", User = "JUAN", IdVariable = idVariable,
+                    Status = CLS_AlertaInfo.Estatus.Rojo, Nivel = CLS_AlertaInfo.Niveles.Alto, Active = true,
+                    Condiciones = new List<CLS_AlertaDETInfo> { new CLS_AlertaDETInfo { Orden = 1, Campo = "Monto", Operador = CLS_AlertaDETInfo.Operadores.MayorQue, Valor = "5" } }
+                });
+                new CLS_UserPreferences_BAL().Save(new CLS_UserPreferencesInfo
+                {
+                    Usuario = "JUAN", TelfNumber = "5587654321", SecondNumber = "", Ordenamiento = "", Favoritos = "", Alarmas = new List<CLS_UserPreferencesDETInfo> { llamada }
+                });
+                Monitor().ProcessVariable(idVariable, true);
+                Assert.Equal(2, Notificaciones().Count(x => !x.CallNotification));
+
+                host.TellMeServices("SetCredits", "licencia=1&proyecto=1&sms=0&whatsapps=0&llamadas=2");
+                Monitor().RunCheckNotifications();
+
+                Assert.All(Notificaciones(), x => Assert.True(x.CallNotification));
+                Assert.Equal(0, CLS_Utils.GetCallsRemaining(1, 1, 0));
             }
         }
     }
