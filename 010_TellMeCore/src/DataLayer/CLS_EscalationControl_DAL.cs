@@ -346,7 +346,7 @@ namespace TellMeCore.DataLayer
                     query.Append("DECLARE @Ids nvarchar(max)=''; ");
                     query.Append("CREATE TABLE #AllIds (ID NVARCHAR(100)); ");
                     query.Append("CREATE TABLE #NewIds (ID NVARCHAR(100)); ");
-                    query.AppendFormat("SELECT @Ids=IdsBitacora+','+@Ids from {0} where NUM_DOC>0 AND {1}={2}; ", HeaderTableName, "IdEscalation", IdEscalation);
+                    query.AppendFormat("SELECT @Ids=ISNULL(IdsBitacora,'')+','+@Ids from {0} where NUM_DOC>0 AND {1}={2}; ", HeaderTableName, "IdEscalation", IdEscalation);
                     query.Append("insert into #AllIds select distinct ID=value from STRING_SPLIT(@Ids,',') where value<>''; ");
                     query.AppendFormat("insert into #NewIds select value from STRING_SPLIT('{0}',','); ", (idsBitacora ?? "").Replace("'", "''"));
                     query.Append("select #NewIds.ID from #NewIds left join #AllIds on #NewIds.ID=#AllIds.ID where #AllIds.ID is null; ");
