@@ -182,10 +182,11 @@ namespace TellMeCore.DataLayer
                     List<List<CLS_FieldValues>> RowsDetailValues;
 
                     List<CLS_FieldValues> EncabezadoValues = new List<CLS_FieldValues>();
-                    // The header sent on update carries User, TelfNumber and SecondNumber only.
-                    // The record to change is picked by Configuracion.Id, passed separately to
-                    // UpdateinBook.
+                    // The header sent on update carries the same fields as Insert. The record to
+                    // change is picked by Configuracion.Id, passed separately to UpdateinBook.
                     EncabezadoValues.Add(new CLS_FieldValues("User", Configuracion.Usuario.ToString().Trim(), FieldType.StringSql));
+                    EncabezadoValues.Add(new CLS_FieldValues("Ordenamiento", Configuracion.Ordenamiento.ToString().Trim(), FieldType.StringSql));
+                    EncabezadoValues.Add(new CLS_FieldValues("Favoritos", Configuracion.Favoritos.ToString().Trim(), FieldType.StringSql));
                     EncabezadoValues.Add(new CLS_FieldValues("TelfNumber", Configuracion.TelfNumber.ToString().Trim(), FieldType.StringSql));
                     EncabezadoValues.Add(new CLS_FieldValues("SecondNumber", Configuracion.SecondNumber.ToString().Trim(), FieldType.StringSql));
 
