@@ -776,8 +776,8 @@ namespace TellMeCore.BusinessLayer
                     Body = Body.Replace($"@{x.Nombre.Trim()}", x.Valor);
                 });
 
-                // hh is the 12-hour clock, and the month name follows the current culture.
-                Body = Body.Replace("@FECHA_NOTIFICACION", NotificacionInfo.FechaAlta.ToString("dd MMMM yyyy hh:mm:ss"));
+                // HH is the 24-hour clock, and the month name follows the current culture.
+                Body = Body.Replace("@FECHA_NOTIFICACION", NotificacionInfo.FechaAlta.ToString("dd MMMM yyyy HH:mm:ss"));
                 // Writes the enum member's name, for example Rojo.
                 Body = Body.Replace("@ESTATUS", Enum.GetName(AlertaInfo.Status.GetType(), AlertaInfo.Status));
                 Body = Body.Replace("@VARIABLE", VariableInfo.Name);
