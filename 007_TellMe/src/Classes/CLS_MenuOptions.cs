@@ -152,7 +152,7 @@ namespace TellMe.Classes
                 // Double quotes are removed from the project name so that it cannot end the quoted
                 // displayname argument early. Project code "X1" gives the service name
                 // "TellMe$X1".
-                proc.StartInfo.Arguments = "create " + _ServiceName + @" binpath=""" + path + @""" displayname=""Tell Me (" + (GLOBAL.CONFIG.ProjectName ?? "").Replace("\"", "") + ")\"";
+                proc.StartInfo.Arguments = "create " + _ServiceName + @" binpath= ""\""" + path + @"\"""" displayname= ""Tell Me (" + (GLOBAL.CONFIG.ProjectName ?? "").Replace("\"", "") + ")\"";
                 // The "runas" verb has an effect only when UseShellExecute is true, which is the
                 // .NET Framework default; it asks for elevation because sc.exe needs admin rights.
                 proc.StartInfo.Verb = "runas";
