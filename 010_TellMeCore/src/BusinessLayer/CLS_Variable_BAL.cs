@@ -714,7 +714,7 @@ namespace TellMeCore.BusinessLayer
 
         /// <summary>
         /// Finds the first date at the given hour and minute that matches Dia. The search starts
-        /// today, or tomorrow when the current hour is greater than Hora. It then moves forward one
+        /// today, or tomorrow when today's time at Hora is not later than now. It then moves forward one
         /// day at a time. NoAplica returns that starting date without searching.
         /// </summary>
         public static DateTime getDay(CLS_VariableInfo.Dias Dia, double Hora)
@@ -731,9 +731,9 @@ namespace TellMeCore.BusinessLayer
                     minuto = int.Parse(Minutos);
                 }
                 var timeFromSecondsPart = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, (int)Hora, minuto, 0);
-                // Only whole hours are compared. At 9:45 with Hora 9.3, 9 > 9.3 is false, so the
-                // search starts from today at 9:30.
-                if (DateTime.Now.Hour > Hora)
+                // Minutes are compared too. At 9:45 with Hora 9.3, today's 9:30 is past, so the
+                // search starts from tomorrow at 9:30.
+                if ((timeFromSecondsPart - DateTime.Now).TotalMinutes <= 0)
                     timeFromSecondsPart = timeFromSecondsPart.AddDays(1);
 
                 if (Dia != CLS_VariableInfo.Dias.NoAplica)
