@@ -43,6 +43,11 @@ namespace TellMe.Tests
             DateTime? diario = CLS_Variable_BAL.getNextUpdateVariable(new CLS_VariableInfo { Frecuency = CLS_VariableInfo.Frecuencia.Diario, Hour = 8.3 });
             Assert.Equal(new TimeSpan(8, 30, 0), diario.Value.TimeOfDay);
             Assert.True(diario.Value > DateTime.Now && diario.Value <= DateTime.Now.AddDays(1));
+
+            // Weekly, on today's day and at the current hour (0 minutes), which has already begun: next week.
+            var hoy = (CLS_VariableInfo.Dias)(ahora.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)ahora.DayOfWeek);
+            DateTime? semanal = CLS_Variable_BAL.getNextUpdateVariable(new CLS_VariableInfo { Frecuency = CLS_VariableInfo.Frecuencia.Semanal, Day = hoy, Hour = ahora.Hour });
+            Assert.Equal(new DateTime(ahora.Year, ahora.Month, ahora.Day, ahora.Hour, 0, 0).AddDays(7), semanal);
         }
 
         [Fact]
