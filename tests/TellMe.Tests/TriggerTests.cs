@@ -179,6 +179,31 @@ namespace TellMe.Tests
             }
         }
 
+        [Fact]
+        public void Trigger_DeAltasCambiosYBajasRegistraEnCadaEventoLosDatosDelRegistro()
+        {
+            using (var smtp = new SmtpListener())
+            using (new TestDatabase())
+            {
+                CLS_VariableInfo variable = Install(smtp, CLS_VariableInfo.Frecuencia.Inmediata);
+                var campos = new CLS_Template_Field_Collection();
+                foreach (string campo in new[] { "Folio", "Monto" })
+                    campos.Add(new CLS_Template_Fields { SectionType = 'E', FieldType = "NUMERO", FieldName = campo, Description = campo, Length = 20 });
+                CLS_BookTables.VerifyBook(new CLS_BookStructure("Ventas", new CLS_BookInfo { Name = "Ventas", Status = CLS_BookInfo.eStatus.Activo }, "Book",
+                    new CLS_Template { Fields = campos }), GLOBAL.CONFIG.SystemConnectionString);
+                variable.EventoInsert = variable.EventoUpdate = variable.EventoDelete = true;
+                new CLS_Variable_BAL().SaveTrigger(variable, "CREATE", "Ventas", "INSERT, UPDATE, DELETE");
+
+                foreach (string sql in new[] { "INSERT INTO Ventas (NUM_DOC, FHA_ALTA, Folio, Monto) VALUES (101, GETDATE(), 101, 9)",
+                    "UPDATE Ventas SET Monto = 4 WHERE Folio = 101", "DELETE FROM Ventas WHERE Folio = 101" })
+                    SqlHelper.ExecuteNonQuery(sql, GLOBAL.CONFIG.SystemConnectionString);
+
+                List<CLS_BitacoraInfo> lecturas = new CLS_Bitacora_BAL().GetEntityObjectsByIdVariable(variable.Id);
+                Assert.Equal(new[] { "Folio=101 Monto=9", "Folio=101 Monto=4", "Folio=101 Monto=4" },
+                    lecturas.OrderBy(l => l.Id).Select(l => string.Join(" ", l.Parametros.OrderBy(p => p.Nombre).Select(p => p.Nombre + "=" + p.Valor))));
+            }
+        }
+
         #endregion
 
         #region Notification on request
