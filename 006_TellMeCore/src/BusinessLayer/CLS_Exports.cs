@@ -81,7 +81,15 @@ namespace TellMeCore.BusinessLayer
 
                     var report = new ReportDocument();
                     report = LoadRPT(rptFilePath, AnswersHT, CONFIG.SystemConnectionString);
-                    report.ExportToDisk(ExportFormatType.PortableDocFormat, finalPath);
+                    try
+                    {
+                        report.ExportToDisk(ExportFormatType.PortableDocFormat, finalPath);
+                    }
+                    finally
+                    {
+                        report.Close();
+                        report.Dispose();
+                    }
                 }
                 else if (businessLayer.IsDxReport(IdReport))
                 {

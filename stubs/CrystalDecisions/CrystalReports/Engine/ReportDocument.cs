@@ -36,5 +36,16 @@ namespace CrystalDecisions.CrystalReports.Engine
                 lines.Add(parameter.Key + " = " + parameter.Value);
             SimplePdf.WritePage(fileName, name, lines);
         }
+
+        // The stand-in holds no report job or temporary copy: closing and disposing only forget the parameters.
+        public void Close()
+        {
+            parameters.Clear();
+        }
+
+        public void Dispose()
+        {
+            Close();
+        }
     }
 }
