@@ -103,7 +103,15 @@ namespace DataLayer
                     CrystalDecisions.CrystalReports.Engine.ReportDocument RDoc = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                     RDoc = LoadRPT(RptPath, htReportParameters, CONFIG.SystemConnectionString);
 
-                    RDoc.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, ReportPath);
+                    try
+                    {
+                        RDoc.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, ReportPath);
+                    }
+                    finally
+                    {
+                        RDoc.Close();
+                        RDoc.Dispose();
+                    }
                 }
                 else if (reportBal.IsDxReport(idReport))
                 {
