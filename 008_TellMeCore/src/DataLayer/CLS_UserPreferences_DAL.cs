@@ -149,10 +149,11 @@ namespace TellMeCore.DataLayer
                 if (Configuracion != null)
                 {
                     #region Campos cabecera
-                    // The update header carries only User and the two phone numbers. Ordenamiento
-                    // and Favoritos are not part of this list.
+                    // The update header carries the same fields as Insert.
                     List<CLS_FieldValues> cab = new List<CLS_FieldValues>(); //Campos Cabecera
                     cab.Add(new CLS_FieldValues("User", Configuracion.Usuario.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
+                    cab.Add(new CLS_FieldValues("Ordenamiento", Configuracion.Ordenamiento.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
+                    cab.Add(new CLS_FieldValues("Favoritos", Configuracion.Favoritos.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
                     cab.Add(new CLS_FieldValues("TelfNumber", Configuracion.TelfNumber.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
                     cab.Add(new CLS_FieldValues("SecondNumber", Configuracion.SecondNumber.ToString().Trim(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType._Text));
                     #endregion
