@@ -367,6 +367,10 @@ namespace TellMe.Tests
             using (var db = new TestDatabase())
             {
                 Install(smtp);
+                // A stored additional number, which the screen keeps when it saves.
+                CLS_UserPreferencesInfo preferences = new CLS_UserPreferences_BAL().GetEntityObjectByName("ADMIN");
+                preferences.SecondNumber = "5511112222";
+                new CLS_UserPreferences_BAL().Save(preferences);
                 Thread ui = Start(db, "TME");
                 try
                 {
@@ -381,7 +385,9 @@ namespace TellMe.Tests
                     screen.Invoke(new Action(() => phone.Text = "5587654321"));
                     Press(screen, "BtGuardar");
                     Assert.Equal("Configuracion guardada correctamente", Answer());
-                    Assert.Equal("5587654321", new CLS_UserPreferences_BAL().GetEntityObjectByName("ADMIN").TelfNumber);
+                    preferences = new CLS_UserPreferences_BAL().GetEntityObjectByName("ADMIN");
+                    Assert.Equal("5587654321", preferences.TelfNumber);
+                    Assert.Equal("5511112222", preferences.SecondNumber);
                 }
                 finally
                 {
@@ -926,7 +932,13 @@ namespace TellMe.Tests
             using (var smtp = new SmtpListener())
             using (var db = new TestDatabase())
             {
-                Install(smtp, Escalation: true);
+                int idVariable = Install(smtp, Escalation: true);
+                // The escalation tracks its resolution in INCIDENCIAS (a yes/no field and the user) by the variable's Monto.
+                CLS_VariableInfo variable = new CLS_Variable_BAL().GetEntityObject(idVariable);
+                variable.Campos = new List<CLS_VariableDETInfo> { new CLS_VariableDETInfo { Posicion = 1, Nombre = "Monto", Tipo = "NUMERO" } };
+                new CLS_Variable_BAL().Save(variable);
+                SqlHelper.ExecuteNonQuery("CREATE TABLE INCIDENCIAS (MONTO INT, RESUELTA bit, USUARIO NVARCHAR(50)); "
+                    + "UPDATE TMRuleEscalation SET SQLEstatus = 'SELECT RESUELTA,USUARIO FROM INCIDENCIAS WHERE MONTO = @Monto'", GLOBAL.CONFIG.SystemConnectionString);
                 Thread ui = Start(db, "TML");
                 try
                 {
@@ -938,10 +950,15 @@ namespace TellMe.Tests
                     Assert.Equal("ADMIN", Cell(escalation, "UsuariosgridView", 0, "Usuario"));
                     Shot("TML-xTMP120011");
 
+                    // Tracking is shown on, and turned off it is saved off.
+                    var track = Field<DevExpress.XtraEditors.CheckEdit>(escalation, "TrackFinishcheckEdit");
+                    Shows(escalation, true, () => track.Checked);
+                    escalation.Invoke(new Action(() => track.Checked = false));
                     Press(escalation, "guardarBarButtonItem");
                     Assert.Equal("Escalación almacenada correctamente", Answer());
                     Assert.NotNull(Scalar("SELECT FHA_CAMBIO FROM TMRuleEscalation"));
                     Assert.Equal("ADMIN", Scalar("SELECT User FROM TMRuleEscalationDET"));
+                    Assert.Equal("", Convert.ToString(Scalar("SELECT SQLEstatus FROM TMRuleEscalation")));
                 }
                 finally
                 {
