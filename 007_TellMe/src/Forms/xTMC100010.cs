@@ -131,6 +131,9 @@ namespace TellMe.Forms
             }
             catch (Exception ex)
             {
+                // No load was started, so no FINISHED step gives the guard back.
+                bEnableEvents = true;
+                this.Cursor = Cursors.Default;
                 MessageBox.Show("xTMC100010_Load: " + ex.Message, "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -173,11 +176,13 @@ namespace TellMe.Forms
 
         private void guardarBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            bool guardTaken = false;
             try
             {
                 if (bEnableEvents && ConfiguracionInfo != null)
                 {
                     bEnableEvents = false;
+                    guardTaken = true;
                     this.Cursor = Cursors.WaitCursor;
                     SetProgramMessage("Guardando datos...");
 
@@ -196,8 +201,12 @@ namespace TellMe.Forms
             finally
             {
                 SetProgramMessage("");
-                bEnableEvents = true;
-                this.Cursor = Cursors.Default;
+                // Only the click that took the guard gives it back: a load still running keeps it.
+                if (guardTaken)
+                {
+                    bEnableEvents = true;
+                    this.Cursor = Cursors.Default;
+                }
             }
         }
 
