@@ -123,6 +123,9 @@ namespace TellMe.Forms
             }
             catch (Exception ex)
             {
+                // No load was started, so no FINISHED step gives the guard back.
+                bEnableEvents = true;
+                this.Cursor = Cursors.Default;
                 MessageBox.Show("xTMP190010_Load: " + ex.Message, "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -172,11 +175,13 @@ namespace TellMe.Forms
         /// </summary>
         private void copiarBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            bool guardTaken = false;
             try
             {
                 if (bEnableEvents)
                 {
                     bEnableEvents = false;
+                    guardTaken = true;
                     this.Cursor = Cursors.WaitCursor;
 
                     var Regla = ReglasGridView.GetFocusedRow() as CLS_AlertaInfo;
@@ -202,8 +207,12 @@ namespace TellMe.Forms
             finally
             {
                 SetProgramMessage("");
-                bEnableEvents = true;
-                this.Cursor = Cursors.Default;
+                // Only the click that took the guard gives it back: a load still running keeps it.
+                if (guardTaken)
+                {
+                    bEnableEvents = true;
+                    this.Cursor = Cursors.Default;
+                }
             }
         }
 
