@@ -89,9 +89,9 @@ namespace LORVAVEX.EVRERA.DataAccess
 
         sealed class Tok
         {
-            public string T, Ws = " "; public char K; public int P = -1;   // K: w word, q [name], s 'string', n number, v @var, p punctuation
-            public string U { get { return T.ToUpperInvariant(); } }
-            public string N { get { return K == 'q' ? T.Substring(1, T.Length - 2).Replace(T[0] == '[' ? "]]" : "\"\"", T[0] == '[' ? "]" : "\"") : T; } }
+            public string Texto, Espacio = " "; public char Clase; public int Posicion = -1;   // Clase: w word, q [name], s 'string', n number, v @var, p punctuation
+            public string Mayus { get { return Texto.ToUpperInvariant(); } }
+            public string SinComillas { get { return Clase == 'q' ? Texto.Substring(1, Texto.Length - 2).Replace(Texto[0] == '[' ? "]]" : "\"\"", Texto[0] == '[' ? "]" : "\"") : Texto; } }
             public Tok Copia() { return (Tok)MemberwiseClone(); }
         }
 
@@ -127,15 +127,15 @@ namespace LORVAVEX.EVRERA.DataAccess
                     while (i < n && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '@' || s[i] == '#' || s[i] == '$')) i++;
                 }
                 else { k = 'p'; i += i + 1 < n && Array.IndexOf(new[] { "<=", ">=", "<>", "!=", "||", "+=", "-=", "*=", "/=", "!<", "!>" }, s.Substring(i, 2)) >= 0 ? 2 : 1; }
-                r.Add(new Tok { T = s.Substring(a, i - a), Ws = s.Substring(w, w0 - w), K = k, P = a });
+                r.Add(new Tok { Texto = s.Substring(a, i - a), Espacio = s.Substring(w, w0 - w), Clase = k, Posicion = a });
             }
         }
 
-        static List<Tok> L(string sql) { var t = Lex(sql); if (t.Count > 0) t[0].Ws = " "; return t; }
-        static bool Es(List<Tok> t, int i, string w) { return i >= 0 && i < t.Count && t[i].K == 'w' && string.Equals(t[i].T, w, StringComparison.OrdinalIgnoreCase); }
-        static bool P(List<Tok> t, int i, string s) { return i >= 0 && i < t.Count && t[i].K == 'p' && t[i].T == s; }
-        static bool Nom(List<Tok> t, int i) { return i >= 0 && i < t.Count && (t[i].K == 'w' || t[i].K == 'q'); }
-        static bool EsNom(List<Tok> t, int i, string n) { return Nom(t, i) && string.Equals(t[i].N, n, StringComparison.OrdinalIgnoreCase); }
+        static List<Tok> Fragmento(string sql) { var t = Lex(sql); if (t.Count > 0) t[0].Espacio = " "; return t; }
+        static bool Es(List<Tok> t, int i, string w) { return i >= 0 && i < t.Count && t[i].Clase == 'w' && string.Equals(t[i].Texto, w, StringComparison.OrdinalIgnoreCase); }
+        static bool Signo(List<Tok> t, int i, string s) { return i >= 0 && i < t.Count && t[i].Clase == 'p' && t[i].Texto == s; }
+        static bool Nom(List<Tok> t, int i) { return i >= 0 && i < t.Count && (t[i].Clase == 'w' || t[i].Clase == 'q'); }
+        static bool EsNom(List<Tok> t, int i, string n) { return Nom(t, i) && string.Equals(t[i].SinComillas, n, StringComparison.OrdinalIgnoreCase); }
         static Exception NoSoportada(string forma) { return new FormaNoSoportada("SqlHelper: forma T-SQL no soportada en SQLite: " + forma); }
         static string Lit(string s) { return "'" + s.Replace("'", "''") + "'"; }
         static string Mensaje(Exception ex) { return ex.Data["tsql"] as string ?? ex.Message; }
@@ -143,16 +143,16 @@ namespace LORVAVEX.EVRERA.DataAccess
         static int Cierre(List<Tok> t, int i)
         {
             for (int d = 0; i < t.Count; i++)
-                if (P(t, i, "(")) d++;
-                else if (P(t, i, ")") && --d == 0) return i;
+                if (Signo(t, i, "(")) d++;
+                else if (Signo(t, i, ")") && --d == 0) return i;
             throw new Exception("Falta ')' en la sentencia");
         }
 
         static int Apertura(List<Tok> t, int i)
         {
             for (int d = 0; i >= 0; i--)
-                if (P(t, i, ")")) d++;
-                else if (P(t, i, "(") && --d == 0) return i;
+                if (Signo(t, i, ")")) d++;
+                else if (Signo(t, i, "(") && --d == 0) return i;
             return -1;
         }
 
@@ -160,8 +160,8 @@ namespace LORVAVEX.EVRERA.DataAccess
         static int FinAmbito(List<Tok> t, int i)
         {
             for (int d = 0; ++i < t.Count;)
-                if (P(t, i, "(")) d++;
-                else if (P(t, i, ")") && d-- == 0) return i;
+                if (Signo(t, i, "(")) d++;
+                else if (Signo(t, i, ")") && d-- == 0) return i;
             return t.Count;
         }
 
@@ -170,9 +170,9 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             var r = new List<int[]>(); int d = 0, s = a;
             for (int i = a; i < b; i++)
-                if (P(t, i, "(")) d++;
-                else if (P(t, i, ")")) d--;
-                else if (d == 0 && P(t, i, ",")) { r.Add(new[] { s, i }); s = i + 1; }
+                if (Signo(t, i, "(")) d++;
+                else if (Signo(t, i, ")")) d--;
+                else if (d == 0 && Signo(t, i, ",")) { r.Add(new[] { s, i }); s = i + 1; }
             if (b > s) r.Add(new[] { s, b });
             return r;
         }
@@ -184,29 +184,29 @@ namespace LORVAVEX.EVRERA.DataAccess
             var sb = new StringBuilder();
             for (int i = a; i < (b < 0 ? t.Count : b); i++)
             {
-                string ws = i == a ? "" : t[i].Ws;
-                if (ws.Length == 0 && i > a && "wvnq".IndexOf(t[i].K) >= 0 && "wvnq".IndexOf(t[i - 1].K) >= 0) ws = " ";
-                sb.Append(ws).Append(t[i].T);
+                string ws = i == a ? "" : t[i].Espacio;
+                if (ws.Length == 0 && i > a && "wvnq".IndexOf(t[i].Clase) >= 0 && "wvnq".IndexOf(t[i - 1].Clase) >= 0) ws = " ";
+                sb.Append(ws).Append(t[i].Texto);
             }
             return sb.ToString();
         }
 
         static void Quitar(List<Tok> t, int a, int n)
         {
-            string ws = t[a].Ws; t.RemoveRange(a, n);
-            if (a < t.Count && t[a].Ws.Length == 0) t[a].Ws = ws;
+            string ws = t[a].Espacio; t.RemoveRange(a, n);
+            if (a < t.Count && t[a].Espacio.Length == 0) t[a].Espacio = ws;
         }
 
         static void Poner(List<Tok> t, int a, int b, List<Tok> nuevos)
         {
-            if (nuevos.Count > 0) nuevos[0].Ws = t[a].Ws;
+            if (nuevos.Count > 0) nuevos[0].Espacio = t[a].Espacio;
             t.RemoveRange(a, b - a); t.InsertRange(a, nuevos);
         }
 
         static List<Tok> Junta(params object[] partes)
         {
             var r = new List<Tok>();
-            foreach (var p in partes) if (p is string s) r.AddRange(L(s)); else if (p is List<Tok> l) r.AddRange(l.Select(x => x.Copia()));
+            foreach (var p in partes) if (p is string s) r.AddRange(Fragmento(s)); else if (p is List<Tok> l) r.AddRange(l.Select(x => x.Copia()));
             return r;
         }
 
@@ -214,8 +214,8 @@ namespace LORVAVEX.EVRERA.DataAccess
         static string Nombre(List<Tok> t, int i, out int fin)
         {
             fin = i + 1;
-            while (P(t, fin, ".")) fin += P(t, fin + 1, ".") ? 1 : 2;
-            string n = t[fin - 1].N;
+            while (Signo(t, fin, ".")) fin += Signo(t, fin + 1, ".") ? 1 : 2;
+            string n = t[fin - 1].SinComillas;
             return n.StartsWith("#") ? "tmp_" + n.TrimStart('#') : n;
         }
 
@@ -225,16 +225,16 @@ namespace LORVAVEX.EVRERA.DataAccess
             {
                 var p = f.Split(' ');
                 for (int i = 0; i + p.Length <= t.Count; i++)
-                    if (p.Select((x, k) => x.EndsWith("*") ? t[i + k].T.StartsWith(x.TrimEnd('*'), StringComparison.OrdinalIgnoreCase)
-                        : (x == "(" || x == ".") ? P(t, i + k, x) : EsNom(t, i + k, x)).All(ok => ok)
-                        && !(f == "sys ." && Nom(t, i + 2) && Vistas.ContainsKey("sys." + t[i + 2].N)))
+                    if (p.Select((x, k) => x.EndsWith("*") ? t[i + k].Texto.StartsWith(x.TrimEnd('*'), StringComparison.OrdinalIgnoreCase)
+                        : (x == "(" || x == ".") ? Signo(t, i + k, x) : EsNom(t, i + k, x)).All(ok => ok)
+                        && !(f == "sys ." && Nom(t, i + 2) && Vistas.ContainsKey("sys." + t[i + 2].SinComillas)))
                         throw NoSoportada(f.Replace(" .", ".").Replace(" (", "(").Replace("@*", "@variable"));
             }
-            if (Es(t, 0, "INSERT") && t.Skip(1).Any(x => x.K == 'w' && (x.U == "EXEC" || x.U == "EXECUTE"))) throw NoSoportada("INSERT ... EXEC");
+            if (Es(t, 0, "INSERT") && t.Skip(1).Any(x => x.Clase == 'w' && (x.Mayus == "EXEC" || x.Mayus == "EXECUTE"))) throw NoSoportada("INSERT ... EXEC");
             if (Es(t, 0, "UPDATE"))
             {
-                int s = t.FindIndex(x => x.K == 'w' && x.U == "SET");
-                if (s > 0 && Partes(t, s + 1, t.Count).Any(r => { int q = r[0] + 2; while (Nom(t, q) && P(t, q + 1, ".")) q += 2; return t[r[0]].K == 'v' && Nom(t, q) && P(t, q + 1, "="); }))
+                int s = t.FindIndex(x => x.Clase == 'w' && x.Mayus == "SET");
+                if (s > 0 && Partes(t, s + 1, t.Count).Any(r => { int q = r[0] + 2; while (Nom(t, q) && Signo(t, q + 1, ".")) q += 2; return t[r[0]].Clase == 'v' && Nom(t, q) && Signo(t, q + 1, "="); }))
                     throw NoSoportada("UPDATE ... SET @variable = columna = expresión");
             }
         }
@@ -244,13 +244,13 @@ namespace LORVAVEX.EVRERA.DataAccess
 
         // ---------- parsing: GO batches, statements, control flow ----------
 
-        sealed class Nodo { public string Tipo; public List<Tok> T; public List<Nodo> A, B; public string[] Proc; }
+        sealed class Nodo { public string Tipo; public List<Tok> Tokens; public List<Nodo> Cuerpo, Alterno; public string[] Proc; }
 
         static IEnumerable<List<Tok>> Lotes(List<Tok> t)
         {
             int a = 0;
             for (int i = 0; i <= t.Count; i++)
-                if (i == t.Count || (Es(t, i, "GO") && (i == 0 || t[i].Ws.Contains("\n")) && (i + 1 == t.Count || t[i + 1].Ws.Contains("\n"))))
+                if (i == t.Count || (Es(t, i, "GO") && (i == 0 || t[i].Espacio.Contains("\n")) && (i + 1 == t.Count || t[i + 1].Espacio.Contains("\n"))))
                 {
                     if (i > a) yield return t.GetRange(a, i - a);
                     a = i + 1;
@@ -263,7 +263,7 @@ namespace LORVAVEX.EVRERA.DataAccess
             public Lector(List<Tok> t, string src) { this.t = t; this.src = src; }
 
             public List<Nodo> Todo() { var r = new List<Nodo>(); while (Sigue()) r.Add(Sentencia()); return r; }
-            bool Sigue() { while (P(t, i, ";")) i++; return i < t.Count; }
+            bool Sigue() { while (Signo(t, i, ";")) i++; return i < t.Count; }
             bool Es2(string a, string b) { return Es(t, i, a) && Es(t, i + 1, b); }
 
             List<Nodo> Hasta(string fin)
@@ -281,48 +281,48 @@ namespace LORVAVEX.EVRERA.DataAccess
             {
                 if (Es2("BEGIN", "TRY"))
                 {
-                    i += 2; var n = new Nodo { Tipo = "try", A = Hasta("TRY") };
+                    i += 2; var n = new Nodo { Tipo = "try", Cuerpo = Hasta("TRY") };
                     if (!Sigue() || !Es2("BEGIN", "CATCH")) throw new Exception("Falta BEGIN CATCH");
-                    i += 2; n.B = Hasta("CATCH"); return n;
+                    i += 2; n.Alterno = Hasta("CATCH"); return n;
                 }
-                if (Es(t, i, "BEGIN") && !Es(t, i + 1, "TRAN") && !Es(t, i + 1, "TRANSACTION")) { i++; return new Nodo { Tipo = "block", A = Hasta(null) }; }
+                if (Es(t, i, "BEGIN") && !Es(t, i + 1, "TRAN") && !Es(t, i + 1, "TRANSACTION")) { i++; return new Nodo { Tipo = "block", Cuerpo = Hasta(null) }; }
                 if (Es(t, i, "IF"))
                 {
-                    i++; var n = new Nodo { Tipo = "if", T = Simple(true) };
-                    Revisar(n.T); Sigue(); n.A = new List<Nodo> { Sentencia() };
+                    i++; var n = new Nodo { Tipo = "if", Tokens = Simple(true) };
+                    Revisar(n.Tokens); Sigue(); n.Cuerpo = new List<Nodo> { Sentencia() };
                     int g = i;
-                    if (Sigue() && Es(t, i, "ELSE")) { i++; Sigue(); n.B = new List<Nodo> { Sentencia() }; } else i = g;
+                    if (Sigue() && Es(t, i, "ELSE")) { i++; Sigue(); n.Alterno = new List<Nodo> { Sentencia() }; } else i = g;
                     return n;
                 }
                 if (Es2("CREATE", "PROC") || Es2("CREATE", "PROCEDURE") || Es2("ALTER", "PROC") || Es2("ALTER", "PROCEDURE")
                     || (Es2("CREATE", "OR") && (Es(t, i + 3, "PROC") || Es(t, i + 3, "PROCEDURE")))) return Proc();
                 if (Es2("CREATE", "TRIGGER") || Es2("ALTER", "TRIGGER") || (Es2("CREATE", "OR") && Es(t, i + 3, "TRIGGER"))) return Disparador();
-                var s = new Nodo { Tipo = "sql", T = Simple(false) };
-                Revisar(s.T);
+                var s = new Nodo { Tipo = "sql", Tokens = Simple(false) };
+                Revisar(s.Tokens);
                 return s;
             }
 
             List<Tok> Simple(bool condicion)
             {
                 int a = i, d = 0, cs = 0;
-                string k = condicion ? "" : t[i++].U;
+                string k = condicion ? "" : t[i++].Mayus;
                 bool fuente = k == "INSERT", set = k == "UPDATE", cte = k == "WITH";
                 for (; i < t.Count; i++)
                 {
-                    if (t[i].K == 'p')
+                    if (t[i].Clase == 'p')
                     {
-                        if (t[i].T == "(") d++;
-                        else if (t[i].T == ")") d--;
-                        else if (t[i].T == ";" && d == 0) break;
+                        if (t[i].Texto == "(") d++;
+                        else if (t[i].Texto == ")") d--;
+                        else if (t[i].Texto == ";" && d == 0) break;
                         continue;
                     }
-                    if (d > 0 || t[i].K != 'w') continue;
-                    string u = t[i].U, pr = i > 0 ? t[i - 1].U : "";
+                    if (d > 0 || t[i].Clase != 'w') continue;
+                    string u = t[i].Mayus, pr = i > 0 ? t[i - 1].Mayus : "";
                     if (u == "CASE") { cs++; continue; }
                     if (u == "END" && cs > 0) { cs--; continue; }
                     if (cs > 0) continue;
                     if (u == "VALUES") fuente = false;
-                    if (!Inicios.Contains(u) || (u == "WITH" && !(Nom(t, i + 1) && (Es(t, i + 2, "AS") || P(t, i + 2, "("))))) continue;
+                    if (!Inicios.Contains(u) || (u == "WITH" && !(Nom(t, i + 1) && (Es(t, i + 2, "AS") || Signo(t, i + 2, "("))))) continue;
                     if (u == "SELECT" && (fuente || pr == "UNION" || pr == "ALL" || pr == "EXCEPT" || pr == "INTERSECT")) { fuente = false; continue; }
                     if (u == "SET" && (set || pr == "DELETE" || pr == "UPDATE")) { set = false; continue; }
                     if ((u == "DELETE" || u == "UPDATE") && pr == "ON") continue;
@@ -332,7 +332,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                     if ((u == "EXEC" || u == "EXECUTE") && fuente) { fuente = false; continue; }
                     break;
                 }
-                if (i == a) throw new Exception("Sentencia vacía cerca de '" + (i < t.Count ? t[i].T : "") + "'");
+                if (i == a) throw new Exception("Sentencia vacía cerca de '" + (i < t.Count ? t[i].Texto : "") + "'");
                 return t.GetRange(a, i - a);
             }
 
@@ -341,18 +341,18 @@ namespace LORVAVEX.EVRERA.DataAccess
                 string modo = Es(t, i, "CREATE") && !Es(t, i + 1, "OR") ? "CREATE" : "ALTER";
                 while (!Es(t, i, "PROC") && !Es(t, i, "PROCEDURE")) i++;
                 string nombre = Nombre(t, i + 1, out int pa);
-                if (P(t, pa, ";") && t.Count > pa + 1 && t[pa + 1].K == 'n') pa += 2;
+                if (Signo(t, pa, ";") && t.Count > pa + 1 && t[pa + 1].Clase == 'n') pa += 2;
                 int fin = -1, w = -1;
                 for (int j = pa, d = 0; j < t.Count && fin < 0; j++)
                 {
-                    if (P(t, j, "(")) d++; else if (P(t, j, ")")) d--;
+                    if (Signo(t, j, "(")) d++; else if (Signo(t, j, ")")) d--;
                     else if (d == 0 && Es(t, j, "WITH") && w < 0) w = j;
-                    else if (d == 0 && Es(t, j, "AS") && t[j - 1].K != 'v' && !Es(t, j - 1, "EXECUTE") && !Es(t, j - 1, "EXEC")) fin = j;
+                    else if (d == 0 && Es(t, j, "AS") && t[j - 1].Clase != 'v' && !Es(t, j - 1, "EXECUTE") && !Es(t, j - 1, "EXEC")) fin = j;
                 }
                 if (fin < 0) throw new Exception("CREATE PROCEDURE " + nombre + ": falta AS");
                 int pf = w >= 0 ? w : fin;
-                string ps = pf > pa ? src.Substring(t[pa].P, t[pf - 1].P + t[pf - 1].T.Length - t[pa].P) : "";
-                string cuerpo = fin + 1 < t.Count ? src.Substring(t[fin + 1].P, t[t.Count - 1].P + t[t.Count - 1].T.Length - t[fin + 1].P) : "";
+                string ps = pf > pa ? src.Substring(t[pa].Posicion, t[pf - 1].Posicion + t[pf - 1].Texto.Length - t[pa].Posicion) : "";
+                string cuerpo = fin + 1 < t.Count ? src.Substring(t[fin + 1].Posicion, t[t.Count - 1].Posicion + t[t.Count - 1].Texto.Length - t[fin + 1].Posicion) : "";
                 i = t.Count;
                 return new Nodo { Tipo = "proc", Proc = new[] { modo, nombre, ps, cuerpo } };
             }
@@ -363,11 +363,11 @@ namespace LORVAVEX.EVRERA.DataAccess
                 string modo = Es(t, i, "CREATE") && !Es(t, i + 1, "OR") ? "CREATE" : "ALTER";
                 while (!Es(t, i, "TRIGGER")) i++;
                 string nombre = Nombre(t, i + 1, out int on), tabla = Es(t, on, "ON") ? Nombre(t, on + 1, out i) : throw new Exception("CREATE TRIGGER " + nombre + ": falta ON");
-                if (!Es(t, i, "AFTER") && !Es(t, i, "FOR")) throw NoSoportada("CREATE TRIGGER ... " + (i < t.Count ? t[i].T : ""));
-                int a = t.FindIndex(i, x => x.K == 'w' && x.U == "AS");
+                if (!Es(t, i, "AFTER") && !Es(t, i, "FOR")) throw NoSoportada("CREATE TRIGGER ... " + (i < t.Count ? t[i].Texto : ""));
+                int a = t.FindIndex(i, x => x.Clase == 'w' && x.Mayus == "AS");
                 if (a < 0 || a + 1 >= t.Count) throw new Exception("CREATE TRIGGER " + nombre + ": falta AS");
-                string eventos = string.Join(",", t.GetRange(i + 1, a - i - 1).Where(x => x.K == 'w').Select(x => x.U));
-                string cuerpo = src.Substring(t[a + 1].P, t[t.Count - 1].P + t[t.Count - 1].T.Length - t[a + 1].P);
+                string eventos = string.Join(",", t.GetRange(i + 1, a - i - 1).Where(x => x.Clase == 'w').Select(x => x.Mayus));
+                string cuerpo = src.Substring(t[a + 1].Posicion, t[t.Count - 1].Posicion + t[t.Count - 1].Texto.Length - t[a + 1].Posicion);
                 i = t.Count;
                 return new Nodo { Tipo = "trigger", Proc = new[] { modo, nombre, tabla, eventos, cuerpo } };
             }
@@ -412,34 +412,34 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             switch (n.Tipo)
             {
-                case "block": Correr(n.A); break;
-                case "if": if (Convert.ToInt64(Evaluar(Junta("CASE WHEN", n.T, "THEN 1 ELSE 0 END"))) == 1) Correr(n.A); else if (n.B != null) Correr(n.B); break;
+                case "block": Correr(n.Cuerpo); break;
+                case "if": if (Convert.ToInt64(Evaluar(Junta("CASE WHEN", n.Tokens, "THEN 1 ELSE 0 END"))) == 1) Correr(n.Cuerpo); else if (n.Alterno != null) Correr(n.Alterno); break;
                 case "proc": GuardarProc(n.Proc); break;
                 case "trigger": GuardarTrigger(n.Proc); break;
                 case "try":
-                    try { Correr(n.A); }
+                    try { Correr(n.Cuerpo); }
                     catch (Exception ex) when (!(ex is Retorno) && !(ex is FormaNoSoportada))
                     {
                         var previo = error; error = ex;
-                        try { Correr(n.B); } finally { error = previo; }
+                        try { Correr(n.Alterno); } finally { error = previo; }
                     }
                     break;
-                default: Sentencia(n.T); break;
+                default: Sentencia(n.Tokens); break;
             }
         }
 
         void Sentencia(List<Tok> t)
         {
-            string k = t[0].U, k2 = t.Count > 1 ? t[1].U : "";
+            string k = t[0].Mayus, k2 = t.Count > 1 ? t[1].Mayus : "";
             switch (k)
             {
                 case "DECLARE": Declarar(t); return;
                 case "SET":
-                    if (t.Count > 2 && t[1].K == 'v')
+                    if (t.Count > 2 && t[1].Clase == 'v')
                     {
                         var e = Rango(t, 3, t.Count);
-                        if (t[2].T.Length == 2 && t[2].T[1] == '=') e = Junta(new List<Tok> { t[1] }, t[2].T.Substring(0, 1) + " (", e, ")");
-                        FijarVariable(t[1].T, Evaluar(e)); RowCount = 1;
+                        if (t[2].Texto.Length == 2 && t[2].Texto[1] == '=') e = Junta(new List<Tok> { t[1] }, t[2].Texto.Substring(0, 1) + " (", e, ")");
+                        FijarVariable(t[1].Texto, Evaluar(e)); RowCount = 1;
                     }
                     return;
                 case "PRINT": return;
@@ -480,8 +480,8 @@ namespace LORVAVEX.EVRERA.DataAccess
             {
                 int j = r[0] + 1, e;
                 if (Es(t, j, "AS")) j++;
-                for (e = j; e < r[1] && !P(t, e, "="); e++) { }
-                string v = t[r[0]].T;
+                for (e = j; e < r[1] && !Signo(t, e, "="); e++) { }
+                string v = t[r[0]].Texto;
                 tipos[v] = Unir(t, j, e); Variables[v] = null;
                 if (e < r[1]) FijarVariable(v, Evaluar(Rango(t, e + 1, r[1])));
             }
@@ -492,22 +492,22 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             int j = 1;
             if (Es(t, j, "DISTINCT") || Es(t, j, "ALL")) j++;
-            if (Es(t, j, "TOP")) j = P(t, j + 1, "(") ? Cierre(t, j + 1) + 1 : j + 2;
-            if (!(j < t.Count && t[j].K == 'v' && !t[j].T.StartsWith("@@") && j + 1 < t.Count && t[j + 1].K == 'p' && t[j + 1].T.EndsWith("="))) return false;
+            if (Es(t, j, "TOP")) j = Signo(t, j + 1, "(") ? Cierre(t, j + 1) + 1 : j + 2;
+            if (!(j < t.Count && t[j].Clase == 'v' && !t[j].Texto.StartsWith("@@") && j + 1 < t.Count && t[j + 1].Clase == 'p' && t[j + 1].Texto.EndsWith("="))) return false;
             int f = j;
-            for (int d = 0; f < t.Count && !(d == 0 && t[f].K == 'w' && FinLista.Contains(t[f].T)); f++) d += P(t, f, "(") ? 1 : P(t, f, ")") ? -1 : 0;
+            for (int d = 0; f < t.Count && !(d == 0 && t[f].Clase == 'w' && FinLista.Contains(t[f].Texto)); f++) d += Signo(t, f, "(") ? 1 : Signo(t, f, ")") ? -1 : 0;
             var partes = Partes(t, j, f);
-            var asignadas = new HashSet<string>(partes.Select(r => t[r[0]].T), StringComparer.OrdinalIgnoreCase);
+            var asignadas = new HashSet<string>(partes.Select(r => t[r[0]].Texto), StringComparer.OrdinalIgnoreCase);
             var nuevo = Rango(t, 0, j);
             foreach (var r in partes)
             {
-                if (t[r[0]].K != 'v' || t[r[0] + 1].K != 'p' || !t[r[0] + 1].T.EndsWith("=")) throw new Exception("Un SELECT que asigna variables no puede devolver columnas");
+                if (t[r[0]].Clase != 'v' || t[r[0] + 1].Clase != 'p' || !t[r[0] + 1].Texto.EndsWith("=")) throw new Exception("Un SELECT que asigna variables no puede devolver columnas");
                 var e = Rango(t, r[0] + 2, r[1]);
-                if (t[r[0] + 1].T.Length == 2) e = Junta(new List<Tok> { t[r[0]] }, t[r[0] + 1].T.Substring(0, 1) + " (", e, ")");
+                if (t[r[0] + 1].Texto.Length == 2) e = Junta(new List<Tok> { t[r[0]] }, t[r[0] + 1].Texto.Substring(0, 1) + " (", e, ")");
                 for (int x = e.Count - 1; x >= 0; x--)
-                    if (e[x].K == 'v' && asignadas.Contains(e[x].T)) Poner(e, x, x + 1, L("tsql_getvar(" + Lit(e[x].T) + ")"));
-                if (nuevo.Count > j) nuevo.AddRange(L(","));
-                nuevo.AddRange(Junta("tsql_setvar(" + Lit(t[r[0]].T) + ",", e, ")"));
+                    if (e[x].Clase == 'v' && asignadas.Contains(e[x].Texto)) Poner(e, x, x + 1, Fragmento("tsql_getvar(" + Lit(e[x].Texto) + ")"));
+                if (nuevo.Count > j) nuevo.AddRange(Fragmento(","));
+                nuevo.AddRange(Junta("tsql_setvar(" + Lit(t[r[0]].Texto) + ",", e, ")"));
             }
             nuevo.AddRange(Rango(t, f, t.Count));
             Ejecutar(nuevo, false);
@@ -520,12 +520,12 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             int s = Clausula(t, 1, "SET"), f = Math.Min(Clausula(t, s, "FROM"), Clausula(t, s, "WHERE"));
             var partes = Partes(t, s + 1, f);
-            if (!partes.Any(r => t[r[0]].K == 'v')) return false;
-            var select = L("SELECT"); var update = Rango(t, 0, s + 1);
+            if (!partes.Any(r => t[r[0]].Clase == 'v')) return false;
+            var select = Fragmento("SELECT"); var update = Rango(t, 0, s + 1);
             foreach (var r in partes)
             {
-                var destino = t[r[0]].K == 'v' ? select : update;
-                if (destino.Count > (destino == select ? 1 : s + 1)) destino.AddRange(L(","));
+                var destino = t[r[0]].Clase == 'v' ? select : update;
+                if (destino.Count > (destino == select ? 1 : s + 1)) destino.AddRange(Fragmento(","));
                 destino.AddRange(Rango(t, r[0], r[1]));
             }
             select.AddRange(Es(t, f, "FROM") ? Rango(t, f, t.Count) : Junta("FROM", Rango(t, 1, s), Rango(t, f, t.Count)));
@@ -560,7 +560,7 @@ namespace LORVAVEX.EVRERA.DataAccess
 
         void RaisError(List<Tok> t)
         {
-            int a = P(t, 1, "(") ? 2 : 1, b = P(t, 1, "(") ? Cierre(t, 1) : t.Count;
+            int a = Signo(t, 1, "(") ? 2 : 1, b = Signo(t, 1, "(") ? Cierre(t, 1) : t.Count;
             var v = Partes(t, a, b).Select(r => Evaluar(Rango(t, r[0], r[1]))).ToList();
             if (v.Count > 1 && Convert.ToInt32(v[1]) <= 10) return;
             string m = Convert.ToString(v[0]); int k = 3;
@@ -570,20 +570,20 @@ namespace LORVAVEX.EVRERA.DataAccess
 
         void Exec(List<Tok> t)
         {
-            if (P(t, 1, "(")) { Anidado(Convert.ToString(Evaluar(Rango(t, 2, Cierre(t, 1))))); return; }
+            if (Signo(t, 1, "(")) { Anidado(Convert.ToString(Evaluar(Rango(t, 2, Cierre(t, 1))))); return; }
             int e = 2;
-            string nombre = t[1].K == 'v' ? Convert.ToString(LeerVariable(t[1].T)) : Nombre(t, 1, out e);
+            string nombre = t[1].Clase == 'v' ? Convert.ToString(LeerVariable(t[1].Texto)) : Nombre(t, 1, out e);
             var args = Partes(t, e, t.Count);
             bool dinamico = nombre.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase);
             var nombrados = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             var posicion = new List<object>();
             foreach (var r in args.Skip(dinamico ? 2 : 0))
             {
-                bool n = t[r[0]].K == 'v' && P(t, r[0] + 1, "=");
+                bool n = t[r[0]].Clase == 'v' && Signo(t, r[0] + 1, "=");
                 int a = n ? r[0] + 2 : r[0];
                 if (Es(t, a, "DEFAULT") && a + 1 == r[1]) continue;
                 var valor = Evaluar(Rango(t, a, r[1]));
-                if (n) nombrados[t[r[0]].T] = valor; else posicion.Add(valor);
+                if (n) nombrados[t[r[0]].Texto] = valor; else posicion.Add(valor);
             }
             if (!dinamico) { Procedimiento(nombre, nombrados, posicion); return; }
             string sql = Convert.ToString(Evaluar(Rango(t, args[0][0], args[0][1])));
@@ -631,16 +631,16 @@ namespace LORVAVEX.EVRERA.DataAccess
         static List<Tuple<string, string, List<Tok>>> Parametros(string texto)
         {
             var t = Lex(texto ?? "");
-            if (P(t, 0, "(") && Cierre(t, 0) == t.Count - 1) t = t.GetRange(1, t.Count - 2);
+            if (Signo(t, 0, "(") && Cierre(t, 0) == t.Count - 1) t = t.GetRange(1, t.Count - 2);
             var r = new List<Tuple<string, string, List<Tok>>>();
             foreach (var p in Partes(t, 0, t.Count))
             {
                 int j = p[0] + 1, e, f;
                 if (Es(t, j, "AS")) j++;
                 Func<int, bool> fin = x => Es(t, x, "OUTPUT") || Es(t, x, "OUT") || Es(t, x, "READONLY");
-                for (e = j; e < p[1] && !P(t, e, "=") && !fin(e); e++) { }
+                for (e = j; e < p[1] && !Signo(t, e, "=") && !fin(e); e++) { }
                 for (f = e + 1; f < p[1] && !fin(f); f++) { }
-                r.Add(Tuple.Create(t[p[0]].T, Unir(t, j, e), P(t, e, "=") ? Rango(t, e + 1, f) : null));
+                r.Add(Tuple.Create(t[p[0]].Texto, Unir(t, j, e), Signo(t, e, "=") ? Rango(t, e + 1, f) : null));
             }
             return r;
         }
@@ -735,7 +735,7 @@ namespace LORVAVEX.EVRERA.DataAccess
             cmd.Transaction = tx; cmd.CommandText = sql;
             string[] nf = { "@__n", "@__p", "@__b" };
             for (int i = 0; i < fijos.Length; i++) cmd.Parameters.AddWithValue(nf[i], fijos[i]);
-            foreach (var v in Lex(sql).Where(x => x.K == 'v').Select(x => x.T).Distinct())
+            foreach (var v in Lex(sql).Where(x => x.Clase == 'v').Select(x => x.Texto).Distinct())
             {
                 if (nf.Contains(v)) continue;
                 object x = v == "@__rowcount" ? RowCount : v == "@__trancount" ? puntos.Count : LeerVariable(v);
@@ -780,10 +780,10 @@ namespace LORVAVEX.EVRERA.DataAccess
                 using (var r = cmd.ExecuteReader())
                 {
                     if (r.FieldCount > 0) { var dt = Leer(r); RowCount = dt.Rows.Count; if (tabla) LastTable = dt; }
-                    else RowCount = new[] { "INSERT", "UPDATE", "DELETE", "WITH", "TRUNCATE" }.Contains(t[0].U) ? Math.Max(0, r.RecordsAffected) : 0;
+                    else RowCount = new[] { "INSERT", "UPDATE", "DELETE", "WITH", "TRUNCATE" }.Contains(t[0].Mayus) ? Math.Max(0, r.RecordsAffected) : 0;
                 }
                 if (into != null) RowCount = Convert.ToInt32(Escalar("SELECT count(*) FROM " + into));
-                if (new[] { "INSERT", "UPDATE", "DELETE", "WITH", "TRUNCATE" }.Contains(t[0].U)) Disparar();
+                if (new[] { "INSERT", "UPDATE", "DELETE", "WITH", "TRUNCATE" }.Contains(t[0].Mayus)) Disparar();
             }
             catch (SqliteException ex) { throw Fallo(ex, sql ?? Unir(t)); }
             finally { foreach (var x in limpiar) Orden("DROP TABLE IF EXISTS " + x); }
@@ -817,7 +817,7 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             t = t.Select(x => x.Copia()).ToList();
             for (int i = t.Count - 1; i >= 0; i--)
-                if (Es(t, i, "STRING_SPLIT") && P(t, i + 1, "("))
+                if (Es(t, i, "STRING_SPLIT") && Signo(t, i + 1, "("))
                 {
                     int c = Cierre(t, i + 1);
                     var a = Partes(t, i + 2, c);
@@ -827,7 +827,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                     limpiar.Add(n);
                     if (s != null)
                         foreach (var x in s.Split(new[] { sep }, StringSplitOptions.None)) Escalar("INSERT INTO " + n + " VALUES (@__n)", x);
-                    Poner(t, i, c + 1, L(n));
+                    Poner(t, i, c + 1, Fragmento(n));
                 }
             var ctx = new Contexto { Base = Base, EsTexto = EsTexto, EsFecha = EsFecha };
             string sql = Traducir(t, ctx);
@@ -857,7 +857,7 @@ namespace LORVAVEX.EVRERA.DataAccess
         static string Traducir(List<Tok> t, Contexto c)
         {
             t = t.Select(x => x.Copia()).ToList();
-            if (t.Count > 0) t[0].Ws = "";
+            if (t.Count > 0) t[0].Espacio = "";
             Limpiar(t);
             bool into = SelectInto(t);
             Nombres(t, c);
@@ -874,38 +874,38 @@ namespace LORVAVEX.EVRERA.DataAccess
         /// <summary>Table hints, COLLATE, OPTION(...) and the storage clauses of CREATE TABLE/INDEX.</summary>
         static void Limpiar(List<Tok> t)
         {
-            bool crear = (Es(t, 0, "CREATE") || Es(t, 0, "ALTER")) && !t.Any(x => x.K == 'w' && (x.U == "VIEW" || x.U == "PROC" || x.U == "PROCEDURE"));
+            bool crear = (Es(t, 0, "CREATE") || Es(t, 0, "ALTER")) && !t.Any(x => x.Clase == 'w' && (x.Mayus == "VIEW" || x.Mayus == "PROC" || x.Mayus == "PROCEDURE"));
             for (int i = t.Count - 1; i >= 0; i--)
             {
-                if (Es(t, i, "WITH") && P(t, i + 1, "(") && (crear || (Nom(t, i + 2) && Sugerencias.Contains(t[i + 2].T)))) Quitar(t, i, Cierre(t, i + 1) - i + 1);
-                else if (P(t, i, "(") && Nom(t, i - 1) && Es(t, i + 1, "NOLOCK") && P(t, i + 2, ")")) Quitar(t, i, 3);
+                if (Es(t, i, "WITH") && Signo(t, i + 1, "(") && (crear || (Nom(t, i + 2) && Sugerencias.Contains(t[i + 2].Texto)))) Quitar(t, i, Cierre(t, i + 1) - i + 1);
+                else if (Signo(t, i, "(") && Nom(t, i - 1) && Es(t, i + 1, "NOLOCK") && Signo(t, i + 2, ")")) Quitar(t, i, 3);
                 else if (Es(t, i, "COLLATE") && i + 1 < t.Count) Quitar(t, i, 2);
-                else if (Es(t, i, "OPTION") && P(t, i + 1, "(")) Quitar(t, i, Cierre(t, i + 1) - i + 1);
+                else if (Es(t, i, "OPTION") && Signo(t, i + 1, "(")) Quitar(t, i, Cierre(t, i + 1) - i + 1);
                 else if (crear && (Es(t, i, "CLUSTERED") || Es(t, i, "NONCLUSTERED"))) Quitar(t, i, 1);
                 else if (crear && (Es(t, i, "ON") || Es(t, i, "TEXTIMAGE_ON")) && EsNom(t, i + 1, "PRIMARY") && !Es(t, i + 2, "KEY")) Quitar(t, i, 2);
-                else if (crear && P(t, i, "(") && Es(t, i + 1, "MAX") && P(t, i + 2, ")")) Quitar(t, i, 3);
-                else if (crear && Es(t, i, "INCLUDE") && P(t, i + 1, "(")) Quitar(t, i, Cierre(t, i + 1) - i + 1);
+                else if (crear && Signo(t, i, "(") && Es(t, i + 1, "MAX") && Signo(t, i + 2, ")")) Quitar(t, i, 3);
+                else if (crear && Es(t, i, "INCLUDE") && Signo(t, i + 1, "(")) Quitar(t, i, Cierre(t, i + 1) - i + 1);
                 else if (crear && Es(t, i, "DEFAULT"))
                 {
-                    int j = i + 1; while (P(t, j, "(")) j++;
-                    if ((Es(t, j, "GETDATE") || Es(t, j, "SYSDATETIME")) && P(t, j + 1, "("))
-                        Poner(t, i + 1, j > i + 1 ? Cierre(t, i + 1) + 1 : j + 3, L("(strftime('%Y-%m-%d %H:%M:%f','now','localtime'))"));
+                    int j = i + 1; while (Signo(t, j, "(")) j++;
+                    if ((Es(t, j, "GETDATE") || Es(t, j, "SYSDATETIME")) && Signo(t, j + 1, "("))
+                        Poner(t, i + 1, j > i + 1 ? Cierre(t, i + 1) + 1 : j + 3, Fragmento("(strftime('%Y-%m-%d %H:%M:%f','now','localtime'))"));
                 }
             }
             if (!Es(t, 0, "CREATE") || !Es(t, 1, "TABLE")) return;
-            if (Nom(t, 2) && t[2].N.StartsWith("#")) t.Insert(1, new Tok { T = "TEMP", K = 'w' });
-            int a = t.FindIndex(x => x.T == "(");
+            if (Nom(t, 2) && t[2].SinComillas.StartsWith("#")) t.Insert(1, new Tok { Texto = "TEMP", Clase = 'w' });
+            int a = t.FindIndex(x => x.Texto == "(");
             if (a < 0) return;
             var items = Partes(t, a + 1, Cierre(t, a));
             var id = items.FirstOrDefault(r => Enumerable.Range(r[0], r[1] - r[0]).Any(x => Es(t, x, "IDENTITY")));
             if (id == null) return;
-            string col = t[id[0]].N;
+            string col = t[id[0]].SinComillas;
             for (int k = items.Count - 1; k >= 0; k--)
             {
                 var r = items[k];
-                if (r == id) { Poner(t, r[0] + 1, r[1], L("INTEGER PRIMARY KEY AUTOINCREMENT")); continue; }
+                if (r == id) { Poner(t, r[0] + 1, r[1], Fragmento("INTEGER PRIMARY KEY AUTOINCREMENT")); continue; }
                 int pk = Enumerable.Range(r[0], r[1] - r[0]).FirstOrDefault(x => Es(t, x, "PRIMARY") && Es(t, x + 1, "KEY"));
-                if (pk > 0 && P(t, pk + 2, "(") && EsNom(t, pk + 3, col) && (P(t, pk + 4, ")") || P(t, pk + 5, ")"))) Quitar(t, r[0] - 1, r[1] - r[0] + 1);
+                if (pk > 0 && Signo(t, pk + 2, "(") && EsNom(t, pk + 3, col) && (Signo(t, pk + 4, ")") || Signo(t, pk + 5, ")"))) Quitar(t, r[0] - 1, r[1] - r[0] + 1);
             }
         }
 
@@ -915,14 +915,14 @@ namespace LORVAVEX.EVRERA.DataAccess
             if (!Es(t, 0, "SELECT") && !Es(t, 0, "WITH")) return false;
             for (int i = 1, d = 0; i < t.Count; i++)
             {
-                d += P(t, i, "(") ? 1 : P(t, i, ")") ? -1 : 0;
+                d += Signo(t, i, "(") ? 1 : Signo(t, i, ")") ? -1 : 0;
                 if (d != 0 || !Es(t, i, "INTO")) continue;
                 Nombre(t, i + 1, out int e);
                 var destino = Rango(t, i + 1, e);
-                bool temp = destino[destino.Count - 1].N.StartsWith("#");
+                bool temp = destino[destino.Count - 1].SinComillas.StartsWith("#");
                 Quitar(t, i, e - i);
                 t.InsertRange(0, Junta("CREATE " + (temp ? "TEMP " : "") + "TABLE", destino, "AS"));
-                t[0].Ws = ""; t[destino.Count + (temp ? 4 : 3)].Ws = " ";
+                t[0].Espacio = ""; t[destino.Count + (temp ? 4 : 3)].Espacio = " ";
                 return true;
             }
             return false;
@@ -933,29 +933,29 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             for (int i = 0; i < t.Count; i++)
             {
-                if (Nom(t, i) && !P(t, i - 1, ".") && P(t, i + 1, ".") && (P(t, i + 2, ".") || (EsNom(t, i + 2, "dbo") && P(t, i + 3, "."))) && Nom(t, P(t, i + 2, ".") ? i + 3 : i + 4))
+                if (Nom(t, i) && !Signo(t, i - 1, ".") && Signo(t, i + 1, ".") && (Signo(t, i + 2, ".") || (EsNom(t, i + 2, "dbo") && Signo(t, i + 3, "."))) && Nom(t, Signo(t, i + 2, ".") ? i + 3 : i + 4))
                 {
-                    Quitar(t, i + 2, P(t, i + 2, ".") ? 1 : 2);
-                    if (t[i].N.Equals("tempdb", StringComparison.OrdinalIgnoreCase) || c.Base(t[i].N) == null) Quitar(t, i, 2);
+                    Quitar(t, i + 2, Signo(t, i + 2, ".") ? 1 : 2);
+                    if (t[i].SinComillas.Equals("tempdb", StringComparison.OrdinalIgnoreCase) || c.Base(t[i].SinComillas) == null) Quitar(t, i, 2);
                     i--; continue;
                 }
-                if (EsNom(t, i, "dbo") && P(t, i + 1, ".") && !P(t, i - 1, ".")) { Quitar(t, i, 2); i--; continue; }
-                if (EsNom(t, i, "INFORMATION_SCHEMA") && P(t, i + 1, ".") && Nom(t, i + 2) && Vistas.TryGetValue("INFORMATION_SCHEMA." + t[i + 2].N, out string vista))
-                { Poner(t, i, i + 3, L(vista)); continue; }
-                if (EsNom(t, i, "sysobjects") && !P(t, i - 1, ".") && !P(t, i + 1, ".")) { Poner(t, i, i + 1, L(Vistas["sysobjects"])); continue; }
-                if (EsNom(t, i, "sys") && !P(t, i - 1, ".") && P(t, i + 1, ".") && Nom(t, i + 2) && Vistas.TryGetValue("sys." + t[i + 2].N, out string catalogo))
-                { Poner(t, i, i + 3, L(catalogo)); continue; }
-                if (Nom(t, i) && t[i].N.StartsWith("#")) { t[i].T = "tmp_" + t[i].N.TrimStart('#'); t[i].K = 'w'; }
-                if (t[i].K == 'v' && t[i].T.StartsWith("@@"))
-                    switch (t[i].U)
+                if (EsNom(t, i, "dbo") && Signo(t, i + 1, ".") && !Signo(t, i - 1, ".")) { Quitar(t, i, 2); i--; continue; }
+                if (EsNom(t, i, "INFORMATION_SCHEMA") && Signo(t, i + 1, ".") && Nom(t, i + 2) && Vistas.TryGetValue("INFORMATION_SCHEMA." + t[i + 2].SinComillas, out string vista))
+                { Poner(t, i, i + 3, Fragmento(vista)); continue; }
+                if (EsNom(t, i, "sysobjects") && !Signo(t, i - 1, ".") && !Signo(t, i + 1, ".")) { Poner(t, i, i + 1, Fragmento(Vistas["sysobjects"])); continue; }
+                if (EsNom(t, i, "sys") && !Signo(t, i - 1, ".") && Signo(t, i + 1, ".") && Nom(t, i + 2) && Vistas.TryGetValue("sys." + t[i + 2].SinComillas, out string catalogo))
+                { Poner(t, i, i + 3, Fragmento(catalogo)); continue; }
+                if (Nom(t, i) && t[i].SinComillas.StartsWith("#")) { t[i].Texto = "tmp_" + t[i].SinComillas.TrimStart('#'); t[i].Clase = 'w'; }
+                if (t[i].Clase == 'v' && t[i].Texto.StartsWith("@@"))
+                    switch (t[i].Mayus)
                     {
-                        case "@@ROWCOUNT": t[i].T = "@__rowcount"; break;
-                        case "@@TRANCOUNT": t[i].T = "@__trancount"; break;
-                        case "@@IDENTITY": Poner(t, i, i + 1, L("last_insert_rowid()")); break;
-                        case "@@ERROR": t[i].T = "0"; t[i].K = 'n'; break;
-                        default: throw NoSoportada(t[i].T);
+                        case "@@ROWCOUNT": t[i].Texto = "@__rowcount"; break;
+                        case "@@TRANCOUNT": t[i].Texto = "@__trancount"; break;
+                        case "@@IDENTITY": Poner(t, i, i + 1, Fragmento("last_insert_rowid()")); break;
+                        case "@@ERROR": t[i].Texto = "0"; t[i].Clase = 'n'; break;
+                        default: throw NoSoportada(t[i].Texto);
                     }
-                if (Es(t, i, "SCOPE_IDENTITY") && P(t, i + 1, "(")) t[i].T = "last_insert_rowid";
+                if (Es(t, i, "SCOPE_IDENTITY") && Signo(t, i + 1, "(")) t[i].Texto = "last_insert_rowid";
             }
         }
 
@@ -963,39 +963,39 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             for (int i = t.Count - 1; i >= 0; i--)
             {
-                if (t[i].K != 'w' || !P(t, i + 1, "(")) continue;
+                if (t[i].Clase != 'w' || !Signo(t, i + 1, "(")) continue;
                 int c = Cierre(t, i + 1);
                 var a = Partes(t, i + 2, c);
                 Func<int, List<Tok>> arg = k => Rango(t, a[k][0], a[k][1]);
-                switch (t[i].U)
+                switch (t[i].Mayus)
                 {
                     case "ISNULL":
-                        t[i].T = "IFNULL";
+                        t[i].Texto = "IFNULL";
                         // As SQL Server, the replacement of a date column is converted to a date ('' is 1900-01-01).
                         if (a.Count == 2 && EsFecha(t, arg(0), ctx)) Poner(t, a[1][0], a[1][1], Conversion("DATETIME", arg(1), null));
                         break;
-                    case "SUBSTRING": t[i].T = "substr"; break;
-                    case "LEFT": case "RIGHT": t[i].T = "tsql_" + t[i].T.ToLowerInvariant(); break;
-                    case "STRING_AGG": t[i].T = "group_concat"; break;
+                    case "SUBSTRING": t[i].Texto = "substr"; break;
+                    case "LEFT": case "RIGHT": t[i].Texto = "tsql_" + t[i].Texto.ToLowerInvariant(); break;
+                    case "STRING_AGG": t[i].Texto = "group_concat"; break;
                     case "DATEADD": case "DATEDIFF": case "DATEPART":
-                        if (t[i + 2].K == 'w') { t[i + 2].T = Lit(t[i + 2].T.ToLowerInvariant()); t[i + 2].K = 's'; }
+                        if (t[i + 2].Clase == 'w') { t[i + 2].Texto = Lit(t[i + 2].Texto.ToLowerInvariant()); t[i + 2].Clase = 's'; }
                         break;
                     case "IIF": Poner(t, i, c + 1, Junta("CASE WHEN", arg(0), "THEN", arg(1), "ELSE", arg(2), "END")); break;
                     case "CONVERT": Poner(t, i, c + 1, Conversion(Unir(t, a[0][0], a[0][1]), arg(1), a.Count > 2 ? arg(2) : null)); break;
                     case "CAST":
-                        int s = c - 1; for (int d = 0; s > i + 2 && !(d == 0 && Es(t, s, "AS")); s--) d += P(t, s, ")") ? 1 : P(t, s, "(") ? -1 : 0;
+                        int s = c - 1; for (int d = 0; s > i + 2 && !(d == 0 && Es(t, s, "AS")); s--) d += Signo(t, s, ")") ? 1 : Signo(t, s, "(") ? -1 : 0;
                         Poner(t, i, c + 1, Conversion(Unir(t, s + 1, c), Rango(t, i + 2, s), null));
                         break;
                     case "OBJECT_ID":
-                        if (t[i + 2].K != 's' || a[0][1] != a[0][0] + 1) throw NoSoportada("OBJECT_ID(<expresión>)");
-                        string n = t[i + 2].T.Substring(1, t[i + 2].T.Length - 2).Replace("''", "'");
+                        if (t[i + 2].Clase != 's' || a[0][1] != a[0][0] + 1) throw NoSoportada("OBJECT_ID(<expresión>)");
+                        string n = t[i + 2].Texto.Substring(1, t[i + 2].Texto.Length - 2).Replace("''", "'");
                         n = n.Trim().Length == 0 ? "" : Nombre(Lex(n), 0, out _);
-                        string ty = a.Count > 1 ? t[a[1][0]].T.Trim('\'').ToUpperInvariant() : null;
+                        string ty = a.Count > 1 ? t[a[1][0]].Texto.Trim('\'').ToUpperInvariant() : null;
                         ty = ty == null ? null : ty == "U" ? "table" : ty == "V" ? "view" : ty == "TR" ? "trigger" : ty == "P" || ty == "PC" ? "procedure" : ty;
-                        Poner(t, i, c + 1, L("(SELECT id FROM (" + Catalogo + ") WHERE name = " + Lit(n) + " COLLATE NOCASE" + (ty == null ? "" : " AND type = " + Lit(ty)) + " LIMIT 1)"));
+                        Poner(t, i, c + 1, Fragmento("(SELECT id FROM (" + Catalogo + ") WHERE name = " + Lit(n) + " COLLATE NOCASE" + (ty == null ? "" : " AND type = " + Lit(ty)) + " LIMIT 1)"));
                         break;
                     case "OBJECT_NAME": Poner(t, i, c + 1, Junta("(SELECT name FROM (" + Catalogo + ") WHERE id = (", arg(0), "))")); break;
-                    case "OBJECT_SCHEMA_NAME": Poner(t, i, c + 1, L("'dbo'")); break;
+                    case "OBJECT_SCHEMA_NAME": Poner(t, i, c + 1, Fragmento("'dbo'")); break;
                 }
             }
         }
@@ -1003,10 +1003,10 @@ namespace LORVAVEX.EVRERA.DataAccess
         /// <summary>Whether x is a column declared as a date in a table the statement reads (FROM/JOIN).</summary>
         static bool EsFecha(List<Tok> t, List<Tok> x, Contexto c)
         {
-            if (!Nom(x, x.Count - 1) || !(x.Count == 1 || (x.Count == 3 && P(x, 1, ".")))) return false;
+            if (!Nom(x, x.Count - 1) || !(x.Count == 1 || (x.Count == 3 && Signo(x, 1, ".")))) return false;
             for (int k = 1; k < t.Count; k++)
                 if ((Es(t, k - 1, "FROM") || Es(t, k - 1, "JOIN")) && Nom(t, k)
-                    && (P(t, k + 1, ".") && Nom(t, k + 2) ? c.EsFecha(t[k].N, t[k + 2].N, x[x.Count - 1].N) : c.EsFecha("main", t[k].N, x[x.Count - 1].N)))
+                    && (Signo(t, k + 1, ".") && Nom(t, k + 2) ? c.EsFecha(t[k].SinComillas, t[k + 2].SinComillas, x[x.Count - 1].SinComillas) : c.EsFecha("main", t[k].SinComillas, x[x.Count - 1].SinComillas)))
                     return true;
             return false;
         }
@@ -1015,7 +1015,7 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             string u = tipo.ToUpperInvariant().Replace(" ", ""), b = u.Split('(')[0];
             if (estilo != null || b.StartsWith("DATE") || b == "SMALLDATETIME" || b == "TIME")
-                return Junta("tsql_convert(" + Lit(tipo) + ",", expr, ",", estilo ?? L("NULL"), ")");
+                return Junta("tsql_convert(" + Lit(tipo) + ",", expr, ",", estilo ?? Fragmento("NULL"), ")");
             string sq = b.Contains("CHAR") || b.EndsWith("TEXT") || b == "SYSNAME" || b == "UNIQUEIDENTIFIER" ? "TEXT"
                 : b.EndsWith("INT") || b == "BIT" ? "INTEGER" : b == "FLOAT" || b == "REAL" ? "REAL" : null;
             if (sq != null) return Junta("CAST(", expr, "AS " + sq + ")");
@@ -1032,7 +1032,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                 if (!Es(t, i, "SELECT")) continue;
                 int j = i + 1 + (Es(t, i + 1, "DISTINCT") || Es(t, i + 1, "ALL") ? 1 : 0);
                 if (!Es(t, j, "TOP")) continue;
-                int e = P(t, j + 1, "(") ? Cierre(t, j + 1) : j + 1, f = e + 1;
+                int e = Signo(t, j + 1, "(") ? Cierre(t, j + 1) : j + 1, f = e + 1;
                 var n = Rango(t, j + 1, e + 1);
                 if (Es(t, f, "PERCENT"))
                 {
@@ -1053,7 +1053,7 @@ namespace LORVAVEX.EVRERA.DataAccess
                 int k = i + 1; while (k < t.Count && !Es(t, k, "ROWS") && !Es(t, k, "ROW")) k++;
                 if (k == t.Count) continue;
                 var n = Rango(t, i + 1, k);
-                List<Tok> m = L("-1");
+                List<Tok> m = Fragmento("-1");
                 int f = k + 1;
                 if (Es(t, f, "FETCH"))
                 {
@@ -1071,12 +1071,12 @@ namespace LORVAVEX.EVRERA.DataAccess
             {
                 if (!Es(t, i, "SELECT")) continue;
                 int j = i + 1 + (Es(t, i + 1, "DISTINCT") || Es(t, i + 1, "ALL") ? 1 : 0), f = j;
-                for (int d = 0; f < t.Count && !(d == 0 && (P(t, f, ")") || (t[f].K == 'w' && FinLista.Contains(t[f].T)))); f++) d += P(t, f, "(") ? 1 : P(t, f, ")") ? -1 : 0;
+                for (int d = 0; f < t.Count && !(d == 0 && (Signo(t, f, ")") || (t[f].Clase == 'w' && FinLista.Contains(t[f].Texto)))); f++) d += Signo(t, f, "(") ? 1 : Signo(t, f, ")") ? -1 : 0;
                 var partes = Partes(t, j, f);
                 for (int k = partes.Count - 1; k >= 0; k--)
                 {
                     int a = partes[k][0], b = partes[k][1];
-                    if (b - a > 2 && (Nom(t, a) || t[a].K == 's') && P(t, a + 1, "=") && !Inicios.Contains(t[a].T) && t[a].U != "CASE")
+                    if (b - a > 2 && (Nom(t, a) || t[a].Clase == 's') && Signo(t, a + 1, "=") && !Inicios.Contains(t[a].Texto) && t[a].Mayus != "CASE")
                         Poner(t, a, b, Junta(Rango(t, a + 2, b), "AS", new List<Tok> { t[a] }));
                 }
             }
@@ -1085,19 +1085,19 @@ namespace LORVAVEX.EVRERA.DataAccess
         /// <summary>Statement shapes: INSERT without INTO, DELETE without FROM, UPDATE/DELETE ... FROM joins, TRUNCATE, indexes.</summary>
         static void Sentencias(List<Tok> t)
         {
-            string k = t.Count > 0 ? t[0].U : "";
-            if (k == "INSERT" && !Es(t, 1, "INTO")) t.Insert(1, new Tok { T = "INTO", K = 'w' });
-            if (k == "TRUNCATE" && Es(t, 1, "TABLE")) Poner(t, 0, 2, L("DELETE FROM"));
-            if (k == "CREATE" && t.Any(x => x.K == 'w' && x.U == "INDEX"))
+            string k = t.Count > 0 ? t[0].Mayus : "";
+            if (k == "INSERT" && !Es(t, 1, "INTO")) t.Insert(1, new Tok { Texto = "INTO", Clase = 'w' });
+            if (k == "TRUNCATE" && Es(t, 1, "TABLE")) Poner(t, 0, 2, Fragmento("DELETE FROM"));
+            if (k == "CREATE" && t.Any(x => x.Clase == 'w' && x.Mayus == "INDEX"))
             {
-                int i = t.FindIndex(x => x.K == 'w' && x.U == "INDEX");
-                if (!Es(t, i + 1, "IF")) t.InsertRange(i + 1, L("IF NOT EXISTS"));
+                int i = t.FindIndex(x => x.Clase == 'w' && x.Mayus == "INDEX");
+                if (!Es(t, i + 1, "IF")) t.InsertRange(i + 1, Fragmento("IF NOT EXISTS"));
             }
             if (k == "DROP" && Es(t, 1, "INDEX"))
             {
-                int i = Es(t, 2, "IF") ? 4 : 2, on = t.FindIndex(x => x.K == 'w' && x.U == "ON");
+                int i = Es(t, 2, "IF") ? 4 : 2, on = t.FindIndex(x => x.Clase == 'w' && x.Mayus == "ON");
                 if (on > 0) t.RemoveRange(on, t.Count - on);
-                else if (P(t, i + 1, ".")) Quitar(t, i, 2);
+                else if (Signo(t, i + 1, ".")) Quitar(t, i, 2);
             }
             if (k == "DELETE")
             {
@@ -1107,10 +1107,10 @@ namespace LORVAVEX.EVRERA.DataAccess
                 {
                     int w = Clausula(t, e, "WHERE");
                     var dest = Destino(t, e + 1, w, Unir(t, j, e));
-                    Poner(t, 0, t.Count, L("DELETE FROM " + dest[0] + " WHERE rowid IN (SELECT " + dest[1] + ".rowid FROM " + Unir(t, e + 1, w)
+                    Poner(t, 0, t.Count, Fragmento("DELETE FROM " + dest[0] + " WHERE rowid IN (SELECT " + dest[1] + ".rowid FROM " + Unir(t, e + 1, w)
                         + (w < t.Count ? " WHERE " + Unir(t, w + 1) : "") + ")"));
                 }
-                else if (j == 1) t.Insert(1, new Tok { T = "FROM", K = 'w' });
+                else if (j == 1) t.Insert(1, new Tok { Texto = "FROM", Clase = 'w' });
             }
             if (k == "UPDATE")
             {
@@ -1121,11 +1121,11 @@ namespace LORVAVEX.EVRERA.DataAccess
                 var cols = new List<string>(); var exprs = new List<string>();
                 foreach (var r in Partes(t, s + 1, f))
                 {
-                    int q = r[0]; while (P(t, q + 1, ".")) q += 2;
-                    cols.Add(t[q].T); exprs.Add(Unir(t, q + 2, r[1]));
+                    int q = r[0]; while (Signo(t, q + 1, ".")) q += 2;
+                    cols.Add(t[q].Texto); exprs.Add(Unir(t, q + 2, r[1]));
                 }
                 string desde = Unir(t, f + 1, w), cond = w < t.Count ? "(" + Unir(t, w + 1) + ") AND " : "";
-                Poner(t, 0, t.Count, L("UPDATE " + dest[0] + " AS __u SET (" + string.Join(", ", cols) + ") = (SELECT " + string.Join(", ", exprs)
+                Poner(t, 0, t.Count, Fragmento("UPDATE " + dest[0] + " AS __u SET (" + string.Join(", ", cols) + ") = (SELECT " + string.Join(", ", exprs)
                     + " FROM " + desde + " WHERE " + cond + dest[1] + ".rowid = __u.rowid) WHERE __u.rowid IN (SELECT " + dest[1] + ".rowid FROM "
                     + desde + (w < t.Count ? " WHERE " + Unir(t, w + 1) : "") + ")"));
             }
@@ -1135,7 +1135,7 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             for (int i = desde, d = 0; i < t.Count; i++)
             {
-                d += P(t, i, "(") ? 1 : P(t, i, ")") ? -1 : 0;
+                d += Signo(t, i, "(") ? 1 : Signo(t, i, ")") ? -1 : 0;
                 if (d == 0 && Es(t, i, w)) return i;
             }
             return t.Count;
@@ -1146,12 +1146,12 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             for (int i = a, d = 0; i < b; i++)
             {
-                d += P(t, i, "(") ? 1 : P(t, i, ")") ? -1 : 0;
-                if (d != 0 || !EsNom(t, i, objetivo) || P(t, i - 1, ".") || P(t, i + 1, ".")) continue;
+                d += Signo(t, i, "(") ? 1 : Signo(t, i, ")") ? -1 : 0;
+                if (d != 0 || !EsNom(t, i, objetivo) || Signo(t, i - 1, ".") || Signo(t, i + 1, ".")) continue;
                 int n = Es(t, i - 1, "AS") ? i - 2 : i - 1;
-                if (Nom(t, n) && !new[] { "FROM", "JOIN", "ON", "AND", "OR", "WHERE", "," }.Contains(t[n].U))
+                if (Nom(t, n) && !new[] { "FROM", "JOIN", "ON", "AND", "OR", "WHERE", "," }.Contains(t[n].Mayus))
                 {
-                    int s = n; while (P(t, s - 1, ".")) s -= 2;
+                    int s = n; while (Signo(t, s - 1, ".")) s -= 2;
                     return new[] { Unir(t, s, n + 1), objetivo };
                 }
                 return new[] { objetivo, objetivo };
@@ -1164,23 +1164,23 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             for (int i = 0; i < t.Count; i++)
             {
-                if (!P(t, i, "+")) continue;
+                if (!Signo(t, i, "+")) continue;
                 int s = Inicio(t, i - 1);
                 if (s < 0) continue;
                 var mas = new List<int> { i };
-                bool texto = EsTexto(t, s, i, c), numero = i - s == 1 && t[s].K == 'n';
+                bool texto = EsTexto(t, s, i, c), numero = i - s == 1 && t[s].Clase == 'n';
                 int k = i;
                 while (true)
                 {
                     int e = Fin(t, k + 1);
                     if (e < 0) break;
                     texto |= EsTexto(t, k + 1, e, c);
-                    numero |= e - k == 2 && t[k + 1].K == 'n';
+                    numero |= e - k == 2 && t[k + 1].Clase == 'n';
                     k = e;
-                    if (!P(t, k, "+")) break;
+                    if (!Signo(t, k, "+")) break;
                     mas.Add(k);
                 }
-                if (texto && !numero) foreach (var m in mas) t[m].T = "||";
+                if (texto && !numero) foreach (var m in mas) t[m].Texto = "||";
                 i = k;
             }
         }
@@ -1192,38 +1192,38 @@ namespace LORVAVEX.EVRERA.DataAccess
         static int Inicio(List<Tok> t, int j)
         {
             if (j < 0) return -1;
-            if (P(t, j, ")")) { int o = Apertura(t, j); return o > 0 && t[o - 1].K == 'w' && !Reservadas.Contains(t[o - 1].T) ? o - 1 : o; }
+            if (Signo(t, j, ")")) { int o = Apertura(t, j); return o > 0 && t[o - 1].Clase == 'w' && !Reservadas.Contains(t[o - 1].Texto) ? o - 1 : o; }
             if (Es(t, j, "END")) { for (int d = 0; j >= 0; j--) { if (Es(t, j, "END")) d++; else if (Es(t, j, "CASE") && --d == 0) return j; } return -1; }
-            if (t[j].K == 'p' || (t[j].K == 'w' && Reservadas.Contains(t[j].T))) return -1;
-            while (P(t, j - 1, ".") && Nom(t, j - 2)) j -= 2;
+            if (t[j].Clase == 'p' || (t[j].Clase == 'w' && Reservadas.Contains(t[j].Texto))) return -1;
+            while (Signo(t, j - 1, ".") && Nom(t, j - 2)) j -= 2;
             return j;
         }
 
         static int Fin(List<Tok> t, int j)
         {
             if (j >= t.Count) return -1;
-            if (P(t, j, "(")) return Cierre(t, j) + 1;
+            if (Signo(t, j, "(")) return Cierre(t, j) + 1;
             if (Es(t, j, "CASE")) { for (int d = 0; j < t.Count; j++) { if (Es(t, j, "CASE")) d++; else if (Es(t, j, "END") && --d == 0) return j + 1; } return -1; }
-            if (t[j].K == 'w' && P(t, j + 1, "(")) return Cierre(t, j + 1) + 1;
-            if (t[j].K == 'p' || (t[j].K == 'w' && Reservadas.Contains(t[j].T))) return -1;
-            while (P(t, j + 1, ".") && j + 2 < t.Count && (Nom(t, j + 2) || P(t, j + 2, "*"))) j += 2;
+            if (t[j].Clase == 'w' && Signo(t, j + 1, "(")) return Cierre(t, j + 1) + 1;
+            if (t[j].Clase == 'p' || (t[j].Clase == 'w' && Reservadas.Contains(t[j].Texto))) return -1;
+            while (Signo(t, j + 1, ".") && j + 2 < t.Count && (Nom(t, j + 2) || Signo(t, j + 2, "*"))) j += 2;
             return j + 1;
         }
 
         static bool EsTexto(List<Tok> t, int a, int b, Contexto c)
         {
-            if (b - a == 1) return t[a].K == 's' || (t[a].K == 'v' && !t[a].T.StartsWith("@__") && c.EsTexto(t[a].T));
-            if (Es(t, a, "CASE")) return Enumerable.Range(a, b - a).Any(i => (Es(t, i, "THEN") || Es(t, i, "ELSE")) && i + 1 < b && t[i + 1].K == 's');
-            if (P(t, a, "("))
+            if (b - a == 1) return t[a].Clase == 's' || (t[a].Clase == 'v' && !t[a].Texto.StartsWith("@__") && c.EsTexto(t[a].Texto));
+            if (Es(t, a, "CASE")) return Enumerable.Range(a, b - a).Any(i => (Es(t, i, "THEN") || Es(t, i, "ELSE")) && i + 1 < b && t[i + 1].Clase == 's');
+            if (Signo(t, a, "("))
             {
-                for (int i = a + 1, d = 0; i < b - 1; i++) { d += P(t, i, "(") ? 1 : P(t, i, ")") ? -1 : 0; if (d == 0 && P(t, i, "||")) return true; }
+                for (int i = a + 1, d = 0; i < b - 1; i++) { d += Signo(t, i, "(") ? 1 : Signo(t, i, ")") ? -1 : 0; if (d == 0 && Signo(t, i, "||")) return true; }
                 return b - a == 3 && EsTexto(t, a + 1, a + 2, c);
             }
-            if (t[a].K != 'w' || !P(t, a + 1, "(")) return false;
-            string f = t[a].U;
+            if (t[a].Clase != 'w' || !Signo(t, a + 1, "(")) return false;
+            string f = t[a].Mayus;
             if (f == "CAST") return Es(t, b - 2, "TEXT");
-            if (f == "TSQL_GETVAR") return c.EsTexto(t[a + 2].T.Trim('\''));
-            if (f == "TSQL_CONVERT") return t[a + 2].U.Contains("CHAR");
+            if (f == "TSQL_GETVAR") return c.EsTexto(t[a + 2].Texto.Trim('\''));
+            if (f == "TSQL_CONVERT") return t[a + 2].Mayus.Contains("CHAR");
             if (f == "IFNULL" || f == "COALESCE") return Partes(t, a + 2, b - 1).Any(r => EsTexto(t, r[0], r[1], c));
             return FuncionesTexto.Contains(f);
         }
