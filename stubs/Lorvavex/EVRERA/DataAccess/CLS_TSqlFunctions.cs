@@ -179,38 +179,38 @@ namespace LORVAVEX.EVRERA.DataAccess
         {
             public override object Invoke(object[] a)
             {
-                try { return F(a.Select(x => x is DBNull ? null : x).ToArray()); }
+                try { return Calcular(a.Select(x => x is DBNull ? null : x).ToArray()); }
                 catch (Exception ex) { return ex; }
             }
-            protected abstract object F(object[] a);
+            protected abstract object Calcular(object[] a);
         }
 
         [SqliteFunction(Name = "GETDATE", Arguments = 0, FuncType = FunctionType.Scalar)]
-        sealed class FGetDate : Fn { protected override object F(object[] a) { return Ahora(); } }
+        sealed class FGetDate : Fn { protected override object Calcular(object[] a) { return Ahora(); } }
         [SqliteFunction(Name = "SYSDATETIME", Arguments = 0, FuncType = FunctionType.Scalar)]
-        sealed class FSysDateTime : Fn { protected override object F(object[] a) { return Ahora(); } }
+        sealed class FSysDateTime : Fn { protected override object Calcular(object[] a) { return Ahora(); } }
         [SqliteFunction(Name = "GETUTCDATE", Arguments = 0, FuncType = FunctionType.Scalar)]
-        sealed class FGetUtcDate : Fn { protected override object F(object[] a) { return DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv); } }
+        sealed class FGetUtcDate : Fn { protected override object Calcular(object[] a) { return DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv); } }
         [SqliteFunction(Name = "NEWID", Arguments = 0, FuncType = FunctionType.Scalar)]
-        sealed class FNewId : Fn { protected override object F(object[] a) { return Guid.NewGuid().ToString().ToUpperInvariant(); } }
+        sealed class FNewId : Fn { protected override object Calcular(object[] a) { return Guid.NewGuid().ToString().ToUpperInvariant(); } }
         [SqliteFunction(Name = "YEAR", Arguments = 1, FuncType = FunctionType.Scalar)]
-        sealed class FYear : Fn { protected override object F(object[] a) { return DatePart("year", a[0]); } }
+        sealed class FYear : Fn { protected override object Calcular(object[] a) { return DatePart("year", a[0]); } }
         [SqliteFunction(Name = "MONTH", Arguments = 1, FuncType = FunctionType.Scalar)]
-        sealed class FMonth : Fn { protected override object F(object[] a) { return DatePart("month", a[0]); } }
+        sealed class FMonth : Fn { protected override object Calcular(object[] a) { return DatePart("month", a[0]); } }
         [SqliteFunction(Name = "DAY", Arguments = 1, FuncType = FunctionType.Scalar)]
-        sealed class FDay : Fn { protected override object F(object[] a) { return DatePart("day", a[0]); } }
+        sealed class FDay : Fn { protected override object Calcular(object[] a) { return DatePart("day", a[0]); } }
         [SqliteFunction(Name = "DATEADD", Arguments = 3, FuncType = FunctionType.Scalar)]
-        sealed class FDateAdd : Fn { protected override object F(object[] a) { return DateAdd(a[0], a[1], a[2]); } }
+        sealed class FDateAdd : Fn { protected override object Calcular(object[] a) { return DateAdd(a[0], a[1], a[2]); } }
         [SqliteFunction(Name = "DATEDIFF", Arguments = 3, FuncType = FunctionType.Scalar)]
-        sealed class FDateDiff : Fn { protected override object F(object[] a) { return DateDiff(a[0], a[1], a[2]); } }
+        sealed class FDateDiff : Fn { protected override object Calcular(object[] a) { return DateDiff(a[0], a[1], a[2]); } }
         [SqliteFunction(Name = "DATEPART", Arguments = 2, FuncType = FunctionType.Scalar)]
-        sealed class FDatePart : Fn { protected override object F(object[] a) { return DatePart(a[0], a[1]); } }
+        sealed class FDatePart : Fn { protected override object Calcular(object[] a) { return DatePart(a[0], a[1]); } }
         [SqliteFunction(Name = "LEN", Arguments = 1, FuncType = FunctionType.Scalar)]
-        sealed class FLen : Fn { protected override object F(object[] a) { return a[0] == null ? null : (object)(long)Texto(a[0]).TrimEnd(' ').Length; } }
+        sealed class FLen : Fn { protected override object Calcular(object[] a) { return a[0] == null ? null : (object)(long)Texto(a[0]).TrimEnd(' ').Length; } }
         [SqliteFunction(Name = "CHARINDEX", Arguments = -1, FuncType = FunctionType.Scalar)]
         sealed class FCharIndex : Fn
         {
-            protected override object F(object[] a)
+            protected override object Calcular(object[] a)
             {
                 if (a[0] == null || a[1] == null) return null;
                 int desde = a.Length > 2 && a[2] != null ? Math.Max(1, Convert.ToInt32(a[2], Inv)) : 1;
@@ -221,29 +221,29 @@ namespace LORVAVEX.EVRERA.DataAccess
         [SqliteFunction(Name = "QUOTENAME", Arguments = -1, FuncType = FunctionType.Scalar)]
         sealed class FQuoteName : Fn
         {
-            protected override object F(object[] a)
+            protected override object Calcular(object[] a)
             {
                 string q = a.Length > 1 && a[1] != null ? Texto(a[1]) : "[", c = q == "[" ? "]" : q;
                 return a[0] == null ? null : q + Texto(a[0]).Replace(c, c + c) + c;
             }
         }
         [SqliteFunction(Name = "CONCAT", Arguments = -1, FuncType = FunctionType.Scalar)]
-        sealed class FConcat : Fn { protected override object F(object[] a) { return string.Concat(a.Select(Texto)); } }
+        sealed class FConcat : Fn { protected override object Calcular(object[] a) { return string.Concat(a.Select(Texto)); } }
         [SqliteFunction(Name = "TSQL_LEFT", Arguments = 2, FuncType = FunctionType.Scalar)]
-        sealed class FLeft : Fn { protected override object F(object[] a) { var s = Texto(a[0]); return s == null || a[1] == null ? null : s.Substring(0, Math.Min(s.Length, Convert.ToInt32(a[1], Inv))); } }
+        sealed class FLeft : Fn { protected override object Calcular(object[] a) { var s = Texto(a[0]); return s == null || a[1] == null ? null : s.Substring(0, Math.Min(s.Length, Convert.ToInt32(a[1], Inv))); } }
         [SqliteFunction(Name = "TSQL_RIGHT", Arguments = 2, FuncType = FunctionType.Scalar)]
-        sealed class FRight : Fn { protected override object F(object[] a) { var s = Texto(a[0]); return s == null || a[1] == null ? null : s.Substring(s.Length - Math.Min(s.Length, Convert.ToInt32(a[1], Inv))); } }
+        sealed class FRight : Fn { protected override object Calcular(object[] a) { var s = Texto(a[0]); return s == null || a[1] == null ? null : s.Substring(s.Length - Math.Min(s.Length, Convert.ToInt32(a[1], Inv))); } }
         [SqliteFunction(Name = "REPLICATE", Arguments = 2, FuncType = FunctionType.Scalar)]
-        sealed class FReplicate : Fn { protected override object F(object[] a) { return a[0] == null || a[1] == null ? null : string.Concat(Enumerable.Repeat(Texto(a[0]), Convert.ToInt32(a[1], Inv))); } }
+        sealed class FReplicate : Fn { protected override object Calcular(object[] a) { return a[0] == null || a[1] == null ? null : string.Concat(Enumerable.Repeat(Texto(a[0]), Convert.ToInt32(a[1], Inv))); } }
         [SqliteFunction(Name = "TSQL_CONVERT", Arguments = 3, FuncType = FunctionType.Scalar)]
-        sealed class FConvert : Fn { protected override object F(object[] a) { return Convertir(Texto(a[0]), a[1], a[2]); } }
+        sealed class FConvert : Fn { protected override object Calcular(object[] a) { return Convertir(Texto(a[0]), a[1], a[2]); } }
         [SqliteFunction(Name = "ERROR_MESSAGE", Arguments = 0, FuncType = FunctionType.Scalar)]
-        sealed class FErrorMessage : Fn { protected override object F(object[] a) { return CLS_TSqlBatch.Actual?.MensajeError; } }
+        sealed class FErrorMessage : Fn { protected override object Calcular(object[] a) { return CLS_TSqlBatch.Actual?.MensajeError; } }
         [SqliteFunction(Name = "ERROR_NUMBER", Arguments = 0, FuncType = FunctionType.Scalar)]
-        sealed class FErrorNumber : Fn { protected override object F(object[] a) { return CLS_TSqlBatch.Actual?.MensajeError == null ? null : (object)50000L; } }
+        sealed class FErrorNumber : Fn { protected override object Calcular(object[] a) { return CLS_TSqlBatch.Actual?.MensajeError == null ? null : (object)50000L; } }
         [SqliteFunction(Name = "TSQL_GETVAR", Arguments = 1, FuncType = FunctionType.Scalar)]
-        sealed class FGetVar : Fn { protected override object F(object[] a) { return CLS_TSqlBatch.Actual.LeerVariable(Texto(a[0])); } }
+        sealed class FGetVar : Fn { protected override object Calcular(object[] a) { return CLS_TSqlBatch.Actual.LeerVariable(Texto(a[0])); } }
         [SqliteFunction(Name = "TSQL_SETVAR", Arguments = 2, FuncType = FunctionType.Scalar)]
-        sealed class FSetVar : Fn { protected override object F(object[] a) { return CLS_TSqlBatch.Actual.FijarVariable(Texto(a[0]), a[1]); } }
+        sealed class FSetVar : Fn { protected override object Calcular(object[] a) { return CLS_TSqlBatch.Actual.FijarVariable(Texto(a[0]), a[1]); } }
     }
 }
