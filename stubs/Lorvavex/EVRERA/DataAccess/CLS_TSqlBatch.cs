@@ -673,8 +673,8 @@ namespace LORVAVEX.EVRERA.DataAccess
             }
         }
 
-        static string Q(string nombre) { return "\"" + nombre.Replace("\"", "\"\"") + "\""; }
-        static string Captura(string tabla, string disparador) { return Q("__tsql_" + tabla + "_" + disparador); }
+        static string Entrecomillar(string nombre) { return "\"" + nombre.Replace("\"", "\"\"") + "\""; }
+        static string Captura(string tabla, string disparador) { return Entrecomillar("__tsql_" + tabla + "_" + disparador); }
 
         /// <summary>Drops the SQLite triggers and capture tables of a T-SQL trigger; with a table, makes them again: after each
         /// event the row is copied to __tsql_INSERTED_x (new values) or __tsql_DELETED_x (old values) and the trigger marked pending.</summary>
@@ -684,13 +684,13 @@ namespace LORVAVEX.EVRERA.DataAccess
             foreach (var v in new[] { "INSERTED", "DELETED" }) Orden("DROP TABLE IF EXISTS main." + Captura(v, nombre));
             if (tabla == null) return;
             var columnas = new List<string>();
-            using (var cmd = Comando("SELECT name FROM pragma_table_info(@__n)", tabla)) using (var r = cmd.ExecuteReader()) while (r.Read()) columnas.Add(Q(r.GetString(0)));
+            using (var cmd = Comando("SELECT name FROM pragma_table_info(@__n)", tabla)) using (var r = cmd.ExecuteReader()) while (r.Read()) columnas.Add(Entrecomillar(r.GetString(0)));
             if (columnas.Count == 0) throw new Exception("El nombre de objeto '" + tabla + "' no es válido.");
-            foreach (var v in new[] { "INSERTED", "DELETED" }) Orden("CREATE TABLE main." + Captura(v, nombre) + " AS SELECT * FROM main." + Q(tabla) + " WHERE 0");
+            foreach (var v in new[] { "INSERTED", "DELETED" }) Orden("CREATE TABLE main." + Captura(v, nombre) + " AS SELECT * FROM main." + Entrecomillar(tabla) + " WHERE 0");
             foreach (var e in eventos.Split(',').Distinct())
             {
                 if (e != "INSERT" && e != "UPDATE" && e != "DELETE") throw NoSoportada("CREATE TRIGGER ... " + e);
-                Orden("CREATE TRIGGER main." + Captura(e, nombre) + " AFTER " + e + " ON " + Q(tabla) + " BEGIN "
+                Orden("CREATE TRIGGER main." + Captura(e, nombre) + " AFTER " + e + " ON " + Entrecomillar(tabla) + " BEGIN "
                     + (e == "DELETE" ? "" : "INSERT INTO " + Captura("INSERTED", nombre) + " SELECT " + string.Join(", ", columnas.Select(c => "NEW." + c)) + "; ")
                     + (e == "INSERT" ? "" : "INSERT INTO " + Captura("DELETED", nombre) + " SELECT " + string.Join(", ", columnas.Select(c => "OLD." + c)) + "; ")
                     + "UPDATE __tsql_triggers SET pendiente = 1 WHERE name = " + Lit(nombre) + "; END");
