@@ -179,7 +179,7 @@ namespace DataLayer
 
 
                     CrystalDecisions.Shared.ConnectionInfo ConInfo = new CrystalDecisions.Shared.ConnectionInfo();
-                    string ErverName = "";
+                    string ServerName = "";
                     string DatabaseName = "";
                     string UserID = "";
                     string Password = "";
@@ -191,41 +191,41 @@ namespace DataLayer
                         // Connection string parts are read by position, not by key: server, user,
                         // password, database. Any other order assigns the values to the wrong
                         // fields, and parts after the fourth are ignored.
-                        string[] temp1 = p_connectionString.Split(';');
+                        string[] partes = p_connectionString.Split(';');
 
-                        for (int i = 0; i <= (temp1.Length - 1); i++)
+                        for (int i = 0; i <= (partes.Length - 1); i++)
                         {
-                            string temp2 = temp1[i].ToString().Trim();
+                            string parte = partes[i].ToString().Trim();
 
                             switch (i)
                             {
                                 case 0:
                                     // When a part has no "=", IndexOf returns -1, so the whole
                                     // part is taken as the value.
-                                    temp2 = temp2.Substring(temp2.IndexOf("=") + 1);
-                                    ErverName = temp2.ToString().Trim();
+                                    parte = parte.Substring(parte.IndexOf("=") + 1);
+                                    ServerName = parte.ToString().Trim();
                                     break;
 
                                 case 1:
-                                    temp2 = temp2.Substring(temp2.IndexOf("=") + 1);
-                                    UserID = temp2.ToString().Trim();
+                                    parte = parte.Substring(parte.IndexOf("=") + 1);
+                                    UserID = parte.ToString().Trim();
                                     break;
 
                                 case 2:
-                                    temp2 = temp2.Substring(temp2.IndexOf("=") + 1);
-                                    Password = temp2.ToString().Trim();
+                                    parte = parte.Substring(parte.IndexOf("=") + 1);
+                                    Password = parte.ToString().Trim();
                                     break;
 
                                 case 3:
-                                    temp2 = temp2.Substring(temp2.IndexOf("=") + 1);
-                                    DatabaseName = temp2.ToString().Trim();
+                                    parte = parte.Substring(parte.IndexOf("=") + 1);
+                                    DatabaseName = parte.ToString().Trim();
                                     break;
                             }
                         }
                     }
 
 
-                    ConInfo.ServerName = ErverName;
+                    ConInfo.ServerName = ServerName;
                     ConInfo.DatabaseName = DatabaseName;
                     ConInfo.UserID = UserID;
                     ConInfo.Password = Password;
