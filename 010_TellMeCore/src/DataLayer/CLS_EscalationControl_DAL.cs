@@ -171,20 +171,20 @@ namespace TellMeCore.DataLayer
             try
             {
                 string ssql = "";
-                DataTable dtynamicData = new DataTable();
+                DataTable dtDynamicData = new DataTable();
                 if (!string.IsNullOrEmpty(HeaderTableName))
                 {
                     if (loadByDate)
                     {
                         ssql = string.Format("Select CONVERT(nvarchar,[NUM_DOC]) AS Folio, {0}.* FROM {0} WHERE NUM_DOC>0 AND (cast({0}.FechaAlta as Date) = cast('{1}' as Date));", HeaderTableName,Fecha.ToString("yyyy-MM-dd"));
-                        dtynamicData = SqlHelper.ExecuteDatatable(ssql.ToString(),CONFIG.SystemConnectionString);
+                        dtDynamicData = SqlHelper.ExecuteDatatable(ssql.ToString(),CONFIG.SystemConnectionString);
                     }
                     else
                     {
                         ssql = string.Format("Select CONVERT(nvarchar,[NUM_DOC]) AS Folio, {0}.* FROM {0} WHERE NUM_DOC>0 AND Finalizada=0", HeaderTableName);
-                        dtynamicData = SqlHelper.ExecuteDatatable(ssql.ToString(), CONFIG.SystemConnectionString);
+                        dtDynamicData = SqlHelper.ExecuteDatatable(ssql.ToString(), CONFIG.SystemConnectionString);
                     }
-                    return dtynamicData;
+                    return dtDynamicData;
                 }
                 else
                 {
