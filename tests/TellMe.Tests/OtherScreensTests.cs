@@ -17,7 +17,7 @@ using static TellMe.Tests.Screens;
 namespace TellMe.Tests
 {
     /// <summary>
-    /// The screens of issue 9, each opened as the program opens it (an option of CLS_MenuOptions on an STA thread
+    /// The screens written from their callers, each opened as the program opens it (an option of CLS_MenuOptions on an STA thread
     /// under the test's display, and from there the screen that opens it), over a new installation (TestDatabase,
     /// CHK): the notification-template editor (xTMP260010), the escalation-user editor (xTMP220010), the general
     /// configuration (xTMC100010), the shared rules (xTMP190010), the first-run wizard (xTMC130010), the consumed
