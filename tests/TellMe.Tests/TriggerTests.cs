@@ -57,6 +57,22 @@ namespace TellMe.Tests
             return variable;
         }
 
+        /// <summary>The book "Ventas" (header fields Folio and Monto) that the trigger variables watch.</summary>
+        private static void CrearLibroVentas()
+        {
+            var campos = new CLS_Template_Field_Collection();
+            foreach (string campo in new[] { "Folio", "Monto" })
+                campos.Add(new CLS_Template_Fields { SectionType = 'E', FieldType = "NUMERO", FieldName = campo, Description = campo, Length = 20 });
+            CLS_BookTables.VerifyBook(new CLS_BookStructure("Ventas", new CLS_BookInfo { Name = "Ventas", Status = CLS_BookInfo.eStatus.Activo }, "Book",
+                new CLS_Template { Fields = campos }), GLOBAL.CONFIG.SystemConnectionString);
+        }
+
+        /// <summary>A log entry's parameters as "Nombre=Valor", sorted by name.</summary>
+        private static string Valores(CLS_BitacoraInfo Lectura)
+        {
+            return string.Join(" ", Lectura.Parametros.OrderBy(p => p.Nombre).Select(p => p.Nombre + "=" + p.Valor));
+        }
+
         /// <summary>
         /// The monitor as its callers build it: no configuration in the constructor, then LoadConnections and InitObjects.
         /// </summary>
@@ -147,11 +163,7 @@ namespace TellMe.Tests
             using (new TestDatabase())
             {
                 CLS_VariableInfo variable = Install(smtp, CLS_VariableInfo.Frecuencia.Inmediata);
-                var campos = new CLS_Template_Field_Collection();
-                foreach (string campo in new[] { "Folio", "Monto" })
-                    campos.Add(new CLS_Template_Fields { SectionType = 'E', FieldType = "NUMERO", FieldName = campo, Description = campo, Length = 20 });
-                CLS_BookTables.VerifyBook(new CLS_BookStructure("Ventas", new CLS_BookInfo { Name = "Ventas", Status = CLS_BookInfo.eStatus.Activo }, "Book",
-                    new CLS_Template { Fields = campos }), GLOBAL.CONFIG.SystemConnectionString);
+                CrearLibroVentas();
                 var variableBAL = new CLS_Variable_BAL();
                 variableBAL.SaveTrigger(variable, "CREATE", "Ventas", "INSERT");
                 Action<int, int> alta = (folio, monto) => SqlHelper.ExecuteNonQuery(string.Format("INSERT INTO Ventas (NUM_DOC, FHA_ALTA, Folio, Monto) VALUES ({0}, GETDATE(), {0}, {1})", folio, monto),
@@ -165,7 +177,7 @@ namespace TellMe.Tests
                 Assert.True(variableBAL.CheckIfATriggerExist("TGR_Pedidos"));
                 List<CLS_BitacoraInfo> lecturas = new CLS_Bitacora_BAL().GetEntityObjectsByIdVariable(variable.Id);
                 Assert.Equal(new[] { "Folio=102 Monto=2", "Folio=101 Monto=9" },
-                    lecturas.Select(l => string.Join(" ", l.Parametros.OrderBy(p => p.Nombre).Select(p => p.Nombre + "=" + p.Valor))));
+                    lecturas.Select(Valores));
                 Assert.Equal(lecturas[1].Id, Assert.Single(new CLS_Notificacion_BAL().GetEntityObjects()).IdBitacora);
                 Assert.Contains("admin@local.test", Correo(smtp));
                 Assert.Equal(0, Contar("SELECT COUNT(*) FROM TMLogsTrigger"));
@@ -186,11 +198,7 @@ namespace TellMe.Tests
             using (new TestDatabase())
             {
                 CLS_VariableInfo variable = Install(smtp, CLS_VariableInfo.Frecuencia.Inmediata);
-                var campos = new CLS_Template_Field_Collection();
-                foreach (string campo in new[] { "Folio", "Monto" })
-                    campos.Add(new CLS_Template_Fields { SectionType = 'E', FieldType = "NUMERO", FieldName = campo, Description = campo, Length = 20 });
-                CLS_BookTables.VerifyBook(new CLS_BookStructure("Ventas", new CLS_BookInfo { Name = "Ventas", Status = CLS_BookInfo.eStatus.Activo }, "Book",
-                    new CLS_Template { Fields = campos }), GLOBAL.CONFIG.SystemConnectionString);
+                CrearLibroVentas();
                 variable.EventoInsert = variable.EventoUpdate = variable.EventoDelete = true;
                 new CLS_Variable_BAL().SaveTrigger(variable, "CREATE", "Ventas", "INSERT, UPDATE, DELETE");
 
@@ -200,7 +208,7 @@ namespace TellMe.Tests
 
                 List<CLS_BitacoraInfo> lecturas = new CLS_Bitacora_BAL().GetEntityObjectsByIdVariable(variable.Id);
                 Assert.Equal(new[] { "Folio=101 Monto=9", "Folio=101 Monto=4", "Folio=101 Monto=4" },
-                    lecturas.OrderBy(l => l.Id).Select(l => string.Join(" ", l.Parametros.OrderBy(p => p.Nombre).Select(p => p.Nombre + "=" + p.Valor))));
+                    lecturas.OrderBy(l => l.Id).Select(Valores));
             }
         }
 
