@@ -29,21 +29,29 @@ namespace TellMe.Tests
                 Name = "Ventas", Description = "Ventas del dia", Clave = "VTA", StoreProcedure = "SP_Ventas",
                 Frecuency = CLS_VariableInfo.Frecuencia.CadaHora, RelatedBook = ""
             });
+            ReglaDeUsuario("ADMIN", "5512345678", idVariable, Campo, Operador, Valor, Preferencia);
+            return idVariable;
+        }
+
+        /// <summary>
+        /// A user's rule on the variable ("Ventas altas", one condition) and the user's preferences with that one alarm.
+        /// </summary>
+        private static void ReglaDeUsuario(string Usuario, string Telefono, int IdVariable, string Campo, CLS_AlertaDETInfo.Operadores Operador, string Valor, CLS_UserPreferencesDETInfo Preferencia)
+        {
             new CLS_Alerta_BAL().Save(new CLS_AlertaInfo
             {
-                Name = "Ventas altas", Description = "Ventas por encima de la meta", User = "ADMIN", IdVariable = idVariable,
+                Name = "Ventas altas", Description = "Ventas por encima de la meta", User = Usuario, IdVariable = IdVariable,
                 Status = CLS_AlertaInfo.Estatus.Rojo, Nivel = CLS_AlertaInfo.Niveles.Alto, Active = true,
                 Condiciones = new List<CLS_AlertaDETInfo> { new CLS_AlertaDETInfo { Orden = 1, Campo = Campo, Operador = Operador, Valor = Valor } }
             });
             new CLS_UserPreferences_BAL().Save(new CLS_UserPreferencesInfo
             {
-                Usuario = "ADMIN", TelfNumber = "5512345678", SecondNumber = "", Ordenamiento = "", Favoritos = "",
+                Usuario = Usuario, TelfNumber = Telefono, SecondNumber = "", Ordenamiento = "", Favoritos = "",
                 Alarmas = new List<CLS_UserPreferencesDETInfo>
                 {
                     Preferencia
                 }
             });
-            return idVariable;
         }
 
         public static CLS_UserPreferencesDETInfo Preferencia(bool Email, bool Movil, bool SMS, int DelayEmail = 0)
@@ -199,16 +207,7 @@ namespace TellMe.Tests
                 CLS_UserPreferencesDETInfo llamada = Preferencia(Email: false, Movil: false, SMS: false);
                 llamada.Call = true;
                 int idVariable = Install(smtp, "CREATE PROCEDURE SP_Ventas AS SELECT 7 AS Monto", "Monto", CLS_AlertaDETInfo.Operadores.MayorQue, "5", llamada);
-                new CLS_Alerta_BAL().Save(new CLS_AlertaInfo
-                {
-                    Name = "Ventas altas", Description = "Ventas por encima de la meta", User = "JUAN", IdVariable = idVariable,
-                    Status = CLS_AlertaInfo.Estatus.Rojo, Nivel = CLS_AlertaInfo.Niveles.Alto, Active = true,
-                    Condiciones = new List<CLS_AlertaDETInfo> { new CLS_AlertaDETInfo { Orden = 1, Campo = "Monto", Operador = CLS_AlertaDETInfo.Operadores.MayorQue, Valor = "5" } }
-                });
-                new CLS_UserPreferences_BAL().Save(new CLS_UserPreferencesInfo
-                {
-                    Usuario = "JUAN", TelfNumber = "5587654321", SecondNumber = "", Ordenamiento = "", Favoritos = "", Alarmas = new List<CLS_UserPreferencesDETInfo> { llamada }
-                });
+                ReglaDeUsuario("JUAN", "5587654321", idVariable, "Monto", CLS_AlertaDETInfo.Operadores.MayorQue, "5", llamada);
                 Monitor().ProcessVariable(idVariable, true);
                 Assert.Equal(2, Notificaciones().Count(x => !x.CallNotification));
 
