@@ -135,6 +135,17 @@ namespace TellMe.Tests
             }
         }
 
+        /// <summary>A private permission on the variable (TMVariablePermisos) for a user (IdUser) or a group (IdGroup).</summary>
+        private static void Permiso(int IdVariable, string Campo, int Id)
+        {
+            LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.Functions.InsertinBook("TMVariablePermisos", new List<LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues>
+            {
+                new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdVariable", IdVariable.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico),
+                new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IsPublic", "0", LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico),
+                new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues(Campo, Id.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico)
+            }, null, GLOBAL.CONFIG.SystemConnectionString);
+        }
+
         private static void Sql(string Query, string ConnectionString = null, IDictionary<string, object> Valores = null)
         {
             SqlHelper.ExecuteNonQuery(Query, ConnectionString ?? GLOBAL.CONFIG.SystemConnectionString, Valores);
@@ -546,12 +557,7 @@ namespace TellMe.Tests
                 var cliente = sitio.Cliente;
                 int idVariable = Notificar(smtp);
                 int idAdmin = LORVAVEX.EVRERA.Classes.CLS_USUARIO.GetUsuaurioByLogin_("ADMIN").ID;
-                LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.Functions.InsertinBook("TMVariablePermisos", new List<LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues>
-                {
-                    new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdVariable", idVariable.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico),
-                    new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IsPublic", "0", LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico),
-                    new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdUser", idAdmin.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico)
-                }, null, GLOBAL.CONFIG.SystemConnectionString);
+                Permiso(idVariable, "IdUser", idAdmin);
                 CLS_BitacoraInfo registro = Assert.Single(new CLS_Bitacora_BAL().GetEntityObjectsByIdVariable(idVariable));
 
                 JToken variable = Assert.Single((JArray)cliente.Data("GetVariables", "User", "ADMIN"));
@@ -563,12 +569,7 @@ namespace TellMe.Tests
                 Sql("INSERT INTO dbTABPASS (LOGIN, NOMBREPW, INICPW, EMAIL, PASSPW) VALUES ('JDOE', 'Juan Doe', 'JD', 'jdoe@local.test', '')", GLOBAL.CONFIG.PassConnectionString);
                 Sql("INSERT INTO dbGROUPS (GROUP_NAME, NIVEL) VALUES ('VENTAS', 1); INSERT INTO dbREL_GROUP_USER (USER_ID, GROUP_ID) SELECT U.ID, G.ID FROM dbTABPASS U, dbGROUPS G WHERE U.LOGIN = 'JDOE'", GLOBAL.CONFIG.PassConnectionString);
                 int idGrupo = Convert.ToInt32(Scalar("SELECT ID FROM dbGROUPS WHERE GROUP_NAME = 'VENTAS'", GLOBAL.CONFIG.PassConnectionString));
-                LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.Functions.InsertinBook("TMVariablePermisos", new List<LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues>
-                {
-                    new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdVariable", idVariable.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico),
-                    new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IsPublic", "0", LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico),
-                    new LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.CLS_FieldValues("IdGroup", idGrupo.ToString(), LORVAVEX.MINETRA.CoreFoundation.eBook.DataLayer.ModEnums.FieldType.Numerico)
-                }, null, GLOBAL.CONFIG.SystemConnectionString);
+                Permiso(idVariable, "IdGroup", idGrupo);
                 Assert.Equal(idVariable, (int)Assert.Single((JArray)cliente.Data("GetVariables", "User", "JDOE"))["Id"]);
 
                 JToken historial = Assert.Single((JArray)cliente.Data("GetLogsVariable", "IdVariable", idVariable));
