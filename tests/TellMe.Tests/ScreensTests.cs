@@ -298,6 +298,8 @@ namespace TellMe.Tests
             using (var db = new TestDatabase())
             {
                 new ChkTellMe().ExecuteAssemblyBookStructure();
+                // A deleted variable numbered 40000 before it: this one's id is above 32767.
+                SqlHelper.ExecuteNonQuery("INSERT INTO TMVariables (NUM_DOC) VALUES (-40000)", GLOBAL.CONFIG.SystemConnectionString);
                 var variableBAL = new CLS_Variable_BAL();
                 var variable = new CLS_VariableInfo
                 {
@@ -316,6 +318,7 @@ namespace TellMe.Tests
                     Assert.Equal("¿Desea eliminar la variable " + variable.Id + "?", Answer(DialogResult.Yes));
                     Assert.Equal("Variable eliminada correctamente", Answer());
                     Assert.False(variableBAL.CheckIfATriggerExist("TGR_Prioridades"));
+                    Assert.Equal(-variable.Id, Convert.ToInt32(Scalar("SELECT NUM_DOC FROM TMVariables WHERE Name = 'Prioridades'")));
                 }
                 finally
                 {

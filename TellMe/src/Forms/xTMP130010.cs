@@ -207,9 +207,7 @@ namespace TellMe.Forms
                     {
                         int rowH = VariablesGridView.GetFocusedDataSourceRowIndex();
                         // The Id cell is parsed from its text, so an empty or non-numeric cell
-                        // throws here and ends up in the catch message. The later Convert.ToInt16
-                        // throws OverflowException for ids above 32767, before anything in the
-                        // database has been deleted.
+                        // throws here and ends up in the catch message.
                         int incidenciaId = int.Parse(VariablesGridView.GetFocusedRowCellValue("Id").ToString());
                         CLS_Alerta_BAL BusAlerta = new CLS_Alerta_BAL();
                         var ListAlertas=BusAlerta.GetEntityObjectsByIdVariable(incidenciaId);
@@ -257,7 +255,7 @@ namespace TellMe.Forms
                                     // Logic variables have no stored procedure to drop, so the
                                     // DeleteLogic result is not checked and success is reported
                                     // regardless.
-                                    VariablesBAL.DeleteLogic(Convert.ToInt16(incidenciaId));
+                                    VariablesBAL.DeleteLogic(incidenciaId);
 
                                     MessageBox.Show("Variable eliminada correctamente", "Informacion", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     CallBack.RunMethod(new System.Threading.Thread(() => LoadData()));
@@ -268,7 +266,7 @@ namespace TellMe.Forms
                                     // dropped and the XML entry removed only when DeleteLogic
                                     // returns 1. Any other result leaves both in place and shows
                                     // the failure message.
-                                    if (VariablesBAL.DeleteLogic(Convert.ToInt16(incidenciaId)) == 1)
+                                    if (VariablesBAL.DeleteLogic(incidenciaId) == 1)
                                     {
                                         string nameSp = dtDatos.Rows[rowH]["StoreProcedure"].ToString();
                                         int idProyecto = Convert.ToInt32(dtDatos.Rows[rowH]["IdProject"].ToString());

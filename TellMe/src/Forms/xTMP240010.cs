@@ -71,9 +71,7 @@ namespace TellMe.Forms
 
                     if (Help != null)
                     {
-                        // Convert.ToInt16 throws OverflowException above 32767; it is rethrown
-                        // with this method's prefix.
-                        var VariableId = Convert.ToInt16(Help["NUM_DOC"].ToString());
+                        var VariableId = Convert.ToInt32(Help["NUM_DOC"].ToString());
                         VariableInfo = VariableBAL.GetEntityObject(VariableId);
                         VariableDataBinding();
                     }
