@@ -406,10 +406,10 @@ namespace TellMe.Forms
                         this.StatusbarButtonItem.ImageIndex = 5;
                         break;
                     case CLS_ServerZeroClient.eStatus.Error:
-                        this.StatusbarButtonItem.ImageIndex = 8;
+                        this.StatusbarButtonItem.ImageIndex = 6;
                         break;
                     case CLS_ServerZeroClient.eStatus.Monitoring:
-                        this.StatusbarButtonItem.ImageIndex = 6;
+                        this.StatusbarButtonItem.ImageIndex = 8;
                         break;
                     default:
                         break;
