@@ -1055,7 +1055,7 @@ namespace TellMeCore.BusinessLayer
 
                     if (!Notificacion.Leido && AlarmPreferences != null && AlarmPreferences.SMS)
                     {
-                        bool Resend = Notificacion.SMSNotification ? AlarmPreferences.ResendSMS && (DateTime.Now - Notificacion.FechaLlamada).TotalMinutes >= AlarmPreferences.DelaySMS : elapsed.TotalMinutes >= AlarmPreferences.DelaySMS;
+                        bool Resend = Notificacion.SMSNotification ? AlarmPreferences.ResendSMS && (DateTime.Now - Notificacion.FechaSMS).TotalMinutes >= AlarmPreferences.DelaySMS : elapsed.TotalMinutes >= AlarmPreferences.DelaySMS;
                         if (Resend && Remaining.SMSRemaining > leftSMS)
                         {
                             isUpdated = true;
