@@ -1035,7 +1035,7 @@ namespace TellMeCore.BusinessLayer
                 bool resp = false;
                 using (TellMeServices.Service tm = new TellMeServices.Service())
                 {
-                    tm.AuthSoapHdValue = new TellMeServices.AuthSoapHd() { UserName = CLS_Encryption.Encrypt("TellMe"), Password = CLS_Encryption.Encrypt("YOUR_SERVICE_PASSWORD") };
+                    tm.AuthSoapHdValue = new TellMeServices.AuthSoapHd() { UserName = CLS_Encryption.Encrypt(LORVAVEX.EVRERA.GLOBAL.CONFIG.TellMeServicesUser), Password = CLS_Encryption.Encrypt(LORVAVEX.EVRERA.GLOBAL.CONFIG.TellMeServicesPassword) };
                     resp = tm.GenerateCall(numero, prioridad, nivel);
                 }
                 return resp;

@@ -1334,8 +1334,8 @@ namespace TellMeCore.BusinessLayer
                 {
                     svc.AuthSoapHdValue = new TellMeServices.AuthSoapHd
                     {
-                        UserName = LORVAVEX.EVRERA.BusinessLayer.CLS_Encryption.Encrypt("TellMe"),
-                        Password = LORVAVEX.EVRERA.BusinessLayer.CLS_Encryption.Encrypt("SERVICE_PASSWORD_PLACEHOLDER"),
+                        UserName = LORVAVEX.EVRERA.BusinessLayer.CLS_Encryption.Encrypt(GLOBAL.CONFIG.TellMeServicesUser),
+                        Password = LORVAVEX.EVRERA.BusinessLayer.CLS_Encryption.Encrypt(GLOBAL.CONFIG.TellMeServicesPassword),
                     };
                     called = svc.GenerateCall(numero, prioridad, nivel);
                 }

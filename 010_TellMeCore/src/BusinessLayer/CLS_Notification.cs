@@ -636,8 +636,8 @@ namespace TellMeCore.BusinessLayer
                 {
                     sv.AuthSoapHdValue = new TellMeServices.AuthSoapHd()
                     {
-                        UserName = CLS_Encryption.Encrypt("<SERVICE_USER>"),
-                        Password = CLS_Encryption.Encrypt("<SERVICE_PASSWORD>"),
+                        UserName = CLS_Encryption.Encrypt(CONFIG.TellMeServicesUser),
+                        Password = CLS_Encryption.Encrypt(CONFIG.TellMeServicesPassword),
                     };
 
                     res = sv.GenerateCall(numero, prioridad, nivel);

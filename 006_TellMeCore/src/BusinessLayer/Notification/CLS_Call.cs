@@ -31,8 +31,8 @@ namespace TellMeCore.BusinessLayer.Notification
                 {
                     srv.AuthSoapHdValue = new TellMeCore.TellMeServices.AuthSoapHd()
                     {
-                        UserName = CLS_Encryption.Encrypt("TellMe"),
-                        Password = CLS_Encryption.Encrypt("<SERVICE_PASSWORD>")
+                        UserName = CLS_Encryption.Encrypt(LORVAVEX.EVRERA.GLOBAL.CONFIG.TellMeServicesUser),
+                        Password = CLS_Encryption.Encrypt(LORVAVEX.EVRERA.GLOBAL.CONFIG.TellMeServicesPassword)
                     };
 
                     // The result is whatever the service reports; no retry is made here.
@@ -67,8 +67,8 @@ namespace TellMeCore.BusinessLayer.Notification
                 {
                     srv.AuthSoapHdValue = new TellMeCore.TellMeServices.AuthSoapHd()
                     {
-                        UserName = CLS_Encryption.Encrypt("TellMe"),
-                        Password = CLS_Encryption.Encrypt("<SERVICE_PASSWORD>")
+                        UserName = CLS_Encryption.Encrypt(LORVAVEX.EVRERA.GLOBAL.CONFIG.TellMeServicesUser),
+                        Password = CLS_Encryption.Encrypt(LORVAVEX.EVRERA.GLOBAL.CONFIG.TellMeServicesPassword)
                     };
 
                     IsSend = srv.GenerateEscalationCall(TelephoneNumber, EscalationStatusId);

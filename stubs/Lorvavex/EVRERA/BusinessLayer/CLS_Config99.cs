@@ -31,6 +31,8 @@ namespace LORVAVEX.EVRERA.BusinessLayer
         public string CONN_STRING_BOOK { get; set; }
         public string CLAVE_SISTEMA { get; set; }
         public string TellMeServicesUrl { get; set; }
+        public string TellMeServicesUser { get; set; }
+        public string TellMeServicesPassword { get; set; }
         public string OneSignalUrl { get; set; }
         public string OneSignalAppId { get; set; }
         public string OneSignalApiKey { get; set; }
@@ -82,6 +84,8 @@ namespace LORVAVEX.EVRERA.BusinessLayer
                 WelraviaConnectionString = ConnectionString(DbWelravia);
 
                 TellMeServicesUrl = value("TellMeServicesUrl");
+                TellMeServicesUser = value("TellMeServicesUser");
+                TellMeServicesPassword = value("TellMeServicesPassword");
                 OneSignalUrl = value("OneSignalUrl") ?? "https://onesignal.com/api/v1/notifications";
                 OneSignalAppId = value("OneSignalAppId");
                 OneSignalApiKey = value("OneSignalApiKey");
